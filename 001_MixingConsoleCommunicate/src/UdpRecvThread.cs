@@ -4,7 +4,6 @@ using System.Threading;
 using MixingConsole.Data;
 using MixingConsole.Common;
 using MixingConsole.FrameWork;
-using MixingConsole.Common.ConfigData;
 using MixingConsole.Controls.Fader;
 
 namespace MixingConsole.Communicate

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MixingConsole.Common;
-using MixingConsole.Common.Utiles;
+using static MixingConsole.Common.Utiles;
 using MixingConsole.Data;
 using MixingConsole.Data.TableData;
 

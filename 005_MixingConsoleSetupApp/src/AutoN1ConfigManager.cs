@@ -11,8 +11,6 @@ using MixingConsole.Communicate;
 using MixingConsole.Data;
 using MixingConsole.Controls;
 using MixingConsole.Controls.Mixer;
-using MixingConsole.Control.EtherAccess;
-using MixingConsole.Control;
 
 namespace MixingConsole.SetupApp
 {

@@ -4,15 +4,15 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using MixingConsole.Common;
-using MixingConsole.Common.Utiles;
+using static MixingConsole.Common.Utiles;
 using MixingConsole.Controls;
 using MixingConsole.Data;
 using MixingConsole.FrameWork;
 using MixingConsole.SetupApp;
 
-using Properties = MixingConsole.Common.Properties;
 
 namespace MixingConsole.HostApp.Common {
+using Properties = MixingConsole.Common.Properties;
 /// <summary>
 /// InserSourceNo登録
 /// </summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using MixingConsole.Common;
-using MixingConsole.Common.Utiles;
+using static MixingConsole.Common.Utiles;
 using MixingConsole.Controls;
 using MixingConsole.FrameWork;
 using MixingConsole.Communicate;

@@ -1,9 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
 using MixingConsole.FrameWork;
-using DataGridViewApplication = MixingConsole.FrameWork.DataGridViewApplication;
-using BC_UM10DSP = MixingConsole.FrameWork.BC_UM10DSP;
-using LibraryData = MixingConsole.FrameWork.LibraryData;
 using MixingConsole.Controls;
 using MixingConsole.SetupApp;
 

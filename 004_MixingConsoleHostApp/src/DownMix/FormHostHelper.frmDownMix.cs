@@ -7,7 +7,6 @@ using System.Drawing;
 using MixingConsole.Data;
 using MixingConsole.Common;
 using MixingConsole.Data.TableData;
-using MixingConsole.HostApp.Controls;
 using MixingConsole.Communicate;
 
 
@@ -46,7 +45,7 @@ namespace MixingConsole.HostApp.DownMix
 		/// <summary>
 		/// 現在選択中のGROUPボタン（バンク切替）
 		/// </summary>
-		public static FADER_LAYER[] enFaderLayerList = Common.Utiles.AryNewer<FADER_LAYER>.NewArray(16);
+		public static FADER_LAYER[] enFaderLayerList = MixingConsole.Common.Utiles.AryNewer<FADER_LAYER>.NewArray(16);
 		/// <summary>
 		/// 現在選択中のBGSボタン
 		/// </summary>

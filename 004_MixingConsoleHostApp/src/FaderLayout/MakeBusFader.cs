@@ -1,6 +1,6 @@
 using System;
 using MixingConsole.Common;
-using MixingConsole.Common.Utiles;
+using static MixingConsole.Common.Utiles;
 using MixingConsole.Data;
 using MixingConsole.Data.TableData;
 

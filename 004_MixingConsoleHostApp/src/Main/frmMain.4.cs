@@ -236,8 +236,8 @@ namespace MixingConsole.HostApp.Main
 					if (oTarget != null)
 					{
 						DialogResult oResult = McMessageBox.Show(
-							Common.Properties.Resources.MSG_CONFIRM_PERATION,
-							Common.Properties.Resources.CAPTION_CONFIRM,
+							MixingConsole.Common.Properties.Resources.MSG_CONFIRM_PERATION,
+							MixingConsole.Common.Properties.Resources.CAPTION_CONFIRM,
 							MessageBoxButtons.YesNo);
 
 						if (oResult == DialogResult.Yes)
@@ -283,7 +283,7 @@ namespace MixingConsole.HostApp.Main
 			catch (Exception oEx)
 			{
 				McMessageBox.Error("Failed to Clear Visual Group.",
-					Common.Properties.Resources.CAPTION_ERROR,
+					MixingConsole.Common.Properties.Resources.CAPTION_ERROR,
 					oEx);
 			}
 		}

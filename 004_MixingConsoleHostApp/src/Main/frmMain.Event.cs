@@ -6,7 +6,6 @@ using MixingConsole.Controls;
 using MixingConsole.Common;
 using MixingConsole.Data;
 using MixingConsole.Communication;
-using MixingConsole.Common.ATL;
 
 namespace MixingConsole.HostApp.Main
 {
@@ -494,7 +493,7 @@ namespace MixingConsole.HostApp.Main
                     {
                         this.CloseDialog();
 
-                        DialogResult dialogResult = McMessageBox.Show(Common.Properties.Resources.MSG_CONFIRM_PERATION, Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
+                        DialogResult dialogResult = McMessageBox.Show(MixingConsole.Common.Properties.Resources.MSG_CONFIRM_PERATION, MixingConsole.Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
 
                         if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                         {
@@ -539,7 +538,7 @@ namespace MixingConsole.HostApp.Main
                     ExDataGridView oGrid = ((ContextMenuStrip)oMenu.Owner).SourceControl as ExDataGridView;
                     if (oGrid != null)
                     {
-                        DialogResult dialogResult = McMessageBox.Show(Common.Properties.Resources.MSG_CONFIRM_PERATION, Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
+                        DialogResult dialogResult = McMessageBox.Show(MixingConsole.Common.Properties.Resources.MSG_CONFIRM_PERATION, MixingConsole.Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
                         if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                         {
                             // Despite its name, this holds the leftmost selected column index. The
@@ -658,7 +657,7 @@ namespace MixingConsole.HostApp.Main
                         // the table unchanged.
                         if(!bCanBeBlank)
                         {
-                            McMessageBox.Show(Common.Properties.Resources.MSG_ERR_INSERT_BLANK, Common.Properties.Resources.CAPTION_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            McMessageBox.Show(MixingConsole.Common.Properties.Resources.MSG_ERR_INSERT_BLANK, MixingConsole.Common.Properties.Resources.CAPTION_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
                         }
 
@@ -744,7 +743,7 @@ namespace MixingConsole.HostApp.Main
                     DataGridView oGrid = ((ContextMenuStrip)oMenu.Owner).SourceControl as DataGridView;
                     if (oGrid != null)
                     {
-                        DialogResult dialogResult = McMessageBox.Show(Common.Properties.Resources.MSG_CONFIRM_PERATION, Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
+                        DialogResult dialogResult = McMessageBox.Show(MixingConsole.Common.Properties.Resources.MSG_CONFIRM_PERATION, MixingConsole.Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
                     }
                 }
             }
@@ -825,7 +824,7 @@ namespace MixingConsole.HostApp.Main
                     ExDataGridView oGrid = ((ContextMenuStrip)oMenu.Owner).SourceControl as ExDataGridView;
                     if (oGrid != null)
                     {                        
-                        DialogResult dialogResult = McMessageBox.Show(Common.Properties.Resources.MSG_CONFIRM_PERATION, Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
+                        DialogResult dialogResult = McMessageBox.Show(MixingConsole.Common.Properties.Resources.MSG_CONFIRM_PERATION, MixingConsole.Common.Properties.Resources.CAPTION_CONFIRM, MessageBoxButtons.YesNo);
                         if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                         {
                             int nLayerIndex = (oGrid == dgvLayerA) ? 0 : 1;
@@ -873,7 +872,7 @@ namespace MixingConsole.HostApp.Main
             }
             catch (Exception exp)
             {
-                McMessageBox.Error("Failed to Clear Fader Group.", Common.Properties.Resources.CAPTION_ERROR, exp);
+                McMessageBox.Error("Failed to Clear Fader Group.", MixingConsole.Common.Properties.Resources.CAPTION_ERROR, exp);
             }
         }
         #endregion       

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MixingConsole.Common;
 using MixingConsole.Communicate;
-using MixingConsole.Control;
 using MixingConsole.Data;
 using MixingConsole.FrameWork;
 

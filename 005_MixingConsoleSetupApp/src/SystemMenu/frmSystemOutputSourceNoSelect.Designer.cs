@@ -5,7 +5,6 @@ using MixingConsole.FrameWork;
 using MixingConsole.Common;
 using System.Drawing;
 using MixingConsole.Controls;
-using MixingConsole.Data.System;
 
 namespace MixingConsole.SetupApp.SystemMenu
 {

@@ -5,7 +5,6 @@ using MixingConsole.FrameWork;
 using MixingConsole.Data;
 using System.Linq;
 using MixingConsole.Common;
-using MixingConsole.Data.System;
 
 namespace MixingConsole.SetupApp.SystemMenu
 {

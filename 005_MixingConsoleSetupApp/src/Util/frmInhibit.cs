@@ -8,7 +8,6 @@ using MixingConsole.Controls;
 using MixingConsole.Data;
 using MixingConsole.FrameWork;
 
-using Communicate;
 using Dd = MixingConsole.Data;
 using Xml = MixingConsole.Data.XmlData;
 using Tbl = MixingConsole.Data.TableData;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 using MixingConsole.Common;
 using MixingConsole.FrameWork;
-using MixingConsole.Binding ;
-using MixingConsole.FrameWork.Interface;
 
 namespace MixingConsole.SetupApp.Util {
 	public partial class frmUtilMenu : ApplicationForm {

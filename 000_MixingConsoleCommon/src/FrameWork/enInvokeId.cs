@@ -1,0 +1,150 @@
+namespace MixingConsole.FrameWork
+{
+    /// <summary>
+    /// Ids under which ApplicationConsole starts, commands and closes the application forms.
+    /// The setup menu's children lie in 2..90 (frmSetupMenu.AutoCloseChild closes that range);
+    /// the host screens, the setup menu itself and the pure reply addresses lie outside it.
+    /// Two names for one screen are aliases of one value.
+    /// </summary>
+    public enum enInvokeId
+    {
+        #region 未設定
+        Invalid = -1,
+        UNASSIGNED = Invalid,
+        MENU_NONE = Invalid,
+        #endregion
+
+        /// <summary>The host's main screen (frmHostMenu).</summary>
+        System = 1,
+
+        #region SETUP MENU の子画面 (2..90)
+        Setup_System = 2,
+        Setup_Console = 3,
+        Setup_Util = 4,
+        Setup_Source = 5,
+        Setup_Insertion = 6,
+        Setup_DspSetUp = 7,
+        Customize = 8,
+        SetUpFileVer = 9,
+
+        SetupConfigForm = 10,
+        SetupSystemOutputForm = 11,
+        SetupPropertyForm = 12,
+        SetupInstallationForm = 13,
+        SetupFunctionForm = 14,
+        SetupIoForm = 15,
+
+        ConsoleMonitorSourceSelectForm = 16,
+        ConsoleTouchPanelAssignForm = 17,
+        ConsoleUserDefineKeyForm = 18,
+
+        PROMPT_DOWNMIX = 19,
+        PROMPT_OPERATION_DISPLAYMODE = 20,
+        PROMPT_OSC_INHIBIT = 21,
+        SETUP_UTIL_OSC_INHIBIT = PROMPT_OSC_INHIBIT,
+        PROMPT_TB_INHIBIT = 22,
+        SETUP_UTIL_TB_INHIBIT = PROMPT_TB_INHIBIT,
+        PROMPT_ADMIN_LOCK = 23,
+
+        INSERTION_SOURCE = 24,
+        FIXED_INSERTION = 25,
+
+        Dsp_Setup_Extend_DSP = 26,
+        DSP_Setup_Extend_Default = 27,
+        Dsp_Setup_Extend_MONITOR_DSP = 28,
+        MENU_DEF_PARAM_IO_BU = 29,
+
+        eResourceMenu = 30,
+        RESOURCE_ID = 31,
+        SELECT = 32,
+        ResourceIdSelect = 33,
+        ResourcePartsSelectApp = 34,
+        SystemButtonName = 35,
+        PanelTBAssignSelect = 36,
+        COM_KEYBOARD_SF = 37,
+        MENU_SETUP = 38,
+        SetupMenu = 39,
+        SetupApp = 40,
+        SrcNoSelect = 41,
+
+        ConfigInputParamSystemForm = 42,
+        ConfigDefaultParamSystemForm = 43,
+        ConfigDefaultParamConsoleForm = 44,
+        FunctionCredentialForm = 45,
+        FunctionCredentialConsoleForm = 46,
+        RestoreFromUsbForm = 47,
+
+        ConsoleResourceEdit = 48,
+        eSourceSw = 49,
+        FADER_PANEL = 50,
+        FixedInsertion = 51,
+        frmSetup = 52,
+        MENU_DEF_PARAM_IN = 53,
+        MENU_DEF_PARAM_AX = 54,
+        MENU_DEF_PARAM_GP = 55,
+        MENU_DEF_PARAM_MA = 56,
+        MENU_DEF_PARAM_MT = 57,
+        MENU_DEF_PARAM_N1 = 58,
+        RESOURCE_ID_INPUT = 59,
+        RESOURCE_ID_OUTPUT = 60,
+        RESOURCE_ID_MONI = 61,
+        RESOURCE_ID_EXT_IN = 62,
+        RESOURCE_ID_EXT_CONT = 63,
+        SETUP_DOWNMIX_LEVEL_SELECT_SF = 64,
+        SetupAppOutputMtx = 65,
+        SetupAppResourceId = 66,
+        TbMicInput = 67,
+        TouchPanelButton_Setup = 68,
+        BTN_FUNCTION = 69,
+        #endregion
+
+        /// <summary>SETUP MENU itself, outside the range of its children.</summary>
+        HostApp_SetupMenu = 99,
+
+        #region ホスト画面
+        HostApp_Main = 100,
+        HostApp_Layout = 101,
+        HostApp_OutPort = 102,
+        HostApp_DownMix = 103,
+        COMMUNICATE_LAUNCH_MONITORLOG = 104,
+        COMMUNICATE_LAUNCH_OPERATIONLOG = 105,
+        HostApp_FirmVersion = 106,
+
+        BusAssignFader = 110,
+        LpfLimitForm = 111,
+        Dyn1Form = 112,
+        DspSelectForm = 113,
+        NoiseGateForm = 114,
+        Eq4BandForm = 115,
+
+        FLOW_WORKING = 120,
+        LIBRARY_WORKING = 121,
+        LINK = 122,
+        LINK_FUNCTION_WORKING = 123,
+        StartNavigation = 124,
+        ShowBusyDialog = 125,
+        #endregion
+
+        #region リソースID設定の応答先
+        ResourceIdSetting_DLG_RET = 200,
+        ResourceIdSettingDlgOk_DLG_NO15 = 201,
+        ResourceIdSetting_AFL1_CHANNEL = 202,
+        ResourceIdSetting_AFL1_DLG = 203,
+        ResourceIdSetting_AFL5_DLG = 204,
+        ResourceIdSetting_DSP1_DSP8_1_DLG = 205,
+        ResourceIdSetting_DSP1_DSP8_3_DLG = 206,
+        ResourceIdSetting_DSP1_DSP8_5_DLG = 207,
+        ResourceIdSetting_DSP1_DSP8_7_DLG = 208,
+        ResourceIdSetting_DSP1_DSP8_9_DLG = 209,
+        ResourceIdSetting_DSP1_DSP8_11_DLG = 210,
+        ResourceIdSetting_DSP1_DSP8_24_DLG = 211,
+        ResourceIdSetting_DSP1_DSP8_24_48_DLG = 212,
+        ResourceIdSetting_EvNameFil_DLG = 213,
+        ResourceIdSetting_INPUT1_DLG = 214,
+        ResourceIdSetting_InputGain_INPUT_LARGE_DLG = 215,
+        ResourceIdSetting_INT_SOURCE_DLG = 216,
+        ResourceIdSetting_INT_SOURCE_LARGE_DLG = 217,
+        ResourceIdSetting_NoName3 = 218,
+        #endregion
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+using MixingConsole.Common;
+using MixingConsole.FrameWork;
+using MixingConsole.HostApp.Menu;
+using MixingConsole.SetupApp.DspSetup;
+using MixingConsole.SetupApp.Insertion;
+
+namespace MixingConsole
+{
+    /// <summary>
+    /// The start of the program.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>
+        /// Creates the console, registers each screen under its id and runs the main window.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Logger.GetInstance().Info("Program start");
+
+            ApplicationConsole oConsole = ApplicationConsole.GetInstance();
+            RegisterForms(oConsole);
+            Application.Run(new ConsoleWindow(oConsole));
+
+            Logger.GetInstance().Info("Program end");
+        }
+
+        /// <summary>
+        /// Registers each form of the program under the id that starts it.
+        /// </summary>
+        public static void RegisterForms(ApplicationConsole oConsole)
+        {
+            oConsole.Register(enInvokeId.System, () => new frmHostMenu());
+            oConsole.Register(enInvokeId.Setup_Insertion, () => new frmInsertionMenu());
+            oConsole.Register(enInvokeId.Setup_DspSetUp, () => new frmDspSetupMenu());
+        }
+    }
+}
