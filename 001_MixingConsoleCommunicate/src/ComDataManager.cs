@@ -207,6 +207,14 @@ namespace MixingConsole.Communicate
                     case (int)enStatusMonitor.COMMON_PARAMETER_UPDATE:    // FL_LAYER
                         returnBaseData = new CMD_ParamerUpdateCommon((enCommunicationCommandID)uiCmdHeaderKind, data, iOffset);
                         break;
+                    case (int)enCmdHeaderKind.TableGetRequest: { TableGetRequest o = new TableGetRequest(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.LogGetResponse: { LogGetCmd o = new LogGetCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.LogClearResponse: { LogClearCmd o = new LogClearCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.TimeSetResponse: { TimeSetCmd o = new TimeSetCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.FirmVersionResponse: { FirmVersionReq o = new FirmVersionReq(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.CompleteSwitchSystem: { CompleteSwitchSystemCmd o = new CompleteSwitchSystemCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
+                    case (int)enCmdHeaderKind.WakeupRequest: { returnBaseData = new WakeupRequest(); break; }
+                    case (int)enCmdHeaderKind.StartOperationRequest: { returnBaseData = new StartOperationRequest(); break; }
                     default:
                         Logger.GetInstance().Debug("Unexpected CmdHeaderKind value = 0x" + uiCmdHeaderKind.ToString("X"));
                         break;

@@ -565,6 +565,26 @@ namespace MixingConsole.Communicate {
 	/// </summary>
 	internal unsafe struct Struct_Header
 	{
+		/// <summary>
+		/// Builds the wire image of a header: the magic "NT110IF\0", headerSize = the struct size
+		/// (32), then seqNo, fromId, toId, commandId and dataSize of the given header. The padding
+		/// stays zero.
+		/// </summary>
+		public Struct_Header(NT110_Header header)
+		{
+			this = default(Struct_Header);
+			fixed (byte* ptr = this.unsafe_magic)
+			{
+				unsafe_sub.CopyByteArrayToFixedByte(NT110_Header.ro_bhmagic, ptr, NT110_Header.const_magicSize);
+			}
+			this.unsafe_headerSize = Struct_Header.GetSize();
+			this.unsafe_seqNo = header.nt110_seqNo;
+			this.unsafe_fromId = (ushort)header.nt110_fromId;
+			this.unsafe_toId = (ushort)header.nt110_toId;
+			this.unsafe_commandId = header.nt110_commandId;
+			this.unsafe_dataSize = header.nt110_dataSize;
+		}
+
 		public uint headerSize
 		{
 			get

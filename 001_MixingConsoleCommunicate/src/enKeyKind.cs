@@ -46,5 +46,10 @@ namespace MixingConsole.Communicate
         /// This is the last key kind, and new kinds belong after it to keep existing values.
         /// </summary>
         GpioAvlNo,              // 識別データ
+        /// <summary>
+        /// Identifier of the data item a parameter update is about (the group meter page ties an
+        /// update to its group with it); 31 (0x001F), after GpioAvlNo.
+        /// </summary>
+        dataID,                 // 識別データ
     }
 }

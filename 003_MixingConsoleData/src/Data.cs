@@ -1286,7 +1286,13 @@ namespace MixingConsole.Data
 	{
 		private Common.Logger poLogger = Common.Logger.GetInstance();
 		
-		private byte[] pbyReserve = new byte[4];
+		/// <summary>
+		/// DSP processing input selected for this input source (DSP table / port). It takes the
+		/// first 2 of the 4 bytes that were reserve, so the entry stays 24 bytes.
+		/// </summary>
+		public Category2Tag oProcInSelect = new Category2Tag();
+		
+		private byte[] pbyReserve = new byte[2];
 		public byte[] byReserve
 		{
 			get
@@ -1336,13 +1342,14 @@ namespace MixingConsole.Data
 		}
 		
 		/// <summary>
-		/// Byte layout: 4 reserve bytes, 18-char name, 2 reserve bytes. It must stay in step with
-		/// SetRecvData.
+		/// Byte layout: processing input select (2), 2 reserve bytes, 18-char name, 2 reserve
+		/// bytes = 24. It must stay in step with SetRecvData.
 		/// </summary>
 		public void GetByte( ref byte[] buf, ref int index )
 		{
 			try
 			{
+				oProcInSelect.GetByte( ref buf, ref index );
 				Utiles.SetDataConv( buf, pbyReserve, ref index );
 				Utiles.SetDataConv( buf, pcProgramName, ref index );
 				Utiles.SetDataConv( buf, pbyReserve2, ref index );
@@ -1358,6 +1365,7 @@ namespace MixingConsole.Data
 		{
 			try
 			{
+				oProcInSelect.SetRecvData( recv, ref index );
 				Utiles.GetDataConv( recv, ref pbyReserve, ref index );
 				Utiles.GetDataConv( recv, ref pcProgramName, ref index );
 				Utiles.GetDataConv( recv, ref pbyReserve2, ref index );

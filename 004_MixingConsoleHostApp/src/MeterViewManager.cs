@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using MixingConsole.Common;
 using static MixingConsole.Common.Utiles;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData;
+using static MixingConsole.Data.TableData;
 
 namespace MixingConsole.HostApp
 {

@@ -6,7 +6,7 @@ using System.Drawing;
 
 using MixingConsole.Data;
 using MixingConsole.Common;
-using MixingConsole.Data.TableData;
+using static MixingConsole.Data.TableData;
 using MixingConsole.Communicate;
 
 

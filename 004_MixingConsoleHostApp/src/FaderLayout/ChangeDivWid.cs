@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.MainProgramData.Scene;
-using MixingConsole.Data.TableData.MainProgramData.Scene.Custom;
 
 namespace MixingConsole.HostApp.FaderLayout
 {

@@ -1,6 +1,4 @@
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.MainProgramData.Scene;
-using MixingConsole.Data.TableData.MainProgramData.Scene.Custom;
 
 namespace MixingConsole.HostApp.FaderLayout
 {

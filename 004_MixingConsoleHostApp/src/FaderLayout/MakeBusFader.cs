@@ -2,7 +2,7 @@ using System;
 using MixingConsole.Common;
 using static MixingConsole.Common.Utiles;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData;
+using static MixingConsole.Data.TableData;
 
 namespace MixingConsole.HostApp.FaderLayout
 {

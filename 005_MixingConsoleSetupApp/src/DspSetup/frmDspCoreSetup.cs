@@ -5,7 +5,7 @@ using MixingConsole.FrameWork;
 using MixingConsole.Common.Properties;
 using MixingConsole.Controls;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.Setup;
+using static MixingConsole.Data.TableData.Setup;
 
 namespace MixingConsole.SetupApp.DspSetup
 {

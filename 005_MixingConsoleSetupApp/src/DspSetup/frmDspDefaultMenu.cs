@@ -7,7 +7,7 @@ using MixingConsole.Common.Properties;
 using MixingConsole.Data.CsvRegist;
 using MixingConsole.Data.ProgramMemory;
 using MixingConsole.Data.TableInfo.Setup;
-using MixingConsole.Data.TableData.Setup;
+using static MixingConsole.Data.TableData.Setup;
 using MixingConsole.FrameWork;
 
 

@@ -7,7 +7,7 @@ using MixingConsole.FrameWork;
 using MixingConsole.Controls;
 using MixingConsole.Common;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.Setup;
+using static MixingConsole.Data.TableData.Setup;
 
 namespace MixingConsole.SetupApp.SourceGroup
 {

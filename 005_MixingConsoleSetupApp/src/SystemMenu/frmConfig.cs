@@ -3,9 +3,8 @@ using System.Windows.Forms;
 
 using MixingConsole.Common;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.Setup;
+using static MixingConsole.Data.TableData.Setup;
 using MixingConsole.FrameWork;
-using MixingConsole.Data.TableData.Parameter;
 
 namespace MixingConsole.SetupApp.SystemMenu
 {

@@ -9,11 +9,9 @@ using System.Linq;
 using MixingConsole.Common;
 using MixingConsole.Common.Properties;
 using MixingConsole.Controls;
-using MixingConsole.Data.TableData.Setup;
+using static MixingConsole.Data.TableData.Setup;
 using MixingConsole.FrameWork;
 using MixingConsole.Data;
-using MixingConsole.Data.TableData.SetupApp;
-using MixingConsole.Data.TableData.System;
 
 namespace MixingConsole.SetupApp.SystemMenu
 {
