@@ -2,9 +2,8 @@ using System;
 using System.Windows.Forms;
 using MixingConsole.Common;
 using MixingConsole.FrameWork;
-using MixingConsole.HostApp.Menu;
-using MixingConsole.SetupApp.DspSetup;
-using MixingConsole.SetupApp.Insertion;
+using MixingConsole.HostApp;
+using MixingConsole.SetupApp;
 
 namespace MixingConsole
 {
@@ -35,9 +34,8 @@ namespace MixingConsole
         /// </summary>
         public static void RegisterForms(ApplicationConsole oConsole)
         {
-            oConsole.Register(enInvokeId.System, () => new frmHostMenu());
-            oConsole.Register(enInvokeId.Setup_Insertion, () => new frmInsertionMenu());
-            oConsole.Register(enInvokeId.Setup_DspSetUp, () => new frmDspSetupMenu());
+            HostAppRegistry.Register(oConsole);
+            SetupAppRegistry.Register(oConsole);
         }
     }
 }
