@@ -79,10 +79,11 @@ namespace MixingConsole.Communicate
         /// Asks the console for its table versions (CMD_Common 0x20D0, ModeID 0 = all tables;
         /// reply MONITOR_TABLE_VER_GET_RESPONSE 0x20DA with the body of
         /// CMD_TableVersionGetResponse), then for its setup tables (TableGetRequest for
-        /// enTableID.SetupTable; reply 0x206A with the body of TableGetResponse), and brings them
-        /// into TableData.Setup (TableData.SetResponseTable). The fetched setup table must carry
-        /// the version the console announced. StopInit stops it between the steps and while it
-        /// waits.
+        /// enTableID.SetupTable, whose data are the setup image: the six setup tables and
+        /// SetupTable; reply 0x206A with the body of TableGetResponse), and brings them into
+        /// TableData.Setup and the ComapreSetup snapshot (TableData.SetResponseTable). The fetched
+        /// setup table must carry the version the console announced. StopInit stops it between
+        /// the steps and while it waits.
         /// </summary>
         public bool InitAsSetupApp()
         {
@@ -91,54 +92,42 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("InitAsSetupApp", delegate
             {
-                if (!this.EnsureLink())
+                CMD_Common oVerReq = new CMD_Common((enCommunicationCommandID)TABLE_VERSION_GET_REQUEST, (enModeCode)0, 0, 0, 0);
+                CMD_TableVersionGetResponse oVer = this.Request(oVerReq, (ushort)enMonitor.MONITOR_TABLE_VER_GET_RESPONSE, DecodeTableVersion, true) as CMD_TableVersionGetResponse;
+                if (oVer == null || oVer.DataVersionArray == null || oVer.DataVersionArray.Length == 0)
+                {
+                    this.poLogger.Error("No table versions from the console. @ ComFacade.InitAsSetupApp");
+                    return false;
+                }
+                ulong ulSetupVersion = oVer.DataVersionArray[0];
+                this.poLogger.Info("Console setup table version = " + ulSetupVersion + ", local = " + TableData.Setup.SetupTable.TblVersion + " @ ComFacade.InitAsSetupApp");
+                if (this.pbRequireStopInit)
                 {
                     return false;
                 }
-                lock (this.poRequestLock)
-                {
-                    CMD_Common oVerReq = new CMD_Common((enCommunicationCommandID)TABLE_VERSION_GET_REQUEST, (enModeCode)0, 0, 0, 0);
-                    CMD_TableVersionGetResponse oVer = this.Request(oVerReq, (ushort)enMonitor.MONITOR_TABLE_VER_GET_RESPONSE, DecodeTableVersion, true) as CMD_TableVersionGetResponse;
-                    if (oVer == null || oVer.DataVersionArray == null || oVer.DataVersionArray.Length == 0)
-                    {
-                        this.poLogger.Error("No table versions from the console. @ ComFacade.InitAsSetupApp");
-                        return false;
-                    }
-                    ulong ulSetupVersion = oVer.DataVersionArray[0];
-                    this.poLogger.Info("Console setup table version = " + ulSetupVersion + ", local = " + TableData.Setup.SetupTable.TblVersion + " @ ComFacade.InitAsSetupApp");
-                    if (this.pbRequireStopInit)
-                    {
-                        return false;
-                    }
 
-                    TableGetRequest oReq = new TableGetRequest();
-                    oReq.TableInfo = TableInfos.TableInfoList[enTableID.SetupTable];
-                    TableGetResponse oRes = this.Request(oReq, ConsoleReplyId(oReq.CmdHeaderKind), DecodeTableGetResponse, true, TableGetResponseLength) as TableGetResponse;
-                    if (oRes == null || oRes.TableData == null || this.pbRequireStopInit)
-                    {
-                        return false;
-                    }
-                    if (!TableData.SetResponseTable(oRes))
-                    {
-                        this.poLogger.Error("Setup table from the console not taken. @ ComFacade.InitAsSetupApp");
-                        return false;
-                    }
-                    if (TableData.Setup.SetupTable.TblVersion != ulSetupVersion)
-                    {
-                        this.poLogger.Error("Setup table version " + TableData.Setup.SetupTable.TblVersion + " differs from the announced " + ulSetupVersion + " @ ComFacade.InitAsSetupApp");
-                        return false;
-                    }
-                    TableData.DataMatch = true;
-                    return true;
+                TableGetRequest oReq = new TableGetRequest();
+                oReq.TableInfo = TableInfos.TableInfoList[enTableID.SetupTable];
+                TableGetResponse oRes = this.Request(oReq, ConsoleReplyId(oReq.CmdHeaderKind), DecodeTableGetResponse, true, TableGetResponseLength) as TableGetResponse;
+                if (oRes == null || oRes.TableData == null || this.pbRequireStopInit)
+                {
+                    return false;
                 }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.InitAsSetupApp", ex);
-                return false;
-            }
+                if (!TableData.SetResponseTable(oRes))
+                {
+                    this.poLogger.Error("Setup table from the console not taken. @ ComFacade.InitAsSetupApp");
+                    return false;
+                }
+                if (TableData.Setup.SetupTable.TblVersion != ulSetupVersion)
+                {
+                    this.poLogger.Error("Setup table version " + TableData.Setup.SetupTable.TblVersion + " differs from the announced " + ulSetupVersion + " @ ComFacade.InitAsSetupApp");
+                    return false;
+                }
+                TableData.DataMatch = true;
+                return true;
+            });
         }
 
         /// <summary>
@@ -154,7 +143,8 @@ namespace MixingConsole.Communicate
         /// Asks the console for the setup mode (CMD_Common MSG_UNYOU_STATUS_CHG_REQ, SETUP_START).
         /// The console announces it (MSG_MODE_COMMAND_NOTIFY), CMD_Common answers
         /// SETUP_DATA_CONFIRM with enUnmatchTableFlag = the setup table, the console fetches that
-        /// table from this side (TableGetRequest, answered by the receive thread) and ends the mode
+        /// table (the setup image of the six setup tables and SetupTable) from this side
+        /// (TableGetRequest, answered by the receive thread) and ends the mode
         /// (MSG_MODE_END, awaited here; OptionParam1 0 = taken). The local setup then matches the
         /// console's.
         /// </summary>
@@ -164,52 +154,35 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("SendSetupTables", delegate
             {
-                if (!this.EnsureLink())
-                {
-                    return false;
-                }
                 if (!ComStatusManager.CanSendSetup())
                 {
                     this.poLogger.Warn("Console is busy. Mode = " + ComStatusManager.Mode + " @ ComFacade.SendSetupTables");
                     return false;
                 }
-                lock (this.poRequestLock)
+                ComStatusManager oStsMgr = ComStatusManager.GetInstance();
+                try
                 {
-                    ComStatusManager oStsMgr = ComStatusManager.GetInstance();
-                    try
+                    this.enUnmatchTableFlag = enTableID.Setup;
+                    ComStatusManager.Mode = enModeCode.SETUP_START;
+                    oStsMgr.NowInSequece = true;
+                    CMD_Common oReq = new CMD_Common(enCommunicationCommandID.MSG_UNYOU_STATUS_CHG_REQ, enModeCode.SETUP_START, 0, 0, 0);
+                    CMD_Common oEnd = this.Request(oReq, (ushort)enCommunicationCommandID.MSG_MODE_END, this.DecodeByFactory, false) as CMD_Common;
+                    if (!this.Succeeded(oEnd, "Console did not take the setup tables.", "SendSetupTables"))
                     {
-                        this.enUnmatchTableFlag = enTableID.Setup;
-                        ComStatusManager.Mode = enModeCode.SETUP_START;
-                        oStsMgr.NowInSequece = true;
-                        CMD_Common oReq = new CMD_Common(enCommunicationCommandID.MSG_UNYOU_STATUS_CHG_REQ, enModeCode.SETUP_START, 0, 0, 0);
-                        CMD_Common oEnd = this.Request(oReq, (ushort)enCommunicationCommandID.MSG_MODE_END, this.DecodeByFactory, false) as CMD_Common;
-                        if (oEnd == null)
-                        {
-                            return false;
-                        }
-                        if (oEnd.OptionParam1 != 0)
-                        {
-                            this.poLogger.Error("Console did not take the setup tables. Result = " + oEnd.OptionParam1 + " @ ComFacade.SendSetupTables");
-                            return false;
-                        }
-                        TableData.DataMatch = true;
-                        return true;
+                        return false;
                     }
-                    finally
-                    {
-                        oStsMgr.NowInSequece = false;
-                        ComStatusManager.Mode = MODE_IDLE;
-                        this.enUnmatchTableFlag = (enTableID)0L;
-                    }
+                    TableData.DataMatch = true;
+                    return true;
                 }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.SendSetupTables", ex);
-                return false;
-            }
+                finally
+                {
+                    oStsMgr.NowInSequece = false;
+                    ComStatusManager.Mode = MODE_IDLE;
+                    this.enUnmatchTableFlag = (enTableID)0L;
+                }
+            });
         }
         #endregion
 
@@ -231,48 +204,31 @@ namespace MixingConsole.Communicate
                 TableData.CopyToRouterStatTbls();
                 return true;
             }
-            try
+            return this.RunJob("UploadChannelLayout", delegate
             {
-                if (!this.EnsureLink())
-                {
-                    return false;
-                }
                 if (!ComStatusManager.CanSendHost())
                 {
                     this.poLogger.Warn("Console is busy. Mode = " + ComStatusManager.Mode + " @ ComFacade.UploadChannelLayout");
                     return false;
                 }
-                lock (this.poRequestLock)
+                DiffDetector.CheckDifferent();
+                DiffDetector.TableSort();
+                List<List<DiffResult>> oMessages = this.SplitDiff(DiffDetector.ResultList);
+                this.poLogger.Info("Upload " + DiffDetector.ResultList.Count + " changed table(s) in " + oMessages.Count + " notice(s) @ ComFacade.UploadChannelLayout");
+                foreach (List<DiffResult> oPart in oMessages)
                 {
-                    DiffDetector.CheckDifferent();
-                    DiffDetector.TableSort();
-                    List<List<DiffResult>> oMessages = this.SplitDiff(DiffDetector.ResultList);
-                    this.poLogger.Info("Upload " + DiffDetector.ResultList.Count + " changed table(s) in " + oMessages.Count + " notice(s) @ ComFacade.UploadChannelLayout");
-                    foreach (List<DiffResult> oPart in oMessages)
+                    byte[] abyDiff = DiffDetector.ToByte(oPart);
+                    BodyCmd oCmd = new BodyCmd((ushort)enUnyouMain.unyoupanel_data_change, abyDiff);
+                    CMD_Common oRsp = this.Request(oCmd, ConsoleReplyId(oCmd.CmdHeaderKind), DecodeCommon, false) as CMD_Common;
+                    if (!this.Succeeded(oRsp, "Console did not apply the layout.", "UploadChannelLayout"))
                     {
-                        byte[] abyDiff = DiffDetector.ToByte(oPart);
-                        BodyCmd oCmd = new BodyCmd((ushort)enUnyouMain.unyoupanel_data_change, abyDiff);
-                        CMD_Common oRsp = this.Request(oCmd, ConsoleReplyId(oCmd.CmdHeaderKind), DecodeCommon, false) as CMD_Common;
-                        if (oRsp == null)
-                        {
-                            return false;
-                        }
-                        if (oRsp.OptionParam1 != 0)
-                        {
-                            this.poLogger.Error("Console did not apply the layout. Result = " + oRsp.OptionParam1 + " @ ComFacade.UploadChannelLayout");
-                            return false;
-                        }
+                        return false;
                     }
-                    TableData.CopyToRouterPrgData();
-                    TableData.CopyToRouterStatTbls();
-                    return true;
                 }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.UploadChannelLayout", ex);
-                return false;
-            }
+                TableData.CopyToRouterPrgData();
+                TableData.CopyToRouterStatTbls();
+                return true;
+            });
         }
 
         /// <summary>
@@ -328,30 +284,17 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("GetAlarmLogPrimary", delegate
             {
-                if (!this.EnsureLink())
+                LogGetCmd oRes = this.Request(new LogGetCmd(), (ushort)enCmdHeaderKind.LogGetResponse, DecodeLogGet, false) as LogGetCmd;
+                if (oRes == null)
                 {
                     return false;
                 }
-                lock (this.poRequestLock)
-                {
-                    LogGetCmd oReq = new LogGetCmd();
-                    LogGetCmd oRes = this.Request(oReq, (ushort)enCmdHeaderKind.LogGetResponse, DecodeLogGet, false) as LogGetCmd;
-                    if (oRes == null)
-                    {
-                        return false;
-                    }
-                    this.poLogger.Info("Alarm log received. LogSize = 0x" + oRes.LogSize.ToString("X") + " @ ComFacade.GetAlarmLogPrimary");
-                    this.RetLogDataAct = oRes.LogData;
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.GetAlarmLogPrimary", ex);
-                return false;
-            }
+                this.poLogger.Info("Alarm log received. LogSize = 0x" + oRes.LogSize.ToString("X") + " @ ComFacade.GetAlarmLogPrimary");
+                this.RetLogDataAct = oRes.LogData;
+                return true;
+            });
         }
 
         /// <summary>
@@ -364,29 +307,12 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("GetAlarmLogSecondary", delegate
             {
-                if (!this.EnsureLink())
-                {
-                    return false;
-                }
-                lock (this.poRequestLock)
-                {
-                    this.RetLogDataStb = null;
-                    this.OfflineCmdRequest = enOfflineCmdRequest.LogGet;
-                    bool bDone = this.WaitStandby(delegate { return this.RetLogDataStb != null; }, Config.TIMEOUT_RECIVE_WAIT);
-                    if (!bDone)
-                    {
-                        this.poLogger.Warn("No alarm log from the standby router. @ ComFacade.GetAlarmLogSecondary");
-                    }
-                    return bDone;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.GetAlarmLogSecondary", ex);
-                return false;
-            }
+                this.RetLogDataStb = null;
+                return this.RequestStandby(enOfflineCmdRequest.LogGet, delegate { return this.RetLogDataStb != null; },
+                    Config.TIMEOUT_RECIVE_WAIT, "No alarm log from the standby router. @ ComFacade.GetAlarmLogSecondary");
+            });
         }
 
         /// <summary>
@@ -399,34 +325,21 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("ClearAlarmLogPrimary", delegate
             {
-                if (!this.EnsureLink())
+                LogClearCmd oRes = this.Request(new LogClearCmd(), (ushort)enCmdHeaderKind.LogClearResponse, DecodeLogClear, false) as LogClearCmd;
+                if (oRes == null)
                 {
                     return false;
                 }
-                lock (this.poRequestLock)
+                if (oRes.Result != 0)
                 {
-                    LogClearCmd oReq = new LogClearCmd();
-                    LogClearCmd oRes = this.Request(oReq, (ushort)enCmdHeaderKind.LogClearResponse, DecodeLogClear, false) as LogClearCmd;
-                    if (oRes == null)
-                    {
-                        return false;
-                    }
-                    if (Convert.ToInt64(oRes.Result) != 0)
-                    {
-                        this.poLogger.Error("Alarm log not cleared. Result = 0x" + oRes.Result.ToString("X") + " @ ComFacade.ClearAlarmLogPrimary");
-                        return false;
-                    }
-                    this.RetLogDataAct = null;
-                    return true;
+                    this.poLogger.Error("Alarm log not cleared. Result = 0x" + oRes.Result.ToString("X") + " @ ComFacade.ClearAlarmLogPrimary");
+                    return false;
                 }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.ClearAlarmLogPrimary", ex);
-                return false;
-            }
+                this.RetLogDataAct = null;
+                return true;
+            });
         }
 
         /// <summary>
@@ -440,31 +353,17 @@ namespace MixingConsole.Communicate
             {
                 return true;
             }
-            try
+            return this.RunJob("ClearAlarmLogSecondary", delegate
             {
-                if (!this.EnsureLink())
+                this.OfflineCmdResponse = enOfflineCmdRequest.None;
+                if (!this.RequestStandby(enOfflineCmdRequest.LogClear, delegate { return this.OfflineCmdResponse == enOfflineCmdRequest.LogClear; },
+                    Config.TIMEOUT_RECIVE_WAIT, "Standby router did not clear its alarm log. @ ComFacade.ClearAlarmLogSecondary"))
                 {
                     return false;
                 }
-                lock (this.poRequestLock)
-                {
-                    this.OfflineCmdResponse = enOfflineCmdRequest.None;
-                    this.OfflineCmdRequest = enOfflineCmdRequest.LogClear;
-                    bool bDone = this.WaitStandby(delegate { return this.OfflineCmdResponse == enOfflineCmdRequest.LogClear; }, Config.TIMEOUT_RECIVE_WAIT);
-                    if (!bDone)
-                    {
-                        this.poLogger.Warn("Standby router did not clear its alarm log. @ ComFacade.ClearAlarmLogSecondary");
-                        return false;
-                    }
-                    this.RetLogDataStb = null;
-                    return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.ClearAlarmLogSecondary", ex);
-                return false;
-            }
+                this.RetLogDataStb = null;
+                return true;
+            });
         }
         #endregion
 
@@ -481,37 +380,20 @@ namespace MixingConsole.Communicate
                 FirmVersionTable.InitFirmVersionData(0);
                 return true;
             }
-            try
+            return this.RunJob("GetFirmVersionActiveRouter", delegate
             {
-                if (!this.EnsureLink())
+                return this.ForEachFirmUnit(0, delegate (ushort usUnitID)
                 {
-                    return false;
-                }
-                lock (this.poRequestLock)
-                {
-                    FirmVersionTable.InitRequestUnitArray();
-                    FirmVersionTable.InitFirmVersionData(0);
-                    this.WaitInterval(WAIT_FIRST_INTERVAL);
-                    foreach (ushort usUnitID in FirmVersionTable.requestUnitArray)
+                    FirmVersionReq oReq = new FirmVersionReq();
+                    oReq.SetRequestUnitID(usUnitID);
+                    if (this.Request(oReq, (ushort)enCmdHeaderKind.FirmVersionResponse, DecodeFirmVersion, false) == null)
                     {
-                        FirmVersionTable.SetSendParams(0, usUnitID);
-                        FirmVersionReq oReq = new FirmVersionReq();
-                        oReq.SetRequestUnitID(usUnitID);
-                        if (this.Request(oReq, (ushort)enCmdHeaderKind.FirmVersionResponse, DecodeFirmVersion, false) == null)
-                        {
-                            this.poLogger.Error("No firmware version for unit " + usUnitID + " @ ComFacade.GetFirmVersionActiveRouter");
-                            return false;
-                        }
-                        this.WaitInterval(WAIT_RETRY_INTERVAL);
+                        this.poLogger.Error("No firmware version for unit " + usUnitID + " @ ComFacade.GetFirmVersionActiveRouter");
+                        return false;
                     }
                     return true;
-                }
-            }
-            catch (Exception ex)
-            {
-                this.poLogger.Error("ComFacade.GetFirmVersionActiveRouter", ex);
-                return false;
-            }
+                });
+            });
         }
 
         /// <summary>
@@ -526,6 +408,26 @@ namespace MixingConsole.Communicate
                 FirmVersionTable.InitFirmVersionData(1);
                 return true;
             }
+            return this.RunJob("GetFirmVersionStnbyRouter", delegate
+            {
+                return this.ForEachFirmUnit(1, delegate (ushort usUnitID)
+                {
+                    this.StandbyFirmVerRecv = null;
+                    return this.RequestStandby(enOfflineCmdRequest.FirmVersionGet, delegate { return this.StandbyFirmVerRecv != null; },
+                        this.piFirmVerWaitTimer, "No firmware version for unit " + usUnitID + " from the standby router. @ ComFacade.GetFirmVersionStnbyRouter");
+                });
+            });
+        }
+        #endregion
+
+        #region 要求・応答
+        /// <summary>
+        /// Runs a job that talks to the console: the link is started when it does not run, the
+        /// job runs alone among the jobs (poRequestLock), and an exception counts as failed
+        /// (logged under the job's name).
+        /// </summary>
+        private bool RunJob(string asJob, Func<bool> aoJob)
+        {
             try
             {
                 if (!this.EnsureLink())
@@ -534,33 +436,71 @@ namespace MixingConsole.Communicate
                 }
                 lock (this.poRequestLock)
                 {
-                    FirmVersionTable.InitRequestUnitArray();
-                    FirmVersionTable.InitFirmVersionData(1);
-                    this.WaitInterval(WAIT_FIRST_INTERVAL);
-                    foreach (ushort usUnitID in FirmVersionTable.requestUnitArray)
-                    {
-                        FirmVersionTable.SetSendParams(1, usUnitID);
-                        this.StandbyFirmVerRecv = null;
-                        this.OfflineCmdRequest = enOfflineCmdRequest.FirmVersionGet;
-                        if (!this.WaitStandby(delegate { return this.StandbyFirmVerRecv != null; }, this.piFirmVerWaitTimer))
-                        {
-                            this.poLogger.Error("No firmware version for unit " + usUnitID + " from the standby router. @ ComFacade.GetFirmVersionStnbyRouter");
-                            return false;
-                        }
-                        this.WaitInterval(WAIT_RETRY_INTERVAL);
-                    }
-                    return true;
+                    return aoJob();
                 }
             }
             catch (Exception ex)
             {
-                this.poLogger.Error("ComFacade.GetFirmVersionStnbyRouter", ex);
+                this.poLogger.Error("ComFacade." + asJob, ex);
                 return false;
             }
         }
-        #endregion
 
-        #region 要求・応答
+        /// <summary>
+        /// True when the console answered with the 28-byte common block and OptionParam1 0
+        /// (done); a missing answer or another result (logged) is false.
+        /// </summary>
+        private bool Succeeded(CMD_Common aoReply, string asWhat, string asJob)
+        {
+            if (aoReply == null)
+            {
+                return false;
+            }
+            if (aoReply.OptionParam1 != 0)
+            {
+                this.poLogger.Error(asWhat + " Result = " + aoReply.OptionParam1 + " @ ComFacade." + asJob);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Hands a request to the standby thread and waits until it has delivered (abDone), at
+        /// most aiTimeout ms; false (with the warning) when nothing came.
+        /// </summary>
+        private bool RequestStandby(enOfflineCmdRequest aenRequest, Func<bool> abDone, int aiTimeout, string asWarning)
+        {
+            this.OfflineCmdRequest = aenRequest;
+            if (!this.WaitStandby(abDone, aiTimeout))
+            {
+                this.poLogger.Warn(asWarning);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Asks one router (0 = active, 1 = standby) for the firmware versions of each unit of
+        /// FirmVersionTable's request list, one after the other at the intervals the console
+        /// needs; the replies are stored in FirmVersionTable under that router.
+        /// </summary>
+        private bool ForEachFirmUnit(int aiRouter, Func<ushort, bool> aoRequestUnit)
+        {
+            FirmVersionTable.InitRequestUnitArray();
+            FirmVersionTable.InitFirmVersionData(aiRouter);
+            this.WaitInterval(WAIT_FIRST_INTERVAL);
+            foreach (ushort usUnitID in FirmVersionTable.requestUnitArray)
+            {
+                FirmVersionTable.SetSendParams(aiRouter, usUnitID);
+                if (!aoRequestUnit(usUnitID))
+                {
+                    return false;
+                }
+                this.WaitInterval(WAIT_RETRY_INTERVAL);
+            }
+            return true;
+        }
+
         /// <summary>
         /// Table version request: the request the console answers with
         /// MONITOR_TABLE_VER_GET_RESPONSE (0x20DA).

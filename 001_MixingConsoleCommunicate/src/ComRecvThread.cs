@@ -287,7 +287,6 @@ namespace MixingConsole.Communicate
         /// </summary>
         private void CommandReceived(NT110_QueueData aoRecv)
         {
-            aoRecv = CutToFrame(aoRecv);
             ushort usCmdId = aoRecv.nt110_header.nt110_commandId;
             this.poComDataMgr.ResponseSeqNo = aoRecv.nt110_header.nt110_seqNo;
 
@@ -316,30 +315,6 @@ namespace MixingConsole.Communicate
             // (3) notices and requests of the console
             BaseData oData = this.poComDataMgr.FactoryData(aoRecv);
             this.Dispatch(oData);
-        }
-
-        /// <summary>
-        /// A queued frame holds everything the link thread had buffered, which may include the
-        /// start of the next frame (that one is queued on its own as well); its header's dataSize
-        /// was set to all of it. The frame's own length is read again from its header bytes, and
-        /// the frame is cut to it, so that the body decoders see exactly their body.
-        /// </summary>
-        private static NT110_QueueData CutToFrame(NT110_QueueData aoRecv)
-        {
-            int iHead = aoRecv.nt110_offset;
-            if (iHead != (int)Struct_Header.GetSize() || aoRecv.nt110_body.Length < iHead)
-            {
-                return aoRecv;
-            }
-            NT110_Header oOwn = new NT110_Header(aoRecv.nt110_body);
-            long lFrame = iHead + (long)oOwn.nt110_dataSize;
-            if (lFrame >= aoRecv.nt110_body.Length)
-            {
-                return aoRecv;
-            }
-            byte[] abyFrame = new byte[lFrame];
-            Array.Copy(aoRecv.nt110_body, abyFrame, abyFrame.Length);
-            return new NT110_QueueData(aoRecv.nt110_header, abyFrame, iHead);
         }
 
         /// <summary>

@@ -528,10 +528,13 @@ namespace MixingConsole.Communicate {
 					{
 						break;
 					}
-					// The queued item holds the whole buffered frame. Its offset is the header
-					// size, and the NT110_QueueData constructor rewrites the header's dataSize to
-					// the body length minus that offset.
-					NT110_QueueData nt110_QueueData = new NT110_QueueData(this.recvHeader, this.recvBuffer.ToArray(), (int)this.recvHeader.nt110_headerSize);
+					// The queued item holds this frame's bytes (header and payload) only; the
+					// bytes of a following frame stay in the buffer below. Its offset is the
+					// header size, and the NT110_QueueData constructor rewrites the header's
+					// dataSize to the body length minus that offset.
+					byte[] array = new byte[num3];
+					Array.Copy(this.recvBuffer.GetBuffer(), array, num3);
+					NT110_QueueData nt110_QueueData = new NT110_QueueData(this.recvHeader, array, (int)this.recvHeader.nt110_headerSize);
 					this.poTcpRecvQue.EnQ(nt110_QueueData);
 					this.enRecvThreadStatus = NT110TcpRecvThread.RecvStatus.rs_headerSeek;
 					int num4 = num2 - num3;

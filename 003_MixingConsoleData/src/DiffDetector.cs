@@ -1195,7 +1195,7 @@ namespace MixingConsole.Data
                     17826561);
             CheckOne(oHostTbl.byNextSceneNo, oRouterTbl.byNextSceneNo, 4,
                     17826818);
-            CheckOne(oHostTbl.byStoreMode, oHostTbl.byStoreMode, 5,
+            CheckOne(oHostTbl.byStoreMode, oRouterTbl.byStoreMode, 5,
                     17827075);
             CheckOne(oHostTbl.byConsoleMode, oRouterTbl.byConsoleMode, 6,
                     17827332);
@@ -1381,6 +1381,8 @@ namespace MixingConsole.Data
             CheckOne(oHostTbl.byEntryInfo.ToArray(), oRouterTbl.byEntryInfo.ToArray(), 2,
                     34603521);
 
+            // The program properties follow the entry list, 222 bytes each.
+            int iOffsetBase = piOffset + piSize;
             // Looks for where program i+1 sits in the router's entry list. The key value is that
             // 1-based position. If no position holds the program, the value stays 0 and the
             // program is skipped.
@@ -1398,6 +1400,9 @@ namespace MixingConsole.Data
                 }
                 if (aushValue[0] != 0)
                 {
+                    // The cursor jumps to the start of program i, as for the scenes.
+                    piOffset = iOffsetBase + 222 * i;
+                    piSize = 0;
                     CheckOne(oHostTbl.oPrgProperty[i].byPrgFormatVersion, oRouterTbl.oPrgProperty[i].byPrgFormatVersion, 3, 34603777, aushSubCode, aushValue);
                     CheckOne(oHostTbl.oPrgProperty[i].bySetupFormatVersion, oRouterTbl.oPrgProperty[i].bySetupFormatVersion, 3, 34603778, aushSubCode, aushValue);
                     iIndex = 0;
@@ -1920,11 +1925,18 @@ namespace MixingConsole.Data
                         oHostSelectParamInfo.byDetails == oRouterSelectParamInfo.byDetails)
                     {
                         CheckOne(oHostSelectParamInfo.byType, oRouterSelectParamInfo.byType, (uint)(21 + uiSubOffset), (uint)(101717249 + uiColumnOffset), 32, (ushort)(i + 1));
+                        UtilOffset(oHostSelectParamInfo.byDetails);
                     }
                     else if (oHostSelectParamInfo.byType == oRouterSelectParamInfo.byType &&
                         oHostSelectParamInfo.byDetails != oRouterSelectParamInfo.byDetails)
                     {
+                        UtilOffset(oHostSelectParamInfo.byType);
                         CheckOne(oHostSelectParamInfo.byDetails, oRouterSelectParamInfo.byDetails, (uint)(21 + uiSubOffset), (uint)(101717250 + uiColumnOffset), 32, (ushort)(i + 1));
+                    }
+                    else
+                    {
+                        UtilOffset(oHostSelectParamInfo.byType);
+                        UtilOffset(oHostSelectParamInfo.byDetails);
                     }
 
                     CheckOne(oHostWork.oDawChFaderInfo[i].bySolo,
@@ -1948,11 +1960,18 @@ namespace MixingConsole.Data
                         oHostSelectParamInfo.byDetails == oRouterSelectParamInfo.byDetails)
                     {
                         CheckOne(oHostSelectParamInfo.byType, oRouterSelectParamInfo.byType, (uint)(23 + uiSubOffset), (uint)(101717761 + uiColumnOffset), 32, (ushort)(i + 1));
+                        UtilOffset(oHostSelectParamInfo.byDetails);
                     }
                     else if (oHostSelectParamInfo.byType == oRouterSelectParamInfo.byType &&
                         oHostSelectParamInfo.byDetails != oRouterSelectParamInfo.byDetails)
                     {
+                        UtilOffset(oHostSelectParamInfo.byType);
                         CheckOne(oHostSelectParamInfo.byDetails, oRouterSelectParamInfo.byDetails, (uint)(23 + uiSubOffset), (uint)(101717762 + uiColumnOffset), 32, (ushort)(i + 1));
+                    }
+                    else
+                    {
+                        UtilOffset(oHostSelectParamInfo.byType);
+                        UtilOffset(oHostSelectParamInfo.byDetails);
                     }
 
                     //oChParamFdrInfo

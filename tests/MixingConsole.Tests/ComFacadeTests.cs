@@ -64,22 +64,62 @@ namespace MixingConsole.Tests
         [Fact]
         public void InitAsSetupAppFetchesWhatTheConsoleHolds()
         {
-            ulong ulOld = TableData.Setup.SetupTable.TblVersion;
+            ConfSysSetupTbl oConfSys = TableData.Setup.ConfSysTbl;
+            ConfConsSetupTbl oConfCons = TableData.Setup.ConfConsTbl;
+            DefParamSysSetupTbl oDefParamSys = TableData.Setup.DefParamSysTbl;
+            DefParamConsSetupTbl oDefParamCons = TableData.Setup.DefParamConsTbl;
+            SrcSysSetupTbl oSrcSys = TableData.Setup.SrcSysTbl;
+            SrcConsSetupTbl oSrcCons = TableData.Setup.SrcConsTbl;
+            NT110SetupTbl oSetupTable = TableData.Setup.SetupTable;
             try
             {
-                TableData.Setup.SetupTable.TblVersion = 4711;
+                // The six setup tables and SetupTable travel both ways. Sent: the console takes
+                // them as they are here.
+                TableData.Setup.ConfSysTbl = ConfSysSetupTbl.GetDefault();
+                TableData.Setup.ConfSysTbl.oUnitInstall.bySpan[3] = 2;
+                TableData.Setup.DefParamConsTbl = DefParamConsSetupTbl.GetDefault();
+                TableData.Setup.DefParamConsTbl.byOnButton = 1;
+                TableData.Setup.SetupTable = NT110SetupTbl.GetDefault();
+                TableData.Setup.SetupTable.TblVersion = 815;
+                byte[][] aabySent = SetupImages();
                 Assert.True(this.poFacade.SendSetupTables());
-                TableData.Setup.SetupTable.TblVersion = 1;
-                TableData.DataMatch = false;
+                Assert.True(this.poStandIn.WaitForOutput(" bytes) taken"));
+                Assert.False(this.poStandIn.WaitForOutput("NOT taken", 100));
 
+                // Fetched: what the console holds replaces the tables here.
+                TableData.Setup.ConfSysTbl = ConfSysSetupTbl.GetDefault();
+                TableData.Setup.DefParamConsTbl = DefParamConsSetupTbl.GetDefault();
+                TableData.Setup.SetupTable = NT110SetupTbl.GetDefault();
+                TableData.DataMatch = false;
                 Assert.True(this.poFacade.InitAsSetupApp());
-                Assert.Equal(4711UL, TableData.Setup.SetupTable.TblVersion);
                 Assert.True(TableData.DataMatch);
+                Assert.Equal(815UL, TableData.Setup.SetupTable.TblVersion);
+                Assert.Equal(aabySent, SetupImages());
+                Assert.Equal(2, TableData.Setup.ConfSysTbl.oUnitInstall.bySpan[3]);
+                Assert.Equal(TableData.Setup.ConfSysTbl.ToByteForComp(), TableData.ComapreSetup.ConfSysTbl.ToByteForComp());
             }
             finally
             {
-                TableData.Setup.SetupTable.TblVersion = ulOld;
+                TableData.Setup.ConfSysTbl = oConfSys;
+                TableData.Setup.ConfConsTbl = oConfCons;
+                TableData.Setup.DefParamSysTbl = oDefParamSys;
+                TableData.Setup.DefParamConsTbl = oDefParamCons;
+                TableData.Setup.SrcSysTbl = oSrcSys;
+                TableData.Setup.SrcConsTbl = oSrcCons;
+                TableData.Setup.SetupTable = oSetupTable;
+                TableData.CopyToCompareSetup();
             }
+        }
+
+        private static byte[][] SetupImages()
+        {
+            return new byte[][]
+            {
+                TableData.Setup.ConfSysTbl.ToByte(), TableData.Setup.ConfConsTbl.ToByte(),
+                TableData.Setup.DefParamSysTbl.ToByte(), TableData.Setup.DefParamConsTbl.ToByte(),
+                TableData.Setup.SrcSysTbl.ToByte(), TableData.Setup.SrcConsTbl.ToByte(),
+                TableData.Setup.SetupTable.ToByte(),
+            };
         }
 
         [Fact]

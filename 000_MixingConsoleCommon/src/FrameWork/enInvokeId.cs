@@ -77,7 +77,8 @@ namespace MixingConsole.FrameWork
         ConsoleResourceEdit = 48,
         eSourceSw = 49,
         FADER_PANEL = 50,
-        FixedInsertion = 51,
+        /// <summary>Reply address of the fixed-insertion pickers: frmFixedInsertion itself.</summary>
+        FixedInsertion = FIXED_INSERTION,
         frmSetup = 52,
         MENU_DEF_PARAM_IN = 53,
         MENU_DEF_PARAM_AX = 54,
@@ -91,9 +92,12 @@ namespace MixingConsole.FrameWork
         RESOURCE_ID_EXT_IN = 62,
         RESOURCE_ID_EXT_CONT = 63,
         SETUP_DOWNMIX_LEVEL_SELECT_SF = 64,
-        SetupAppOutputMtx = 65,
-        SetupAppResourceId = 66,
-        TbMicInput = 67,
+        /// <summary>Reply address of the output source-no picker: frmSystemOutput itself.</summary>
+        SetupAppOutputMtx = SetupSystemOutputForm,
+        /// <summary>Reply address of the insertion-source pickers: frmInsertionSource itself.</summary>
+        SetupAppResourceId = INSERTION_SOURCE,
+        /// <summary>Reply address of the TB MIC INPUT picker: frmConfig itself.</summary>
+        TbMicInput = SetupConfigForm,
         TouchPanelButton_Setup = 68,
         BTN_FUNCTION = 69,
         #endregion
@@ -117,16 +121,19 @@ namespace MixingConsole.FrameWork
         NoiseGateForm = 114,
         Eq4BandForm = 115,
 
-        FLOW_WORKING = 120,
-        LIBRARY_WORKING = 121,
+        // The fader table tells which of its row dialogs is open by these names.
+        LINK_FUNCTION_WORKING = BusAssignFader,
+        FLOW_WORKING = NoiseGateForm,
+        LIBRARY_WORKING = Eq4BandForm,
         LINK = 122,
-        LINK_FUNCTION_WORKING = 123,
         StartNavigation = 124,
         ShowBusyDialog = 125,
         #endregion
 
         #region リソースID設定の応答先
-        ResourceIdSetting_DLG_RET = 200,
+        /// <summary>Caller id of a reply of the resource picker: the picker itself, started as SetupMenu
+        /// (frmConfig takes the TB MIC INPUT reply by it).</summary>
+        ResourceIdSetting_DLG_RET = SetupMenu,
         ResourceIdSettingDlgOk_DLG_NO15 = 201,
         ResourceIdSetting_AFL1_CHANNEL = 202,
         ResourceIdSetting_AFL1_DLG = 203,

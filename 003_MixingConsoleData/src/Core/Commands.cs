@@ -538,15 +538,8 @@ namespace MixingConsole.Data
     /// <summary>
     /// Alarm log clear. Sent: the 28-byte common block. Reply: the common block, then uint Result.
     /// </summary>
-    public class LogClearCmd : BaseData
+    public class LogClearCmd : ResultReplyCmd
     {
-        private Logger poLogger = Logger.GetInstance();
-
-        /// <summary>common block</summary>
-        public CommonBlockTag oCommon = new CommonBlockTag();
-        /// <summary>result of the reply (0 = OK)</summary>
-        public uint Result;
-
         /// <summary>header command id</summary>
         public override ushort CmdHeaderKind
         {
@@ -563,6 +556,20 @@ namespace MixingConsole.Data
             oCommon.GetByte(ref buf, ref index);
             return buf;
         }
+    }
+
+    /// <summary>
+    /// A command whose reply is the 28-byte common block followed by uint Result (LogClearCmd,
+    /// TimeSetCmd).
+    /// </summary>
+    public abstract class ResultReplyCmd : BaseData
+    {
+        protected Logger poLogger = Logger.GetInstance();
+
+        /// <summary>common block</summary>
+        public CommonBlockTag oCommon = new CommonBlockTag();
+        /// <summary>result of the reply (0 = OK)</summary>
+        public uint Result;
 
         /// <summary>
         /// Reads the reply (the offset is taken by value)
@@ -576,7 +583,7 @@ namespace MixingConsole.Data
             }
             catch (Exception exp)
             {
-                poLogger.Error("ERROR! LogClearCmd.GetRecvData", exp);
+                poLogger.Error("ERROR! " + this.GetType().Name + ".GetRecvData", exp);
                 throw;
             }
         }
@@ -589,15 +596,11 @@ namespace MixingConsole.Data
     /// Minute, Second, 6 reserve bytes; ToByte stamps the current local time.
     /// Reply: the common block, then uint Result.
     /// </summary>
-    public class TimeSetCmd : BaseData
+    public class TimeSetCmd : ResultReplyCmd
     {
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>bytes of the request body</summary>
         public const int SIZE = 48;
 
-        /// <summary>common block</summary>
-        public CommonBlockTag oCommon = new CommonBlockTag();
         /// <summary>year</summary>
         public uint Year;
         /// <summary>month</summary>
@@ -612,8 +615,6 @@ namespace MixingConsole.Data
         public ushort Second;
         /// <summary>reserve</summary>
         public byte[] byReserve = new byte[6];
-        /// <summary>result of the reply (0 = OK)</summary>
-        public uint Result;
 
         /// <summary>header command id</summary>
         public override ushort CmdHeaderKind
@@ -653,23 +654,6 @@ namespace MixingConsole.Data
                 throw;
             }
             return buf;
-        }
-
-        /// <summary>
-        /// Reads the reply (the offset is taken by value)
-        /// </summary>
-        public void GetRecvData(byte[] buf, int offset)
-        {
-            try
-            {
-                oCommon.SetRecvData(buf, ref offset);
-                Utiles.GetDataConv(buf, ref Result, ref offset);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! TimeSetCmd.GetRecvData", exp);
-                throw;
-            }
         }
     }
     #endregion

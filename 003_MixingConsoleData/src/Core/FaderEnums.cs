@@ -328,7 +328,7 @@ namespace MixingConsole.Data
     {
         GROUP1 = 0,
         GROUP2 = 1,
-        INSERT_SOURCE = 2,
+        INSERT_SOURCE = GROUP1,
     }
 
     /// <summary>

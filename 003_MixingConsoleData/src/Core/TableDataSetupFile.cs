@@ -7,7 +7,8 @@ namespace MixingConsole.Data
 {
     /// <summary>
     /// Static members of TableData: the setup file, the ComapreSetup snapshot, the copies to the
-    /// router sections and the table data served to the standby router.
+    /// router sections and the table data exchanged with the console (TableGetRequest /
+    /// TableGetResponse).
     /// </summary>
     public static partial class TableData
     {
@@ -104,13 +105,7 @@ namespace MixingConsole.Data
                     return false;
                 }
 
-                Setup.ConfSysTbl = oTables.ConfSysTbl;
-                Setup.ConfConsTbl = oTables.ConfConsTbl;
-                Setup.DefParamSysTbl = oTables.DefParamSysTbl;
-                Setup.DefParamConsTbl = oTables.DefParamConsTbl;
-                Setup.SrcSysTbl = oTables.SrcSysTbl;
-                Setup.SrcConsTbl = oTables.SrcConsTbl;
-                Setup.SetupTable = oTables.SetupTable;
+                SetSetupTables(oTables);
 
                 if (bAsReference)
                 {
@@ -229,6 +224,20 @@ namespace MixingConsole.Data
             public SrcSysSetupTbl SrcSysTbl = new SrcSysSetupTbl();
             public SrcConsSetupTbl SrcConsTbl = new SrcConsSetupTbl();
             public NT110SetupTbl SetupTable = new NT110SetupTbl();
+        }
+
+        /// <summary>
+        /// Puts the tables of a setup file (or of the console's setup image) in TableData.Setup
+        /// </summary>
+        private static void SetSetupTables(SetupTables oTables)
+        {
+            Setup.ConfSysTbl = oTables.ConfSysTbl;
+            Setup.ConfConsTbl = oTables.ConfConsTbl;
+            Setup.DefParamSysTbl = oTables.DefParamSysTbl;
+            Setup.DefParamConsTbl = oTables.DefParamConsTbl;
+            Setup.SrcSysTbl = oTables.SrcSysTbl;
+            Setup.SrcConsTbl = oTables.SrcConsTbl;
+            Setup.SetupTable = oTables.SetupTable;
         }
 
         /// <summary>reads a table from its bytes</summary>
@@ -444,34 +453,19 @@ namespace MixingConsole.Data
         }
         #endregion
 
-        #region Table data for the standby router
+        #region Table data exchanged with the console
         /// <summary>
-        /// Bytes of the table the standby router asks for (by the unique code of
-        /// TableInfos.TableInfoList), taken from the host tables. The tables kept three times
-        /// (OutputMatrixMng, IoMng) are sent one after the other.
+        /// Bytes of the table the console asks for (by the unique code of
+        /// TableInfos.TableInfoList), taken from the host tables. The setup table carries the
+        /// whole setup image (the six setup tables and SetupTable, as in the setup file); the
+        /// tables kept three times (OutputMatrixMng, IoMng) are sent one after the other.
         /// </summary>
         /// <returns>the table bytes, or null for an unknown table</returns>
         public static byte[] GetResponseTable(TableGetRequest oRequest)
         {
-            if (oRequest == null || oRequest.TableInfo == null)
+            enTableID enID;
+            if (oRequest == null || !FindTableID(oRequest.TableInfo, "GetResponseTable", out enID))
             {
-                return null;
-            }
-
-            bool bFound = false;
-            enTableID enID = (enTableID)0L;
-            foreach (KeyValuePair<enTableID, MixingConsole.Communicate.TableInfo> oPair in MixingConsole.Communicate.TableInfos.TableInfoList)
-            {
-                if (oPair.Value.uiUniqueCode == oRequest.TableInfo.uiUniqueCode)
-                {
-                    enID = oPair.Key;
-                    bFound = true;
-                    break;
-                }
-            }
-            if (!bFound)
-            {
-                Logger.GetInstance().Warn("TableData.GetResponseTable : unknown table 0x" + oRequest.TableInfo.uiUniqueCode.ToString("X8"));
                 return null;
             }
 
@@ -481,7 +475,7 @@ namespace MixingConsole.Data
                 switch (enID)
                 {
                     case enTableID.Setup:
-                        return Setup.SetupTable.ToByte();
+                        return MakeSetupImage();
                     case enTableID.PresetList:
                         return MainPresetProgram.PresetListTable.ToByte();
                     case enTableID.ConsoleMng:
@@ -531,35 +525,20 @@ namespace MixingConsole.Data
         /// Takes table data received from the console (TableGetResponse) into the host tables that
         /// GetResponseTable serves (the table is identified by its unique code in
         /// TableInfos.TableInfoList). The data are read into new table objects first; the host
-        /// table is replaced only when the data have exactly the table's size.
+        /// table is replaced only when the data are exactly the table. The setup image replaces
+        /// the seven setup tables and becomes the ComapreSetup snapshot.
         /// </summary>
-        /// <returns>false for an unknown table or data of the wrong size</returns>
+        /// <returns>false for an unknown table or data of the wrong size or damaged</returns>
         public static bool SetResponseTable(TableGetResponse oResponse)
         {
-            if (oResponse == null || oResponse.TableInfo == null || oResponse.TableData == null)
+            enTableID enID;
+            if (oResponse == null || oResponse.TableData == null || !FindTableID(oResponse.TableInfo, "SetResponseTable", out enID))
             {
-                return false;
-            }
-
-            bool bFound = false;
-            enTableID enID = (enTableID)0L;
-            foreach (KeyValuePair<enTableID, MixingConsole.Communicate.TableInfo> oPair in MixingConsole.Communicate.TableInfos.TableInfoList)
-            {
-                if (oPair.Value.uiUniqueCode == oResponse.TableInfo.uiUniqueCode)
-                {
-                    enID = oPair.Key;
-                    bFound = true;
-                    break;
-                }
-            }
-            if (!bFound)
-            {
-                Logger.GetInstance().Warn("TableData.SetResponseTable : unknown table 0x" + oResponse.TableInfo.uiUniqueCode.ToString("X8"));
                 return false;
             }
 
             byte[] abyData = oResponse.TableData;
-            int iOffset = 0;
+            bool bTaken = false;
             try
             {
                 Scene oScene = MainProgramData.Scene;
@@ -567,153 +546,133 @@ namespace MixingConsole.Data
                 {
                     case enTableID.Setup:
                         {
-                            NT110SetupTbl oTbl = new NT110SetupTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            Setup.SetupTable = oTbl;
-                            return true;
+                            SetupTables oTables = ReadSetupImage(abyData);
+                            if (oTables != null)
+                            {
+                                SetSetupTables(oTables);
+                                CopyToCompareSetup();
+                                bTaken = true;
+                            }
+                            break;
                         }
                     case enTableID.PresetList:
                         {
                             NT110PresetListTbl oTbl = new NT110PresetListTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            MainPresetProgram.PresetListTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) MainPresetProgram.PresetListTable = oTbl;
+                            break;
                         }
                     case enTableID.ConsoleMng:
                         {
                             NT110ConsoleMngTag oTbl = new NT110ConsoleMngTag();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.A_ConsoleMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.A_ConsoleMngTable = oTbl;
+                            break;
                         }
                     case enTableID.FaderConfiguration:
                         {
                             NT110FaderConfigurationTbl oTbl = new NT110FaderConfigurationTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.B_FaderConfigurationTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.B_FaderConfigurationTable = oTbl;
+                            break;
                         }
                     case enTableID.FaderMng:
                         {
                             NT110FaderMngTbl oTbl = new NT110FaderMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.C0_FaderMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.C0_FaderMngTable = oTbl;
+                            break;
                         }
                     case enTableID.InputPathMng:
                         {
                             NT110InputPathMngTbl oTbl = new NT110InputPathMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.C1_InputPathMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.C1_InputPathMngTable = oTbl;
+                            break;
                         }
                     case enTableID.OutputDspMng:
                         {
                             NT110OutputDspMngTbl oTbl = new NT110OutputDspMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.C2_OutputDspMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.C2_OutputDspMngTable = oTbl;
+                            break;
                         }
                     case enTableID.FaderGroupMng:
                         {
                             NT110FaderGroupMngTbl oTbl = new NT110FaderGroupMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.C3_FaderGroupMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.C3_FaderGroupMngTable = oTbl;
+                            break;
                         }
                     case enTableID.OutputMatrixMng:
                         {
                             NT110OutputMatrixMngTbl[] aoTbl = Utiles.AryNewer<NT110OutputMatrixMngTbl>.NewArray(Scene.NT110_OUT_MTX_MNG_TBL_COUNT);
-                            foreach (NT110OutputMatrixMngTbl oTbl in aoTbl)
-                            {
-                                oTbl.GetRecvData(abyData, ref iOffset);
-                            }
-                            if (iOffset != abyData.Length) break;
-                            oScene.C4_OutputMatrixMngTable = aoTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, Array.ConvertAll(aoTbl, o => (RecvTableDelegate)o.GetRecvData));
+                            if (bTaken) oScene.C4_OutputMatrixMngTable = aoTbl;
+                            break;
                         }
                     case enTableID.AuditionMng:
                         {
                             NT110AuditionMngTbl oTbl = new NT110AuditionMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.C5_AuditionMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.C5_AuditionMngTable = oTbl;
+                            break;
                         }
                     case enTableID.DspComMng:
                         {
                             NT110DspComMngTbl oTbl = new NT110DspComMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.D1_DspComMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.D1_DspComMngTable = oTbl;
+                            break;
                         }
                     case enTableID.DspMng:
                         {
                             NT110DspMngTbl oTbl = new NT110DspMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.D2_DspMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.D2_DspMngTable = oTbl;
+                            break;
                         }
                     case enTableID.IoMng:
                         {
                             NT110IoMngTbl[] aoTbl = Utiles.AryNewer<NT110IoMngTbl>.NewArray(Scene.NT110_IO_MNG_TBL_COUNT);
-                            foreach (NT110IoMngTbl oTbl in aoTbl)
-                            {
-                                oTbl.GetRecvData(abyData, ref iOffset);
-                            }
-                            if (iOffset != abyData.Length) break;
-                            oScene.D3_IoMngTable = aoTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, Array.ConvertAll(aoTbl, o => (RecvTableDelegate)o.GetRecvData));
+                            if (bTaken) oScene.D3_IoMngTable = aoTbl;
+                            break;
                         }
                     case enTableID.MoniMng:
                         {
                             NT110MoniMngTbl oTbl = new NT110MoniMngTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.D4_MoniMngTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.D4_MoniMngTable = oTbl;
+                            break;
                         }
                     case enTableID.ConsoleCommon:
                         {
                             NT110ConsoleCommonTbl oTbl = new NT110ConsoleCommonTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.E_ConsoleCommonTablel = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.E_ConsoleCommonTablel = oTbl;
+                            break;
                         }
                     case enTableID.ProgramProperty:
                         {
                             NT110ProgramPropertyTbl oTbl = new NT110ProgramPropertyTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.P_ProgramPropertyTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.P_ProgramPropertyTable = oTbl;
+                            break;
                         }
                     case enTableID.SystemStatus:
                         {
                             NT110SystemStatusTable oTbl = new NT110SystemStatusTable();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            MainStatus.S_SystemStatusTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) MainStatus.S_SystemStatusTable = oTbl;
+                            break;
                         }
                     case enTableID.IoSlot:
                         {
                             NT110IoSlotTbl oTbl = new NT110IoSlotTbl();
-                            oTbl.GetRecvData(abyData, ref iOffset);
-                            if (iOffset != abyData.Length) break;
-                            oScene.F_IoSlotTable = oTbl;
-                            return true;
+                            bTaken = ReadWhole(abyData, oTbl.GetRecvData);
+                            if (bTaken) oScene.F_IoSlotTable = oTbl;
+                            break;
                         }
                 }
             }
@@ -723,8 +682,47 @@ namespace MixingConsole.Data
                 return false;
             }
 
-            Logger.GetInstance().Error(string.Format("TableData.SetResponseTable : size of table {0} does not match ({1} bytes)", enID, abyData.Length));
+            if (!bTaken)
+            {
+                Logger.GetInstance().Error(string.Format("TableData.SetResponseTable : data of table {0} do not fit ({1} bytes)", enID, abyData.Length));
+            }
+            return bTaken;
+        }
+
+        /// <summary>
+        /// The table of a unique code (TableInfos.TableInfoList); false (logged) for an unknown one.
+        /// </summary>
+        private static bool FindTableID(MixingConsole.Communicate.TableInfo oInfo, string sCaller, out enTableID enID)
+        {
+            enID = (enTableID)0L;
+            if (oInfo == null)
+            {
+                return false;
+            }
+            foreach (KeyValuePair<enTableID, MixingConsole.Communicate.TableInfo> oPair in MixingConsole.Communicate.TableInfos.TableInfoList)
+            {
+                if (oPair.Value.uiUniqueCode == oInfo.uiUniqueCode)
+                {
+                    enID = oPair.Key;
+                    return true;
+                }
+            }
+            Logger.GetInstance().Warn("TableData." + sCaller + " : unknown table 0x" + oInfo.uiUniqueCode.ToString("X8"));
             return false;
+        }
+
+        /// <summary>
+        /// Reads the bytes with the readers one after the other; true when they use exactly all
+        /// of the bytes.
+        /// </summary>
+        private static bool ReadWhole(byte[] abyData, params RecvTableDelegate[] aoRecv)
+        {
+            int iOffset = 0;
+            foreach (RecvTableDelegate oRecv in aoRecv)
+            {
+                oRecv(abyData, ref iOffset);
+            }
+            return iOffset == abyData.Length;
         }
 
         /// <summary>

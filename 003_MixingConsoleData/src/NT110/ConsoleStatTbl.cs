@@ -15,10 +15,8 @@ namespace MixingConsole.Data
 	/// selections(6 each) @7040; 15 switch protect states(8 each) @7130. 7250 bytes.
 	/// </summary>
 	[Serializable]
-	public class ConsoleStatTbl : BaseTableData
+	public class ConsoleStatTbl : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		#region nested tags
 		/// <summary>
 		/// Selection mode of one selection kind (0..3): mode, sub mode and option.
@@ -471,20 +469,6 @@ namespace MixingConsole.Data
 		public static readonly int DEF_TBL_SIZE = 2 + ConsInterModeTag.SIZE + UnsceneParamTag.SIZE + CtlCmdTag.SIZE
 			+ AddParamTag.SIZE + SPAN_MAX * BayBaseSelTag.SIZE + SPAN_MAX * SwProtectStsTag.SIZE;
 		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set ConsoleStatTbl.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
-		
 		public ConsInterModeTag oConsInterMode = new ConsInterModeTag();
 		public UnsceneParamTag oUnsceneParam = new UnsceneParamTag();
 		public CtlCmdTag oCtlCmd = new CtlCmdTag();
@@ -507,56 +491,49 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			this.oConsInterMode.GetByte( ref byBuf, ref index );
+			this.oUnsceneParam.GetByte( ref byBuf, ref index );
+			this.oCtlCmd.GetByte( ref byBuf, ref index );
+			this.oAddParam.GetByte( ref byBuf, ref index );
+			for( int i = 0; i < SPAN_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				this.oConsInterMode.GetByte( ref byBuf, ref index );
-				this.oUnsceneParam.GetByte( ref byBuf, ref index );
-				this.oCtlCmd.GetByte( ref byBuf, ref index );
-				this.oAddParam.GetByte( ref byBuf, ref index );
-				for( int i = 0; i < SPAN_MAX; i++ )
-				{
-					this.oBayBaseSel[i].GetByte( ref byBuf, ref index );
-				}
-				for( int i = 0; i < SPAN_MAX; i++ )
-				{
-					this.oSwProtectSts[i].GetByte( ref byBuf, ref index );
-				}
+				this.oBayBaseSel[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
+			for( int i = 0; i < SPAN_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! ConsoleStatTbl.ToByte", oExc );
-				throw;
+				this.oSwProtectSts[i].GetByte( ref byBuf, ref index );
 			}
-			return byBuf;
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			this.oConsInterMode.SetRecvData( Recv, ref iOffset );
+			this.oUnsceneParam.SetRecvData( Recv, ref iOffset );
+			this.oCtlCmd.SetRecvData( Recv, ref iOffset );
+			this.oAddParam.SetRecvData( Recv, ref iOffset );
+			for( int i = 0; i < SPAN_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				this.oConsInterMode.SetRecvData( Recv, ref iOffset );
-				this.oUnsceneParam.SetRecvData( Recv, ref iOffset );
-				this.oCtlCmd.SetRecvData( Recv, ref iOffset );
-				this.oAddParam.SetRecvData( Recv, ref iOffset );
-				for( int i = 0; i < SPAN_MAX; i++ )
-				{
-					this.oBayBaseSel[i].SetRecvData( Recv, ref iOffset );
-				}
-				for( int i = 0; i < SPAN_MAX; i++ )
-				{
-					this.oSwProtectSts[i].SetRecvData( Recv, ref iOffset );
-				}
+				this.oBayBaseSel[i].SetRecvData( Recv, ref iOffset );
 			}
-			catch( Exception oExc )
+			for( int i = 0; i < SPAN_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! ConsoleStatTbl.GetRecvData", oExc );
-				throw;
+				this.oSwProtectSts[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}

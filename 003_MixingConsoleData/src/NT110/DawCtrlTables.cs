@@ -309,25 +309,9 @@ namespace MixingConsole.Data
 	/// 2639 bytes.
 	/// </summary>
 	[Serializable]
-	public class DawAudioChCtrlTblTag : BaseTableData
+	public class DawAudioChCtrlTblTag : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		public static readonly int DEF_TBL_SIZE = 2 + DawAudioChTag.SIZE * 2 + 1;
-		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set DawAudioChCtrlTblTag.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
 		
 		/// <summary>Control block (set from the host).</summary>
 		public DawAudioChTag oDawAudioChCtrl = new DawAudioChTag();
@@ -342,39 +326,32 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				this.oDawAudioChCtrl.GetByte( ref byBuf, ref index );
-				this.oDawAudioChDisp.GetByte( ref byBuf, ref index );
-				Utiles.SetDataConv( byBuf, this.byReserve, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! DawAudioChCtrlTblTag.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			this.oDawAudioChCtrl.GetByte( ref byBuf, ref index );
+			this.oDawAudioChDisp.GetByte( ref byBuf, ref index );
+			Utiles.SetDataConv( byBuf, this.byReserve, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				this.oDawAudioChCtrl.SetRecvData( Recv, ref iOffset );
-				this.oDawAudioChDisp.SetRecvData( Recv, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! DawAudioChCtrlTblTag.GetRecvData", oExc );
-				throw;
-			}
+			this.oDawAudioChCtrl.SetRecvData( Recv, ref iOffset );
+			this.oDawAudioChDisp.SetRecvData( Recv, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
 		}
 	}
 	#endregion
@@ -598,25 +575,9 @@ namespace MixingConsole.Data
 	/// DAW global control table: version(2), control block, display block, reserve(1). 73 bytes.
 	/// </summary>
 	[Serializable]
-	public class DawGlobalCtrlTblTag : BaseTableData
+	public class DawGlobalCtrlTblTag : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		public static readonly int DEF_TBL_SIZE = 2 + DawGlobalTag.SIZE * 2 + 1;
-		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set DawGlobalCtrlTblTag.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
 		
 		/// <summary>Control block (set from the host).</summary>
 		public DawGlobalTag oDawGlobalCtrl = new DawGlobalTag();
@@ -631,39 +592,32 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				this.oDawGlobalCtrl.GetByte( ref byBuf, ref index );
-				this.oDawGlobalDisp.GetByte( ref byBuf, ref index );
-				Utiles.SetDataConv( byBuf, this.byReserve, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! DawGlobalCtrlTblTag.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			this.oDawGlobalCtrl.GetByte( ref byBuf, ref index );
+			this.oDawGlobalDisp.GetByte( ref byBuf, ref index );
+			Utiles.SetDataConv( byBuf, this.byReserve, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				this.oDawGlobalCtrl.SetRecvData( Recv, ref iOffset );
-				this.oDawGlobalDisp.SetRecvData( Recv, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! DawGlobalCtrlTblTag.GetRecvData", oExc );
-				throw;
-			}
+			this.oDawGlobalCtrl.SetRecvData( Recv, ref iOffset );
+			this.oDawGlobalDisp.SetRecvData( Recv, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
 		}
 	}
 	#endregion

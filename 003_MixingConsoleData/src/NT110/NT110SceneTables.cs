@@ -13,50 +13,8 @@ namespace MixingConsole.Data
 	/// NT110 console management table (A). The program only exchanges and compares its version.
 	/// </summary>
 	[Serializable]
-	public class NT110ConsoleMngTag : BaseTableData
+	public class NT110ConsoleMngTag : NT110VersionTbl<NT110ConsoleMngTag>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110ConsoleMngTag GetDefault()
-		{
-			NT110ConsoleMngTag pVoidTbl = new NT110ConsoleMngTag();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110ConsoleMngTag.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110ConsoleMngTag.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 	
@@ -451,50 +409,8 @@ namespace MixingConsole.Data
 	/// 3 x DEF_TBL_SIZE). The program only exchanges and compares its version.
 	/// </summary>
 	[Serializable]
-	public class NT110OutputMatrixMngTbl : BaseTableData
+	public class NT110OutputMatrixMngTbl : NT110VersionTbl<NT110OutputMatrixMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110OutputMatrixMngTbl GetDefault()
-		{
-			NT110OutputMatrixMngTbl pVoidTbl = new NT110OutputMatrixMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110OutputMatrixMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110OutputMatrixMngTbl.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 	
@@ -580,41 +496,17 @@ namespace MixingConsole.Data
 		/// The oscillator frequency settings, one value per oscillator (index 0..5).
 		/// </summary>
 		[Serializable]
-		public class OscFrequency
+		public class OscFrequency : ByteArrayTag
 		{
-			private Logger poLogger = Logger.GetInstance();
-			
 			/// <summary>Oscillators 1..6 (parameters 0x0B010001..0x0B010006).</summary>
 			public const int SIZE = 6;
 			
-			private byte[] pbyOsc = new byte[SIZE];
+			public OscFrequency() : base(SIZE) { }
 			
 			/// <summary>Frequency setting of oscillator iIndex (0-based).</summary>
 			public byte GetValue( int iIndex )
 			{
-				return pbyOsc[iIndex];
-			}
-			
-			/// <summary>
-			/// Returns a copy, so changes to it do not reach the table without SetArray.
-			/// </summary>
-			public byte[] ToArray()
-			{
-				return (byte[])(pbyOsc.Clone());
-			}
-			
-			/// <summary>
-			/// An array of the wrong length is logged and ignored, keeping the old values. An
-			/// accepted array is stored by reference, not copied.
-			/// </summary>
-			public void SetArray( byte[] array )
-			{
-				if( array == null || array.Length != pbyOsc.Length )
-				{
-					poLogger.Error( "set array size is illegal!!@NT110DspComMngTbl.OscFrequency" );
-					return;
-				}
-				pbyOsc = array;
+				return this[iIndex];
 			}
 		}
 		
@@ -647,7 +539,7 @@ namespace MixingConsole.Data
 				Utiles.SetDataConv( byBuf, this.byApflTotalStatus, ref index );
 				Utiles.SetDataConv( byBuf, this.byOscTotalStatus, ref index );
 				Utiles.SetDataConv( byBuf, this.byTbTotalStatus, ref index );
-				Utiles.SetDataConv( byBuf, this.byOsc.ToArray(), ref index );
+				this.byOsc.GetByte( ref byBuf, ref index );
 			}
 			catch( Exception oExc )
 			{
@@ -665,9 +557,7 @@ namespace MixingConsole.Data
 				Utiles.GetDataConv( Recv, ref this.byApflTotalStatus, ref iOffset );
 				Utiles.GetDataConv( Recv, ref this.byOscTotalStatus, ref iOffset );
 				Utiles.GetDataConv( Recv, ref this.byTbTotalStatus, ref iOffset );
-				byte[] byAry = this.byOsc.ToArray();
-				Utiles.GetDataConv( Recv, ref byAry, ref iOffset );
-				this.byOsc.SetArray( byAry );
+				this.byOsc.SetRecvData( Recv, ref iOffset );
 			}
 			catch( Exception oExc )
 			{
@@ -760,50 +650,8 @@ namespace MixingConsole.Data
 	/// 3 x DEF_TBL_SIZE). The program only exchanges and compares its version.
 	/// </summary>
 	[Serializable]
-	public class NT110IoMngTbl : BaseTableData
+	public class NT110IoMngTbl : NT110VersionTbl<NT110IoMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110IoMngTbl GetDefault()
-		{
-			NT110IoMngTbl pVoidTbl = new NT110IoMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110IoMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110IoMngTbl.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 	
@@ -812,50 +660,8 @@ namespace MixingConsole.Data
 	/// NT110 monitor management table (D4). The program only exchanges and compares its version.
 	/// </summary>
 	[Serializable]
-	public class NT110MoniMngTbl : BaseTableData
+	public class NT110MoniMngTbl : NT110VersionTbl<NT110MoniMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110MoniMngTbl GetDefault()
-		{
-			NT110MoniMngTbl pVoidTbl = new NT110MoniMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110MoniMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110MoniMngTbl.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 	
@@ -864,50 +670,8 @@ namespace MixingConsole.Data
 	/// NT110 IO slot table (F). The program only exchanges and compares its version.
 	/// </summary>
 	[Serializable]
-	public class NT110IoSlotTbl : BaseTableData
+	public class NT110IoSlotTbl : NT110VersionTbl<NT110IoSlotTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110IoSlotTbl GetDefault()
-		{
-			NT110IoSlotTbl pVoidTbl = new NT110IoSlotTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110IoSlotTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110IoSlotTbl.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 	

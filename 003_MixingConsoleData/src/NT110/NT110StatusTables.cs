@@ -98,50 +98,8 @@ namespace MixingConsole.Data
 	/// compares its version; the preset list itself is kept in PresetListTbl.
 	/// </summary>
 	[Serializable]
-	public class NT110PresetListTbl : BaseTableData
+	public class NT110PresetListTbl : NT110VersionTbl<NT110PresetListTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
-		/// <summary>ulTblVersion(8).</summary>
-		public static readonly int DEF_TBL_SIZE = 8;
-		
-		public ulong ulTblVersion;
-		
-		public static NT110PresetListTbl GetDefault()
-		{
-			NT110PresetListTbl pVoidTbl = new NT110PresetListTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
-		}
-		
-		public override byte[] ToByte()
-		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110PresetListTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
-		}
-		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
-		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110PresetListTbl.GetRecvData", oExc );
-				throw;
-			}
-		}
 	}
 	#endregion
 }

@@ -186,51 +186,29 @@ namespace MixingConsole.Data
 	/// byConsoleLock @2566, one reserve byte @2567; 2568 bytes.
 	/// </summary>
 	[Serializable]
-	public class ProgramPropertyTbl : BaseTableData
+	public class ProgramPropertyTbl : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		#region nested tags
 		/// <summary>
 		/// Program resource information: 8 bytes compared and sent byte by byte.
 		/// </summary>
 		[Serializable]
-		public class PrgResourceTag
+		public class PrgResourceTag : ByteArrayTag
 		{
 			public const int SIZE = 8;
 			
-			public byte[] byResource = new byte[SIZE];
-			
-			public void GetByte( ref byte[] buf, ref int index )
-			{
-				Utiles.SetDataConv( buf, this.byResource, ref index );
-			}
-			
-			public void SetRecvData( byte[] recv, ref int index )
-			{
-				Utiles.GetDataConv( recv, ref this.byResource, ref index );
-			}
+			public PrgResourceTag() : base(SIZE) { }
 		}
 		
 		/// <summary>
 		/// Input meter selection of a normal meter (4 bytes).
 		/// </summary>
 		[Serializable]
-		public class InputMeterTag
+		public class InputMeterTag : ByteArrayTag
 		{
 			public const int SIZE = 4;
 			
-			public byte[] byInputMeter = new byte[SIZE];
-			
-			public void GetByte( ref byte[] buf, ref int index )
-			{
-				Utiles.SetDataConv( buf, this.byInputMeter, ref index );
-			}
-			
-			public void SetRecvData( byte[] recv, ref int index )
-			{
-				Utiles.GetDataConv( recv, ref this.byInputMeter, ref index );
-			}
+			public InputMeterTag() : base(SIZE) { }
 		}
 		
 		/// <summary>
@@ -238,29 +216,11 @@ namespace MixingConsole.Data
 		/// dual bus meters.
 		/// </summary>
 		[Serializable]
-		public class BusMeterTag
+		public class BusMeterTag : ByteArrayTag
 		{
 			public const int SIZE = 2;
 			
-			public byte[] byBusMeter = new byte[SIZE];
-			
-			/// <summary>
-			/// Returns a copy of the selection bytes.
-			/// </summary>
-			public byte[] ToArray()
-			{
-				return (byte[])(byBusMeter.Clone());
-			}
-			
-			public void GetByte( ref byte[] buf, ref int index )
-			{
-				Utiles.SetDataConv( buf, this.byBusMeter, ref index );
-			}
-			
-			public void SetRecvData( byte[] recv, ref int index )
-			{
-				Utiles.GetDataConv( recv, ref this.byBusMeter, ref index );
-			}
+			public BusMeterTag() : base(SIZE) { }
 		}
 		
 		/// <summary>
@@ -352,20 +312,6 @@ namespace MixingConsole.Data
 		public static readonly int DEF_TBL_SIZE = 2 + PrgPropertyTag.SIZE + 4 + PrgResourceTag.SIZE
 			+ USER_METER_PTN_MAX * UserMeterPtnTag.SIZE + ISOLATE_MAX + 1 + 1;
 		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set ProgramPropertyTbl.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
-		
 		public PrgPropertyTag oPrgProperty = new PrgPropertyTag();
 		public byte byCurrentSceneNo;
 		public byte byNextSceneNo;
@@ -388,59 +334,52 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			this.oPrgProperty.GetByte( ref byBuf, ref index );
+			Utiles.SetDataConv( byBuf, this.byCurrentSceneNo, ref index );
+			Utiles.SetDataConv( byBuf, this.byNextSceneNo, ref index );
+			Utiles.SetDataConv( byBuf, this.byStoreMode, ref index );
+			Utiles.SetDataConv( byBuf, this.byConsoleMode, ref index );
+			this.oPrgResource.GetByte( ref byBuf, ref index );
+			for( int i = 0; i < USER_METER_PTN_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				this.oPrgProperty.GetByte( ref byBuf, ref index );
-				Utiles.SetDataConv( byBuf, this.byCurrentSceneNo, ref index );
-				Utiles.SetDataConv( byBuf, this.byNextSceneNo, ref index );
-				Utiles.SetDataConv( byBuf, this.byStoreMode, ref index );
-				Utiles.SetDataConv( byBuf, this.byConsoleMode, ref index );
-				this.oPrgResource.GetByte( ref byBuf, ref index );
-				for( int i = 0; i < USER_METER_PTN_MAX; i++ )
-				{
-					this.oUserMeterPtn[i].GetByte( ref byBuf, ref index );
-				}
-				Utiles.SetDataConv( byBuf, this.byIsolate, ref index );
-				Utiles.SetDataConv( byBuf, this.byConsoleLock, ref index );
-				Utiles.SetDataConv( byBuf, this.byReserve, ref index );
+				this.oUserMeterPtn[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! ProgramPropertyTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byIsolate, ref index );
+			Utiles.SetDataConv( byBuf, this.byConsoleLock, ref index );
+			Utiles.SetDataConv( byBuf, this.byReserve, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			this.oPrgProperty.SetRecvData( Recv, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byCurrentSceneNo, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byNextSceneNo, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byStoreMode, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byConsoleMode, ref iOffset );
+			this.oPrgResource.SetRecvData( Recv, ref iOffset );
+			for( int i = 0; i < USER_METER_PTN_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				this.oPrgProperty.SetRecvData( Recv, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byCurrentSceneNo, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byNextSceneNo, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byStoreMode, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byConsoleMode, ref iOffset );
-				this.oPrgResource.SetRecvData( Recv, ref iOffset );
-				for( int i = 0; i < USER_METER_PTN_MAX; i++ )
-				{
-					this.oUserMeterPtn[i].SetRecvData( Recv, ref iOffset );
-				}
-				Utiles.GetDataConv( Recv, ref this.byIsolate, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byConsoleLock, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
+				this.oUserMeterPtn[i].SetRecvData( Recv, ref iOffset );
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! ProgramPropertyTbl.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byIsolate, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byConsoleLock, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
 		}
 	}
 	#endregion
@@ -452,10 +391,8 @@ namespace MixingConsole.Data
 	/// 99 scene properties of 190 bytes @102; 18912 bytes.
 	/// </summary>
 	[Serializable]
-	public class ScenePropertyTbl : BaseTableData
+	public class ScenePropertyTbl : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>
 		/// Properties of one scene: protection, unused byte, title(18), creation and save
 		/// date/time (20 each) and comment(130) = 190 bytes.
@@ -524,20 +461,6 @@ namespace MixingConsole.Data
 		/// <summary>2 + 99 + 1 + 99 x 190 = 18912 bytes.</summary>
 		public static readonly int DEF_TBL_SIZE = 2 + SCENE_MAX + 1 + SCENE_MAX * ScenePropertyTag.SIZE;
 		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set ScenePropertyTbl.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
-		
 		/// <summary>
 		/// Scene entry list: display position i holds the 1-based number of the stored scene
 		/// (1..99); 0 or a larger value = no scene at that position.
@@ -555,44 +478,37 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			Utiles.SetDataConv( byBuf, this.bySceneEntry, ref index );
+			Utiles.SetDataConv( byBuf, this.byReserve, ref index );
+			for( int i = 0; i < SCENE_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.bySceneEntry, ref index );
-				Utiles.SetDataConv( byBuf, this.byReserve, ref index );
-				for( int i = 0; i < SCENE_MAX; i++ )
-				{
-					this.oSceneProperty[i].GetByte( ref byBuf, ref index );
-				}
+				this.oSceneProperty[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! ScenePropertyTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			Utiles.GetDataConv( Recv, ref this.bySceneEntry, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
+			for( int i = 0; i < SCENE_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.bySceneEntry, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byReserve, ref iOffset );
-				for( int i = 0; i < SCENE_MAX; i++ )
-				{
-					this.oSceneProperty[i].SetRecvData( Recv, ref iOffset );
-				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! ScenePropertyTbl.GetRecvData", oExc );
-				throw;
+				this.oSceneProperty[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}
@@ -606,29 +522,13 @@ namespace MixingConsole.Data
 	/// 22302 bytes.
 	/// </summary>
 	[Serializable]
-	public class PresetListTbl : BaseTableData
+	public class PresetListTbl : ClassicTableData
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>Preset programs 1..100.</summary>
 		public const int PRESET_MAX = 100;
 		
 		/// <summary>2 + 100 + 100 x 222 = 22302 bytes.</summary>
 		public static readonly int DEF_TBL_SIZE = 2 + PRESET_MAX + PRESET_MAX * PrgPropertyTag.SIZE;
-		
-		private ushort pshTblVersion;
-		public ushort shTblVersion
-		{
-			get
-			{
-				return pshTblVersion;
-			}
-			set
-			{
-				poLogger.Info( string.Format("set PresetListTbl.shTblVersion={0}", value) );
-				pshTblVersion = value;
-			}
-		}
 		
 		/// <summary>
 		/// Entry list: list position j holds the 1-based number of the preset program shown
@@ -645,42 +545,35 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			get { return DEF_TBL_SIZE; }
+		}
+
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
+		{
+			Utiles.SetDataConv( byBuf, this.byEntryInfo, ref index );
+			for( int i = 0; i < PRESET_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.pshTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byEntryInfo, ref index );
-				for( int i = 0; i < PRESET_MAX; i++ )
-				{
-					this.oPrgProperty[i].GetByte( ref byBuf, ref index );
-				}
+				this.oPrgProperty[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! PresetListTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			Utiles.GetDataConv( Recv, ref this.byEntryInfo, ref iOffset );
+			for( int i = 0; i < PRESET_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.pshTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byEntryInfo, ref iOffset );
-				for( int i = 0; i < PRESET_MAX; i++ )
-				{
-					this.oPrgProperty[i].SetRecvData( Recv, ref iOffset );
-				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! PresetListTbl.GetRecvData", oExc );
-				throw;
+				this.oPrgProperty[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}

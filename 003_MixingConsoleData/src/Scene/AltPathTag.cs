@@ -34,7 +34,7 @@ namespace MixingConsole.Data
         /// array holds the order 0..6.
         /// </summary>
         [Serializable()]
-        public class Effect : SceneByteArray
+        public class Effect : ByteArrayTag
         {
             /// <summary>Number of effects (frmSetPath.EFX_EFXNUM)</summary>
             public const int SIZE = 7;

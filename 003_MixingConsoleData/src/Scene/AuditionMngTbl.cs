@@ -11,29 +11,14 @@ namespace MixingConsole.Data
     /// byReserve(1), oUtlDownmixMng[2] (32 each).
     /// </summary>
     [Serializable()]
-    public class AuditionMngTbl : BaseTableData
+    public class AuditionMngTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of utility downmix blocks (DiffDetector: i &lt; 2)</summary>
         public const int UTL_DOWNMIX_MAX = 2;
 
         /// <summary>Table size: 2 + 194 + 6 + 6 + 6 + 1 + 1 + 2 x 16 = 248</summary>
         public static readonly int DEF_TBL_SIZE = 2 + MonitorMngTag.SIZE + OscPresetSet.SIZE * 2 + OscSel.SIZE + 1 + 1
             + UTL_DOWNMIX_MAX * UtlDownmixMngTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set AuditionMngTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Monitors 1-6</summary>
         public MonitorMngTag oMonitorMng = new MonitorMngTag();
@@ -63,7 +48,7 @@ namespace MixingConsole.Data
         /// see FormHostHelper.frmDownMix: rows 0, 1 and the pair 4, 5). 6 rows.
         /// </summary>
         [Serializable()]
-        public class OscPresetSet : SceneByteArray
+        public class OscPresetSet : ByteArrayTag
         {
             /// <summary>Number of button rows</summary>
             public const int SIZE = 6;
@@ -76,7 +61,7 @@ namespace MixingConsole.Data
         /// OscPresetSet).
         /// </summary>
         [Serializable()]
-        public class OscSel : SceneByteArray
+        public class OscSel : ByteArrayTag
         {
             /// <summary>Number of button rows</summary>
             public const int SIZE = 6;
@@ -302,59 +287,44 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                this.oMonitorMng.GetByte(ref buf, ref index);
-                this.byOscPresetSet1.GetByte(ref buf, ref index);
-                this.byOscPresetSet2.GetByte(ref buf, ref index);
-                this.byOscSel.GetByte(ref buf, ref index);
-                Utiles.SetDataConv(buf, this.byOscOnOff, ref index);
-                Utiles.SetDataConv(buf, this.byReserve, ref index);
-                for (int i = 0; i < UTL_DOWNMIX_MAX; i++)
-                {
-                    this.oUtlDownmixMng[i].GetByte(ref buf, ref index);
-                }
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! AuditionMngTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            this.oMonitorMng.GetByte(ref buf, ref index);
+            this.byOscPresetSet1.GetByte(ref buf, ref index);
+            this.byOscPresetSet2.GetByte(ref buf, ref index);
+            this.byOscSel.GetByte(ref buf, ref index);
+            Utiles.SetDataConv(buf, this.byOscOnOff, ref index);
+            Utiles.SetDataConv(buf, this.byReserve, ref index);
+            for (int i = 0; i < UTL_DOWNMIX_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                this.oMonitorMng.SetRecvData(Recv, ref iOffset);
-                this.byOscPresetSet1.SetRecvData(Recv, ref iOffset);
-                this.byOscPresetSet2.SetRecvData(Recv, ref iOffset);
-                this.byOscSel.SetRecvData(Recv, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.byOscOnOff, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.byReserve, ref iOffset);
-                for (int i = 0; i < UTL_DOWNMIX_MAX; i++)
-                {
-                    this.oUtlDownmixMng[i].SetRecvData(Recv, ref iOffset);
-                }
+                this.oUtlDownmixMng[i].GetByte(ref buf, ref index);
             }
-            catch (Exception exp)
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            this.oMonitorMng.SetRecvData(Recv, ref iOffset);
+            this.byOscPresetSet1.SetRecvData(Recv, ref iOffset);
+            this.byOscPresetSet2.SetRecvData(Recv, ref iOffset);
+            this.byOscSel.SetRecvData(Recv, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.byOscOnOff, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.byReserve, ref iOffset);
+            for (int i = 0; i < UTL_DOWNMIX_MAX; i++)
             {
-                this.poLogger.Error("ERROR! AuditionMngTbl.GetRecvData", exp);
-                throw;
+                this.oUtlDownmixMng[i].SetRecvData(Recv, ref iOffset);
             }
         }
     }

@@ -11,11 +11,8 @@ namespace MixingConsole.Data
     /// oFaderName[1800] (18 each), oConsoleSetting (ConsoleSettingTag.SIZE).
     /// </summary>
     [Serializable()]
-    public class ConsoleCommonTbl : BaseTableData
+    public class ConsoleCommonTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Rows of the input matrix (as NT110ConsoleCommonTbl)</summary>
         public const int INPUT_MATRIX_ROW_MAX = 3;
         /// <summary>Columns of the input matrix (as NT110ConsoleCommonTbl)</summary>
@@ -33,18 +30,6 @@ namespace MixingConsole.Data
             + INSERT_MATRIX_MAX * InsertMatrixUserTag.SIZE
             + FADER_NAME_MAX * FaderNameTag.SIZE
             + ConsoleSettingTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set ConsoleCommonTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>User program names of the input matrix with their link function</summary>
         public InputMatrixUserTag[,] oInputMatrixUser = Utiles.AryNewer<InputMatrixUserTag>.NewArray(INPUT_MATRIX_ROW_MAX, INPUT_MATRIX_COLUMN_MAX);
@@ -326,28 +311,28 @@ namespace MixingConsole.Data
 
             /// <summary>Input function encoder display, one byte per span (15)</summary>
             [Serializable()]
-            public class InputFunkEncDisp : SceneByteArray
+            public class InputFunkEncDisp : ByteArrayTag
             {
                 public InputFunkEncDisp() : base(SPAN_MAX) { }
             }
 
             /// <summary>Section of each span (15)</summary>
             [Serializable()]
-            public class SpanSection : SceneByteArray
+            public class SpanSection : ByteArrayTag
             {
                 public SpanSection() : base(SPAN_MAX) { }
             }
 
             /// <summary>AFL/PFL of each section (4)</summary>
             [Serializable()]
-            public class SectionAflPfl : SceneByteArray
+            public class SectionAflPfl : ByteArrayTag
             {
                 public SectionAflPfl() : base(SECTION_MAX) { }
             }
 
             /// <summary>Auto mute of each bank (4)</summary>
             [Serializable()]
-            public class AutoMuteBank : SceneByteArray
+            public class AutoMuteBank : ByteArrayTag
             {
                 public AutoMuteBank() : base(BANK_MAX) { }
             }
@@ -452,72 +437,57 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < INPUT_MATRIX_ROW_MAX; i++)
-                {
-                    for (int j = 0; j < INPUT_MATRIX_COLUMN_MAX; j++)
-                    {
-                        this.oInputMatrixUser[i, j].GetByte(ref buf, ref index);
-                    }
-                }
-                for (int i = 0; i < INSERT_MATRIX_MAX; i++)
-                {
-                    this.oInsertMatrixUser[i].GetByte(ref buf, ref index);
-                }
-                for (int i = 0; i < FADER_NAME_MAX; i++)
-                {
-                    this.oFaderName[i].GetByte(ref buf, ref index);
-                }
-                this.oConsoleSetting.GetByte(ref buf, ref index);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! ConsoleCommonTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < INPUT_MATRIX_ROW_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < INPUT_MATRIX_ROW_MAX; i++)
+                for (int j = 0; j < INPUT_MATRIX_COLUMN_MAX; j++)
                 {
-                    for (int j = 0; j < INPUT_MATRIX_COLUMN_MAX; j++)
-                    {
-                        this.oInputMatrixUser[i, j].SetRecvData(Recv, ref iOffset);
-                    }
+                    this.oInputMatrixUser[i, j].GetByte(ref buf, ref index);
                 }
-                for (int i = 0; i < INSERT_MATRIX_MAX; i++)
-                {
-                    this.oInsertMatrixUser[i].SetRecvData(Recv, ref iOffset);
-                }
-                for (int i = 0; i < FADER_NAME_MAX; i++)
-                {
-                    this.oFaderName[i].SetRecvData(Recv, ref iOffset);
-                }
-                this.oConsoleSetting.SetRecvData(Recv, ref iOffset);
             }
-            catch (Exception exp)
+            for (int i = 0; i < INSERT_MATRIX_MAX; i++)
             {
-                this.poLogger.Error("ERROR! ConsoleCommonTbl.GetRecvData", exp);
-                throw;
+                this.oInsertMatrixUser[i].GetByte(ref buf, ref index);
             }
+            for (int i = 0; i < FADER_NAME_MAX; i++)
+            {
+                this.oFaderName[i].GetByte(ref buf, ref index);
+            }
+            this.oConsoleSetting.GetByte(ref buf, ref index);
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            for (int i = 0; i < INPUT_MATRIX_ROW_MAX; i++)
+            {
+                for (int j = 0; j < INPUT_MATRIX_COLUMN_MAX; j++)
+                {
+                    this.oInputMatrixUser[i, j].SetRecvData(Recv, ref iOffset);
+                }
+            }
+            for (int i = 0; i < INSERT_MATRIX_MAX; i++)
+            {
+                this.oInsertMatrixUser[i].SetRecvData(Recv, ref iOffset);
+            }
+            for (int i = 0; i < FADER_NAME_MAX; i++)
+            {
+                this.oFaderName[i].SetRecvData(Recv, ref iOffset);
+            }
+            this.oConsoleSetting.SetRecvData(Recv, ref iOffset);
         }
     }
 }

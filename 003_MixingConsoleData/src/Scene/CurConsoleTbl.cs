@@ -9,28 +9,13 @@ namespace MixingConsole.Data
     /// Layout: shTblVersion(2), oCurSpan[15] (CurSpanTag.SIZE each).
     /// </summary>
     [Serializable()]
-    public class CurConsoleTbl : BaseTableData
+    public class CurConsoleTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of spans (DiffDetector: i &lt; 15)</summary>
         public const int SPAN_MAX = 15;
 
         /// <summary>Table size: 2 + 15 x 22 = 332</summary>
         public static readonly int DEF_TBL_SIZE = 2 + SPAN_MAX * CurSpanTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set CurConsoleTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Current state of each span</summary>
         public CurSpanTag[] oCurSpan = Utiles.AryNewer<CurSpanTag>.NewArray(SPAN_MAX);
@@ -116,47 +101,32 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < SPAN_MAX; i++)
-                {
-                    this.oCurSpan[i].GetByte(ref buf, ref index);
-                }
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! CurConsoleTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < SPAN_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < SPAN_MAX; i++)
-                {
-                    this.oCurSpan[i].SetRecvData(Recv, ref iOffset);
-                }
+                this.oCurSpan[i].GetByte(ref buf, ref index);
             }
-            catch (Exception exp)
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            for (int i = 0; i < SPAN_MAX; i++)
             {
-                this.poLogger.Error("ERROR! CurConsoleTbl.GetRecvData", exp);
-                throw;
+                this.oCurSpan[i].SetRecvData(Recv, ref iOffset);
             }
         }
     }

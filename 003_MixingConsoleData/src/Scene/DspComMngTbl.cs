@@ -9,25 +9,10 @@ namespace MixingConsole.Data
     /// Layout: shTblVersion(2), oDspComData (byAudioCommon[252]).
     /// </summary>
     [Serializable()]
-    public class DspComMngTbl : BaseTableData
+    public class DspComMngTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Table size: 2 + 252 = 254</summary>
         public static readonly int DEF_TBL_SIZE = 2 + DspComDataTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set DspComMngTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>DSP common data</summary>
         public DspComDataTag oDspComData = new DspComDataTag();
@@ -50,7 +35,7 @@ namespace MixingConsole.Data
             /// 224-235 monitor audio control, 236-251 visual grouping numbers).
             /// </summary>
             [Serializable()]
-            public class AudioCommon : SceneByteArray
+            public class AudioCommon : ByteArrayTag
             {
                 /// <summary>Length in bytes</summary>
                 public const int SIZE = 252;
@@ -86,42 +71,27 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                this.oDspComData.GetByte(ref buf, ref index);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! DspComMngTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                this.oDspComData.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! DspComMngTbl.GetRecvData", exp);
-                throw;
-            }
+            this.oDspComData.GetByte(ref buf, ref index);
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            this.oDspComData.SetRecvData(Recv, ref iOffset);
         }
     }
 }

@@ -12,28 +12,13 @@ namespace MixingConsole.Data
     /// bytes each were chosen.
     /// </summary>
     [Serializable()]
-    public class ExpFuncMngTblTag : BaseTableData
+    public class ExpFuncMngTblTag : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Reserve bytes at the end of the table (chosen)</summary>
         public const int RESERVE_LEN = 2;
 
         /// <summary>Table size: 2 + 132 + 2 = 136</summary>
         public static readonly int DEF_TBL_SIZE = 2 + RemoteFaderMngTbl.SIZE + RESERVE_LEN;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set ExpFuncMngTblTag.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>DAW remote faders</summary>
         public RemoteFaderMngTbl oRemoteFaderMngTbl = new RemoteFaderMngTbl();
@@ -148,44 +133,29 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                this.oRemoteFaderMngTbl.GetByte(ref buf, ref index);
-                Utiles.SetDataConv(buf, this.byReserve, ref index);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! ExpFuncMngTblTag.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                this.oRemoteFaderMngTbl.SetRecvData(Recv, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.byReserve, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! ExpFuncMngTblTag.GetRecvData", exp);
-                throw;
-            }
+            this.oRemoteFaderMngTbl.GetByte(ref buf, ref index);
+            Utiles.SetDataConv(buf, this.byReserve, ref index);
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            this.oRemoteFaderMngTbl.SetRecvData(Recv, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.byReserve, ref iOffset);
         }
     }
 }

@@ -9,28 +9,13 @@ namespace MixingConsole.Data
     /// Layout: shTblVersion(2), oFaderMng[1800] (FaderMngTag.SIZE each).
     /// </summary>
     [Serializable()]
-    public class FaderMngTbl : BaseTableData
+    public class FaderMngTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of fader management entries (DiffDetector: i &lt; 1800)</summary>
         public const int FADER_MNG_MAX = 1800;
 
         /// <summary>Table size: 2 + 1800 x 16 = 28802</summary>
         public static readonly int DEF_TBL_SIZE = 2 + FADER_MNG_MAX * FaderMngTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set FaderMngTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Fader management entries (index = fader management index - 1)</summary>
         public FaderMngTag[] oFaderMng = Utiles.AryNewer<FaderMngTag>.NewArray(FADER_MNG_MAX);
@@ -50,47 +35,32 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < FADER_MNG_MAX; i++)
-                {
-                    this.oFaderMng[i].GetByte(ref buf, ref index);
-                }
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! FaderMngTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < FADER_MNG_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < FADER_MNG_MAX; i++)
-                {
-                    this.oFaderMng[i].SetRecvData(Recv, ref iOffset);
-                }
+                this.oFaderMng[i].GetByte(ref buf, ref index);
             }
-            catch (Exception exp)
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            for (int i = 0; i < FADER_MNG_MAX; i++)
             {
-                this.poLogger.Error("ERROR! FaderMngTbl.GetRecvData", exp);
-                throw;
+                this.oFaderMng[i].SetRecvData(Recv, ref iOffset);
             }
         }
     }

@@ -9,25 +9,10 @@ namespace MixingConsole.Data
     /// Layout: shTblVersion(2), oMoniDslCtl (byMoniAudioControl[184]).
     /// </summary>
     [Serializable()]
-    public class MoniDspMngTbl : BaseTableData
+    public class MoniDspMngTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Table size: 2 + 184 = 186</summary>
         public static readonly int DEF_TBL_SIZE = 2 + MoniDslCtlTag.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set MoniDspMngTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Monitor DSP control data</summary>
         public MoniDslCtlTag oMoniDslCtl = new MoniDslCtlTag();
@@ -49,7 +34,7 @@ namespace MixingConsole.Data
             /// reports bytes 4-183 in ten ranges, 0x301-0x30A).
             /// </summary>
             [Serializable()]
-            public class MoniAudioControl : SceneByteArray
+            public class MoniAudioControl : ByteArrayTag
             {
                 /// <summary>Length in bytes</summary>
                 public const int SIZE = 184;
@@ -85,42 +70,27 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                this.oMoniDslCtl.GetByte(ref buf, ref index);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! MoniDspMngTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                this.oMoniDslCtl.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! MoniDspMngTbl.GetRecvData", exp);
-                throw;
-            }
+            this.oMoniDslCtl.GetByte(ref buf, ref index);
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            this.oMoniDslCtl.SetRecvData(Recv, ref iOffset);
         }
     }
 }

@@ -9,28 +9,13 @@ namespace MixingConsole.Data
     /// Layout: shTblVersion(2), oOutputMtxInfo[512] (OutputMtxInfo.SIZE each).
     /// </summary>
     [Serializable()]
-    public class OutputMatrixMngTbl : BaseTableData
+    public class OutputMatrixMngTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of matrix entries (DiffDetector: i &lt; 512)</summary>
         public const int OUTPUT_MTX_MAX = 512;
 
         /// <summary>Table size: 2 + 512 x OutputMtxInfo.SIZE (10) = 5122</summary>
         public static readonly int DEF_TBL_SIZE = 2 + OUTPUT_MTX_MAX * OutputMtxInfo.SIZE;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set OutputMatrixMngTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Matrix entries</summary>
         public OutputMtxInfo[] oOutputMtxInfo = Utiles.AryNewer<OutputMtxInfo>.NewArray(OUTPUT_MTX_MAX);
@@ -50,47 +35,32 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < OUTPUT_MTX_MAX; i++)
-                {
-                    this.oOutputMtxInfo[i].GetByte(ref buf, ref index);
-                }
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! OutputMatrixMngTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < OUTPUT_MTX_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < OUTPUT_MTX_MAX; i++)
-                {
-                    this.oOutputMtxInfo[i].SetRecvData(Recv, ref iOffset);
-                }
+                this.oOutputMtxInfo[i].GetByte(ref buf, ref index);
             }
-            catch (Exception exp)
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            for (int i = 0; i < OUTPUT_MTX_MAX; i++)
             {
-                this.poLogger.Error("ERROR! OutputMatrixMngTbl.GetRecvData", exp);
-                throw;
+                this.oOutputMtxInfo[i].SetRecvData(Recv, ref iOffset);
             }
         }
     }

@@ -11,11 +11,8 @@ namespace MixingConsole.Data
     /// oDefineSelect[4].
     /// </summary>
     [Serializable()]
-    public class SpanFaderTbl : BaseTableData
+    public class SpanFaderTbl : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of banks (DiffDetector: i &lt; 4)</summary>
         public const int BANK_MAX = 4;
         /// <summary>Number of layers (A, B)</summary>
@@ -25,18 +22,6 @@ namespace MixingConsole.Data
 
         /// <summary>Table size: 2 + 4 x 2 x 16 x 2 + 4 = 262</summary>
         public static readonly int DEF_TBL_SIZE = 2 + BANK_MAX * LAYER_MAX * FADER_MAX * 2 + BANK_MAX;
-
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set SpanFaderTbl.shTblVersion={0}", value));
-                this.pshTblVersion = value;
-            }
-        }
 
         /// <summary>Fader management index (1-based, 0 = none) of [bank, layer, fader]</summary>
         public short[,,] shAssignFader = new short[BANK_MAX, LAYER_MAX, FADER_MAX];
@@ -55,64 +40,49 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < BANK_MAX; i++)
-                {
-                    for (int k = 0; k < LAYER_MAX; k++)
-                    {
-                        for (int l = 0; l < FADER_MAX; l++)
-                        {
-                            Utiles.SetDataConv(buf, this.shAssignFader[i, k, l], ref index);
-                        }
-                    }
-                }
-                Utiles.SetDataConv(buf, this.oDefineSelect, ref index);
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! SpanFaderTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < BANK_MAX; i++)
             {
-                ushort ushValue = 0;
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < BANK_MAX; i++)
+                for (int k = 0; k < LAYER_MAX; k++)
                 {
-                    for (int k = 0; k < LAYER_MAX; k++)
+                    for (int l = 0; l < FADER_MAX; l++)
                     {
-                        for (int l = 0; l < FADER_MAX; l++)
-                        {
-                            Utiles.GetDataConv(Recv, ref ushValue, ref iOffset);
-                            this.shAssignFader[i, k, l] = unchecked((short)ushValue);
-                        }
+                        Utiles.SetDataConv(buf, this.shAssignFader[i, k, l], ref index);
                     }
                 }
-                Utiles.GetDataConv(Recv, ref this.oDefineSelect, ref iOffset);
             }
-            catch (Exception exp)
+            Utiles.SetDataConv(buf, this.oDefineSelect, ref index);
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            ushort ushValue = 0;
+            for (int i = 0; i < BANK_MAX; i++)
             {
-                this.poLogger.Error("ERROR! SpanFaderTbl.GetRecvData", exp);
-                throw;
+                for (int k = 0; k < LAYER_MAX; k++)
+                {
+                    for (int l = 0; l < FADER_MAX; l++)
+                    {
+                        Utiles.GetDataConv(Recv, ref ushValue, ref iOffset);
+                        this.shAssignFader[i, k, l] = unchecked((short)ushValue);
+                    }
+                }
             }
+            Utiles.GetDataConv(Recv, ref this.oDefineSelect, ref iOffset);
         }
     }
 }

@@ -10,74 +10,44 @@ namespace MixingConsole.Data
     /// shTblVersion(2), oExtSysMadi[28] (64 x 8 bytes each). 2 + 28 x 512 = 14338 bytes.
     /// </summary>
     [Serializable()]
-    public abstract class ExtSysCtrlTblBase : BaseTableData
+    public abstract class ExtSysCtrlTblBase : ClassicTableData
     {
-        //ロガー
-        private Logger poLogger = Logger.GetInstance();
-
         /// <summary>Number of external systems (DiffDetector: iSystem &lt; 28)</summary>
         public const int EXT_SYSTEM_MAX = 28;
 
         /// <summary>Table size: 2 + 28 x 512 = 14338</summary>
         public static readonly int DEF_TBL_SIZE = 2 + EXT_SYSTEM_MAX * ExtSysMadiTag.SIZE;
 
-        //テーブルバージョン
-        private ushort pshTblVersion = 0;
-        public ushort shTblVersion
-        {
-            get { return this.pshTblVersion; }
-            set
-            {
-                this.poLogger.Info(string.Format("set {0}.shTblVersion={1}", this.GetType().Name, value));
-                this.pshTblVersion = value;
-            }
-        }
-
         /// <summary>MADI I/O of each external system</summary>
         public ExtSysMadiTag[] oExtSysMadi = Utiles.AryNewer<ExtSysMadiTag>.NewArray(EXT_SYSTEM_MAX);
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.pshTblVersion, ref index);
-                for (int i = 0; i < EXT_SYSTEM_MAX; i++)
-                {
-                    this.oExtSysMadi[i].GetByte(ref buf, ref index);
-                }
-            }
-            catch (Exception exp)
-            {
-                this.poLogger.Error("ERROR! " + this.GetType().Name + ".ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// 受信データセット (mirror of ToByte)
+        /// Writes the fields after the table version
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void GetFieldsByte(ref byte[] buf, ref int index)
         {
-            try
+            for (int i = 0; i < EXT_SYSTEM_MAX; i++)
             {
-                Utiles.GetDataConv(Recv, ref this.pshTblVersion, ref iOffset);
-                for (int i = 0; i < EXT_SYSTEM_MAX; i++)
-                {
-                    this.oExtSysMadi[i].SetRecvData(Recv, ref iOffset);
-                }
+                this.oExtSysMadi[i].GetByte(ref buf, ref index);
             }
-            catch (Exception exp)
+        }
+
+        /// <summary>
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
+        /// </summary>
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
+        {
+            for (int i = 0; i < EXT_SYSTEM_MAX; i++)
             {
-                this.poLogger.Error("ERROR! " + this.GetType().Name + ".GetRecvData", exp);
-                throw;
+                this.oExtSysMadi[i].SetRecvData(Recv, ref iOffset);
             }
         }
     }

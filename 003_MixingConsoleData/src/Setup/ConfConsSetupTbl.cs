@@ -10,7 +10,7 @@ namespace MixingConsole.Data
     /// Layout: TblVersion, oSetupDataInfo, oControl, oAdminLock, oUtlity.
     /// </summary>
     [Serializable]
-    public class ConfConsSetupTbl : BaseTableData
+    public class ConfConsSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -136,7 +136,7 @@ namespace MixingConsole.Data
             /// <summary>
             /// Talkback inhibition bitmap
             /// </summary>
-            public SetupByteArrayTag byTbInhibition = new SetupByteArrayTag(TB_INHIBITION_SIZE);
+            public ByteArrayTag byTbInhibition = new ByteArrayTag(TB_INHIBITION_SIZE);
 
             /// <summary>
             /// 配列に展開
@@ -160,11 +160,6 @@ namespace MixingConsole.Data
         #endregion
 
         #region Fields
-
-        /// <summary>
-        /// Table version
-        /// </summary>
-        public ushort TblVersion;
 
         /// <summary>
         /// Setup data information
@@ -201,73 +196,44 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Bytes of the whole table
         /// </summary>
-        public override byte[] ToByte()
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
-            {
-                int index = 0;
-                Utiles.SetDataConv(buf, this.TblVersion, ref index);
-                this.oSetupDataInfo.GetByte(ref buf, ref index);
-                this.oControl.GetByte(ref buf, ref index);
-                this.oAdminLock.GetByte(ref buf, ref index);
-                this.oUtlity.GetByte(ref buf, ref index);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! ConfConsSetupTbl.ToByte", exp);
-                throw;
-            }
-            return buf;
+            get { return DEF_TBL_SIZE; }
         }
 
         /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version and the time stamp are
-        /// written as zeros, and the admin locks and utility switches through their
-        /// GetByteForComp.
+        /// Writes the fields after the table version. The comparison image leaves out what the
+        /// tags' GetByteForComp leave out.
         /// </summary>
-        public byte[] ToByteForComp()
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            try
+            if (bForComp)
             {
-                int index = 0;
-                Utiles.SetDataConv(buf, (ushort)0, ref index);
                 this.oSetupDataInfo.GetByteForComp(ref buf, ref index);
                 this.oControl.GetByte(ref buf, ref index);
                 this.oAdminLock.GetByteForComp(ref buf, ref index);
                 this.oUtlity.GetByteForComp(ref buf, ref index);
             }
-            catch (Exception exp)
+            else
             {
-                poLogger.Error("ERROR! ConfConsSetupTbl.ToByteForComp", exp);
-                throw;
+                this.oSetupDataInfo.GetByte(ref buf, ref index);
+                this.oControl.GetByte(ref buf, ref index);
+                this.oAdminLock.GetByte(ref buf, ref index);
+                this.oUtlity.GetByte(ref buf, ref index);
             }
-            return buf;
         }
 
         /// <summary>
-        /// 受信データセット
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                this.oSetupDataInfo.SetRecvData(Recv, ref iOffset);
-                this.oControl.SetRecvData(Recv, ref iOffset);
-                this.oAdminLock.SetRecvData(Recv, ref iOffset);
-                this.oUtlity.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! ConfConsSetupTbl.GetRecvData", exp);
-                throw;
-            }
+            this.oSetupDataInfo.SetRecvData(Recv, ref iOffset);
+            this.oControl.SetRecvData(Recv, ref iOffset);
+            this.oAdminLock.SetRecvData(Recv, ref iOffset);
+            this.oUtlity.SetRecvData(Recv, ref iOffset);
         }
     }
 }

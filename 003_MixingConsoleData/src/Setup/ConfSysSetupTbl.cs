@@ -13,7 +13,7 @@ namespace MixingConsole.Data
     /// (16 characters each), customer name (16), oUnitInstall.
     /// </summary>
     [Serializable]
-    public class ConfSysSetupTbl : BaseTableData
+    public class ConfSysSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -194,11 +194,6 @@ namespace MixingConsole.Data
         #region Fields
 
         /// <summary>
-        /// Table version; bit 15 = sampling rate 96 kHz
-        /// </summary>
-        public ushort TblVersion;
-
-        /// <summary>
         /// Format version of the setup file
         /// </summary>
         public byte SetupFileFormat;
@@ -275,14 +270,18 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Writes the fields; bForComp writes the version as zeros, bExceptFs also the sampling
-        /// rate (oUnitInstall.byFs).
+        /// Bytes of the whole table
         /// </summary>
-        private byte[] WriteBytes(bool bForComp, bool bExceptFs)
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            int index = 0;
-            Utiles.SetDataConv(buf, bForComp ? (ushort)0 : this.TblVersion, ref index);
+            get { return DEF_TBL_SIZE; }
+        }
+
+        /// <summary>
+        /// Writes the fields after the table version (the comparison image writes the same).
+        /// </summary>
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
+        {
             Utiles.SetDataConv(buf, this.SetupFileFormat, ref index);
             Utiles.SetDataConv(buf, this.bySysytemOperationMode, ref index);
             Utiles.SetDataConv(buf, this.pcSiPassword, ref index);
@@ -290,43 +289,6 @@ namespace MixingConsole.Data
             Utiles.SetDataConv(buf, this.pcUserPassword, ref index);
             Utiles.SetDataConv(buf, this.pcCustomerName, ref index);
             this.oUnitInstall.GetByte(ref buf, ref index);
-            if (bExceptFs)
-            {
-                buf[FS_OFFSET] = 0;
-            }
-            return buf;
-        }
-
-        /// <summary>
-        /// データクラスをバイト配列に変換
-        /// </summary>
-        public override byte[] ToByte()
-        {
-            try
-            {
-                return WriteBytes(false, false);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! ConfSysSetupTbl.ToByte", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version is written as zeros.
-        /// </summary>
-        public byte[] ToByteForComp()
-        {
-            try
-            {
-                return WriteBytes(true, false);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! ConfSysSetupTbl.ToByteForComp", exp);
-                throw;
-            }
         }
 
         /// <summary>
@@ -341,8 +303,10 @@ namespace MixingConsole.Data
             }
             try
             {
-                byte[] abyThis = WriteBytes(true, true);
-                byte[] abyOther = oOther.WriteBytes(true, true);
+                byte[] abyThis = this.ToByteForComp();
+                byte[] abyOther = oOther.ToByteForComp();
+                abyThis[FS_OFFSET] = 0;
+                abyOther[FS_OFFSET] = 0;
                 return Utiles.CompareByteArrayAndByteArray(abyThis, 0, abyOther, 0, abyThis.Length);
             }
             catch (Exception exp)
@@ -353,28 +317,17 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// 受信データセット
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.SetupFileFormat, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.bySysytemOperationMode, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.pcSiPassword, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.pcAdminPassword, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.pcUserPassword, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.pcCustomerName, ref iOffset);
-                this.oUnitInstall.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! ConfSysSetupTbl.GetRecvData", exp);
-                throw;
-            }
+            Utiles.GetDataConv(Recv, ref this.SetupFileFormat, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.bySysytemOperationMode, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.pcSiPassword, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.pcAdminPassword, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.pcUserPassword, ref iOffset);
+            Utiles.GetDataConv(Recv, ref this.pcCustomerName, ref iOffset);
+            this.oUnitInstall.SetRecvData(Recv, ref iOffset);
         }
     }
 }

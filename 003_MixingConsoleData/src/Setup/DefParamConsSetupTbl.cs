@@ -11,7 +11,7 @@ namespace MixingConsole.Data
     /// oDefineKeyMngTag, oTouchSetupMng.
     /// </summary>
     [Serializable]
-    public class DefParamConsSetupTbl : BaseTableData
+    public class DefParamConsSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -186,11 +186,6 @@ namespace MixingConsole.Data
         #region Fields
 
         /// <summary>
-        /// Table version
-        /// </summary>
-        public ushort TblVersion;
-
-        /// <summary>
         /// ON button function usable (1) or not (0) (Config.USABLE_ON_BUTTON_FUNCTION)
         /// </summary>
         public byte byOnButton;
@@ -223,13 +218,18 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Writes the fields; bForComp writes the version as zeros.
+        /// Bytes of the whole table
         /// </summary>
-        private byte[] WriteBytes(bool bForComp)
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            int index = 0;
-            Utiles.SetDataConv(buf, bForComp ? (ushort)0 : this.TblVersion, ref index);
+            get { return DEF_TBL_SIZE; }
+        }
+
+        /// <summary>
+        /// Writes the fields after the table version (the comparison image writes the same).
+        /// </summary>
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
+        {
             Utiles.SetDataConv(buf, this.byOnButton, ref index);
             for (int i = 0; i < N1_AUTO_ASSIGNT_PTN_MAX; i++)
             {
@@ -237,64 +237,20 @@ namespace MixingConsole.Data
             }
             this.oDefineKeyMngTag.GetByte(ref buf, ref index);
             this.oTouchSetupMng.GetByte(ref buf, ref index);
-            return buf;
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        public override byte[] ToByte()
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
+            Utiles.GetDataConv(Recv, ref this.byOnButton, ref iOffset);
+            for (int i = 0; i < N1_AUTO_ASSIGNT_PTN_MAX; i++)
             {
-                return WriteBytes(false);
+                this.oAutoAssignMngTag[i].SetRecvData(Recv, ref iOffset);
             }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamConsSetupTbl.ToByte", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version is written as zeros.
-        /// </summary>
-        public byte[] ToByteForComp()
-        {
-            try
-            {
-                return WriteBytes(true);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamConsSetupTbl.ToByteForComp", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// 受信データセット
-        /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
-        {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                Utiles.GetDataConv(Recv, ref this.byOnButton, ref iOffset);
-                for (int i = 0; i < N1_AUTO_ASSIGNT_PTN_MAX; i++)
-                {
-                    this.oAutoAssignMngTag[i].SetRecvData(Recv, ref iOffset);
-                }
-                this.oDefineKeyMngTag.SetRecvData(Recv, ref iOffset);
-                this.oTouchSetupMng.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamConsSetupTbl.GetRecvData", exp);
-                throw;
-            }
+            this.oDefineKeyMngTag.SetRecvData(Recv, ref iOffset);
+            this.oTouchSetupMng.SetRecvData(Recv, ref iOffset);
         }
     }
 }

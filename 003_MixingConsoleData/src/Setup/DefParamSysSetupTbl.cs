@@ -10,7 +10,7 @@ namespace MixingConsole.Data
     /// Layout: TblVersion, oDspSetupMngTbl, oIoSetupMng, oRouterSetupMng.
     /// </summary>
     [Serializable]
-    public class DefParamSysSetupTbl : BaseTableData
+    public class DefParamSysSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -356,11 +356,6 @@ namespace MixingConsole.Data
         #region Fields
 
         /// <summary>
-        /// Table version
-        /// </summary>
-        public ushort TblVersion;
-
-        /// <summary>
         /// DSP defaults
         /// </summary>
         public DspSetupMngTag oDspSetupMngTbl = new DspSetupMngTag();
@@ -388,70 +383,31 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Writes the fields; bForComp writes the version as zeros.
+        /// Bytes of the whole table
         /// </summary>
-        private byte[] WriteBytes(bool bForComp)
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            int index = 0;
-            Utiles.SetDataConv(buf, bForComp ? (ushort)0 : this.TblVersion, ref index);
+            get { return DEF_TBL_SIZE; }
+        }
+
+        /// <summary>
+        /// Writes the fields after the table version (the comparison image writes the same).
+        /// </summary>
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
+        {
             this.oDspSetupMngTbl.GetByte(ref buf, ref index);
             this.oIoSetupMng.GetByte(ref buf, ref index);
             this.oRouterSetupMng.GetByte(ref buf, ref index);
-            return buf;
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        public override byte[] ToByte()
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
-            {
-                return WriteBytes(false);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamSysSetupTbl.ToByte", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version is written as zeros.
-        /// </summary>
-        public byte[] ToByteForComp()
-        {
-            try
-            {
-                return WriteBytes(true);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamSysSetupTbl.ToByteForComp", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// 受信データセット
-        /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
-        {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                this.oDspSetupMngTbl.SetRecvData(Recv, ref iOffset);
-                this.oIoSetupMng.SetRecvData(Recv, ref iOffset);
-                this.oRouterSetupMng.SetRecvData(Recv, ref iOffset);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! DefParamSysSetupTbl.GetRecvData", exp);
-                throw;
-            }
+            this.oDspSetupMngTbl.SetRecvData(Recv, ref iOffset);
+            this.oIoSetupMng.SetRecvData(Recv, ref iOffset);
+            this.oRouterSetupMng.SetRecvData(Recv, ref iOffset);
         }
     }
 }

@@ -95,12 +95,12 @@ namespace MixingConsole.Data
             /// <summary>
             /// Lt level of each channel
             /// </summary>
-            public SetupByteArrayTag byDownMixLevelLt = new SetupByteArrayTag(DOWNMIX_CH_MAX);
+            public ByteArrayTag byDownMixLevelLt = new ByteArrayTag(DOWNMIX_CH_MAX);
 
             /// <summary>
             /// Rt level of each channel
             /// </summary>
-            public SetupByteArrayTag byDownMixLevelRt = new SetupByteArrayTag(DOWNMIX_CH_MAX);
+            public ByteArrayTag byDownMixLevelRt = new ByteArrayTag(DOWNMIX_CH_MAX);
 
             /// <summary>
             /// 配列に展開

@@ -27,7 +27,7 @@ namespace MixingConsole.Data
         /// <summary>
         /// Audio control block
         /// </summary>
-        public SetupByteArrayTag byAudioControl = new SetupByteArrayTag(AUDIO_CONTROL_SIZE);
+        public ByteArrayTag byAudioControl = new ByteArrayTag(AUDIO_CONTROL_SIZE);
 
         /// <summary>
         /// 配列に展開

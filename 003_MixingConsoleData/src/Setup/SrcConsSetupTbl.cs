@@ -15,7 +15,7 @@ namespace MixingConsole.Data
     /// Two-dimensional arrays are written row by row.
     /// </summary>
     [Serializable]
-    public class SrcConsSetupTbl : BaseTableData
+    public class SrcConsSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -101,11 +101,6 @@ namespace MixingConsole.Data
         #endregion
 
         #region Fields
-
-        /// <summary>
-        /// Table version
-        /// </summary>
-        public ushort TblVersion;
 
         //グループ名称
         private char[][] pcInputSrcGrpName = NewNames(INPUT_GRP_MAX);
@@ -317,13 +312,18 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Writes the fields; bForComp writes the version as zeros.
+        /// Bytes of the whole table
         /// </summary>
-        private byte[] WriteBytes(bool bForComp)
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            int index = 0;
-            Utiles.SetDataConv(buf, bForComp ? (ushort)0 : this.TblVersion, ref index);
+            get { return DEF_TBL_SIZE; }
+        }
+
+        /// <summary>
+        /// Writes the fields after the table version (the comparison image writes the same).
+        /// </summary>
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
+        {
             WriteNames(buf, this.pcInputSrcGrpName, ref index);
             WriteNames(buf, this.pcOutputSrcGrpName, ref index);
             WriteNames(buf, this.pcMonitorSrcGrpName, ref index);
@@ -347,80 +347,36 @@ namespace MixingConsole.Data
             this.oDownmix.GetByte(ref buf, ref index);
             this.oMonitorSw.GetByte(ref buf, ref index);
             this.oTbSrc.GetByte(ref buf, ref index);
-            return buf;
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        public override byte[] ToByte()
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
+            ReadNames(Recv, this.pcInputSrcGrpName, ref iOffset);
+            ReadNames(Recv, this.pcOutputSrcGrpName, ref iOffset);
+            ReadNames(Recv, this.pcMonitorSrcGrpName, ref iOffset);
+            for (int i = 0; i < INPUT_GRP_MAX; i++)
             {
-                return WriteBytes(false);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! SrcConsSetupTbl.ToByte", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version is written as zeros.
-        /// </summary>
-        public byte[] ToByteForComp()
-        {
-            try
-            {
-                return WriteBytes(true);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! SrcConsSetupTbl.ToByteForComp", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// 受信データセット
-        /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
-        {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                ReadNames(Recv, this.pcInputSrcGrpName, ref iOffset);
-                ReadNames(Recv, this.pcOutputSrcGrpName, ref iOffset);
-                ReadNames(Recv, this.pcMonitorSrcGrpName, ref iOffset);
-                for (int i = 0; i < INPUT_GRP_MAX; i++)
+                for (int j = 0; j < GRP_SRC_MAX; j++)
                 {
-                    for (int j = 0; j < GRP_SRC_MAX; j++)
-                    {
-                        this.oInputSrcGrp[i, j].SetRecvData(Recv, ref iOffset);
-                    }
+                    this.oInputSrcGrp[i, j].SetRecvData(Recv, ref iOffset);
                 }
-                ReadGroup(Recv, this.oOutputSrcGrp, ref iOffset);
-                ReadGroup(Recv, this.oMonitorSrcGrp, ref iOffset);
-                ReadGroup(Recv, this.oSendExtSrcGrp, ref iOffset);
-                ReadGroup(Recv, this.oSendExtContSrcGrp, ref iOffset);
-                ReadInsert(Recv, this.oInsertSrcGrp, ref iOffset);
-                ReadInsert(Recv, this.oMaster123InsSetup, ref iOffset);
-                for (int i = 0; i < AUDIO_GROUP_CH_MAX; i++)
-                {
-                    this.oAudioGroupInsSetup[i].SetRecvData(Recv, ref iOffset);
-                }
-                this.oDownmix.SetRecvData(Recv, ref iOffset);
-                this.oMonitorSw.SetRecvData(Recv, ref iOffset);
-                this.oTbSrc.SetRecvData(Recv, ref iOffset);
             }
-            catch (Exception exp)
+            ReadGroup(Recv, this.oOutputSrcGrp, ref iOffset);
+            ReadGroup(Recv, this.oMonitorSrcGrp, ref iOffset);
+            ReadGroup(Recv, this.oSendExtSrcGrp, ref iOffset);
+            ReadGroup(Recv, this.oSendExtContSrcGrp, ref iOffset);
+            ReadInsert(Recv, this.oInsertSrcGrp, ref iOffset);
+            ReadInsert(Recv, this.oMaster123InsSetup, ref iOffset);
+            for (int i = 0; i < AUDIO_GROUP_CH_MAX; i++)
             {
-                poLogger.Error("ERROR! SrcConsSetupTbl.GetRecvData", exp);
-                throw;
+                this.oAudioGroupInsSetup[i].SetRecvData(Recv, ref iOffset);
             }
+            this.oDownmix.SetRecvData(Recv, ref iOffset);
+            this.oMonitorSw.SetRecvData(Recv, ref iOffset);
+            this.oTbSrc.SetRecvData(Recv, ref iOffset);
         }
 
         #endregion

@@ -10,7 +10,7 @@ namespace MixingConsole.Data
     /// Layout: TblVersion, oDefaultOutputMtx[20, 512] row by row.
     /// </summary>
     [Serializable]
-    public class SrcSysSetupTbl : BaseTableData
+    public class SrcSysSetupTbl : SetupTableData
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -28,11 +28,6 @@ namespace MixingConsole.Data
         /// Table size
         /// </summary>
         public static readonly int DEF_TBL_SIZE = 2 + TR_LINK_MAX * TR_LINK_CH_MAX * DefaultOutputMtxTag.SIZE;
-
-        /// <summary>
-        /// Table version
-        /// </summary>
-        public ushort TblVersion;
 
         /// <summary>
         /// Default output of each channel [TR-LINK - 1, channel - 1]
@@ -90,13 +85,18 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Writes the fields; bForComp writes the version as zeros.
+        /// Bytes of the whole table
         /// </summary>
-        private byte[] WriteBytes(bool bForComp)
+        protected override int TableSize
         {
-            byte[] buf = new byte[DEF_TBL_SIZE];
-            int index = 0;
-            Utiles.SetDataConv(buf, bForComp ? (ushort)0 : this.TblVersion, ref index);
+            get { return DEF_TBL_SIZE; }
+        }
+
+        /// <summary>
+        /// Writes the fields after the table version (the comparison image writes the same).
+        /// </summary>
+        protected override void GetFieldsByte(ref byte[] buf, ref int index, bool bForComp)
+        {
             for (int i = 0; i < TR_LINK_MAX; i++)
             {
                 for (int j = 0; j < TR_LINK_CH_MAX; j++)
@@ -104,63 +104,19 @@ namespace MixingConsole.Data
                     this.oDefaultOutputMtx[i, j].GetByte(ref buf, ref index);
                 }
             }
-            return buf;
         }
 
         /// <summary>
-        /// データクラスをバイト配列に変換
+        /// Reads the fields after the table version (mirror of GetFieldsByte)
         /// </summary>
-        public override byte[] ToByte()
+        protected override void SetFieldsRecvData(byte[] Recv, ref int iOffset)
         {
-            try
+            for (int i = 0; i < TR_LINK_MAX; i++)
             {
-                return WriteBytes(false);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! SrcSysSetupTbl.ToByte", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Byte image for comparison: as ToByte, but the table version is written as zeros.
-        /// </summary>
-        public byte[] ToByteForComp()
-        {
-            try
-            {
-                return WriteBytes(true);
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! SrcSysSetupTbl.ToByteForComp", exp);
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// 受信データセット
-        /// </summary>
-        /// <param name="Recv">受信配列</param>
-        /// <param name="iOffset">位置</param>
-        public void GetRecvData(byte[] Recv, ref int iOffset)
-        {
-            try
-            {
-                Utiles.GetDataConv(Recv, ref this.TblVersion, ref iOffset);
-                for (int i = 0; i < TR_LINK_MAX; i++)
+                for (int j = 0; j < TR_LINK_CH_MAX; j++)
                 {
-                    for (int j = 0; j < TR_LINK_CH_MAX; j++)
-                    {
-                        this.oDefaultOutputMtx[i, j].SetRecvData(Recv, ref iOffset);
-                    }
+                    this.oDefaultOutputMtx[i, j].SetRecvData(Recv, ref iOffset);
                 }
-            }
-            catch (Exception exp)
-            {
-                poLogger.Error("ERROR! SrcSysSetupTbl.GetRecvData", exp);
-                throw;
             }
         }
     }

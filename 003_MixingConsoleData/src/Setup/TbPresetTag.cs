@@ -26,7 +26,7 @@ namespace MixingConsole.Data
         /// <summary>
         /// Destination bitmap
         /// </summary>
-        public SetupByteArrayTag byTbPresetSel = new SetupByteArrayTag(TB_PRESET_SEL_SIZE);
+        public ByteArrayTag byTbPresetSel = new ByteArrayTag(TB_PRESET_SEL_SIZE);
 
         /// <summary>
         /// Copies the bitmap of oOriginal into oTarget (a new tag is made when oTarget is null);

@@ -5,14 +5,17 @@ using MixingConsole.Common;
 namespace MixingConsole.Data
 {
     /// <summary>
-    /// Fixed-length byte array of a setup tag (the wrapper shape of IoMngTbl.HaProtect): a byte
-    /// indexer, ToArray() returning a copy and SetArray() replacing the contents. Used for
-    /// DspCtlDataTag.byAudioControl, ConfConsSetupTbl.ControlTag.byTbInhibition,
-    /// TbPresetTag.byTbPresetSel and DownmixTag.DownmixParamTag.byDownMixLevelLt/Rt.
-    /// The indexer does not log: these arrays are written byte by byte in loops.
+    /// Fixed-length byte array of a table or tag (the wrapper shape of IoMngTbl.HaProtect): a byte
+    /// indexer, ToArray() returning a copy and SetArray() replacing the contents, GetByte /
+    /// SetRecvData for the table images. Used as it is (DspCtlDataTag.byAudioControl,
+    /// ConfConsSetupTbl.ControlTag.byTbInhibition, TbPresetTag.byTbPresetSel,
+    /// DownmixTag.DownmixParamTag.byDownMixLevelLt/Rt) and by the nested array classes of the
+    /// tables, which only fix the length (AltPathTag.Effect, AuditionMngTbl.OscSel,
+    /// NT110DspComMngTbl.OscFrequency, ...).
+    /// The indexer does not log: the tables hold thousands of these arrays, written byte by byte.
     /// </summary>
     [Serializable]
-    public class SetupByteArrayTag
+    public class ByteArrayTag
     {
         private static readonly Logger poLogger = Logger.GetInstance();
 
@@ -21,7 +24,7 @@ namespace MixingConsole.Data
         /// <summary>
         /// Creates the array with iLength zero bytes; the length never changes afterwards.
         /// </summary>
-        public SetupByteArrayTag(int iLength)
+        public ByteArrayTag(int iLength)
         {
             pbyArray = new byte[iLength];
         }
@@ -44,7 +47,7 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Returns a copy, so changes to it do not reach the tag without SetArray.
+        /// Returns a copy, so changes to it do not reach the table without SetArray.
         /// </summary>
         public byte[] ToArray()
         {
@@ -52,14 +55,14 @@ namespace MixingConsole.Data
         }
 
         /// <summary>
-        /// Replaces the whole array. An array of the wrong length is logged and ignored, keeping
-        /// the old values. An accepted array is stored by reference, not copied.
+        /// Replaces the whole array. An array of the wrong length (or null) is logged and ignored,
+        /// keeping the old values. An accepted array is stored by reference, not copied.
         /// </summary>
         public void SetArray(byte[] array)
         {
             if (array == null || array.Length != pbyArray.Length)
             {
-                poLogger.Error("set array size is illegal!!@SetupByteArrayTag");
+                poLogger.Error("set array size is illegal!!@" + this.GetType().Name);
                 return;
             }
             pbyArray = array;
@@ -74,7 +77,7 @@ namespace MixingConsole.Data
         {
             if (array == null || uiOffset > (uint)pbyArray.Length || (uint)array.Length > (uint)pbyArray.Length - uiOffset)
             {
-                poLogger.Error("set array size is illegal!!@SetupByteArrayTag(offset)");
+                poLogger.Error("set array size is illegal!!@" + this.GetType().Name + "(offset)");
                 return;
             }
             Buffer.BlockCopy(array, 0, pbyArray, (int)uiOffset, array.Length);
