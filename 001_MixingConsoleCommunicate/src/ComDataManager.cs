@@ -207,6 +207,7 @@ namespace MixingConsole.Communicate
                     case (int)enStatusMonitor.COMMON_PARAMETER_UPDATE:    // FL_LAYER
                         returnBaseData = new CMD_ParamerUpdateCommon((enCommunicationCommandID)uiCmdHeaderKind, data, iOffset);
                         break;
+                    case (int)enStatusMonitor.METER_DATA_NOTIFY: { CMD_MeterDataNotify o = new CMD_MeterDataNotify((enCommunicationCommandID)uiCmdHeaderKind, data, iOffset); o.GetRecvData(data, ref iOffset); returnBaseData = o; break; }
                     case (int)enCmdHeaderKind.TableGetRequest: { TableGetRequest o = new TableGetRequest(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
                     case (int)enCmdHeaderKind.LogGetResponse: { LogGetCmd o = new LogGetCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }
                     case (int)enCmdHeaderKind.LogClearResponse: { LogClearCmd o = new LogClearCmd(); o.GetRecvData(data, iOffset); returnBaseData = o; break; }

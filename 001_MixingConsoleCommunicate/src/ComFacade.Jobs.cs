@@ -140,13 +140,9 @@ namespace MixingConsole.Communicate
 
         /// <summary>
         /// セットアップテーブル送信 (SETUP MENU close)
-        /// Asks the console for the setup mode (CMD_Common MSG_UNYOU_STATUS_CHG_REQ, SETUP_START).
-        /// The console announces it (MSG_MODE_COMMAND_NOTIFY), CMD_Common answers
-        /// SETUP_DATA_CONFIRM with enUnmatchTableFlag = the setup table, the console fetches that
-        /// table (the setup image of the six setup tables and SetupTable) from this side
-        /// (TableGetRequest, answered by the receive thread) and ends the mode
-        /// (MSG_MODE_END, awaited here; OptionParam1 0 = taken). The local setup then matches the
-        /// console's.
+        /// Runs the setup sequence (SetupSequence) for the setup table: the console fetches the
+        /// setup image (the six setup tables and SetupTable) from this side. The local setup then
+        /// matches the console's.
         /// </summary>
         public bool SendSetupTables()
         {
@@ -161,28 +157,41 @@ namespace MixingConsole.Communicate
                     this.poLogger.Warn("Console is busy. Mode = " + ComStatusManager.Mode + " @ ComFacade.SendSetupTables");
                     return false;
                 }
-                ComStatusManager oStsMgr = ComStatusManager.GetInstance();
-                try
+                if (!this.SetupSequence(enTableID.Setup, "Console did not take the setup tables.", "SendSetupTables"))
                 {
-                    this.enUnmatchTableFlag = enTableID.Setup;
-                    ComStatusManager.Mode = enModeCode.SETUP_START;
-                    oStsMgr.NowInSequece = true;
-                    CMD_Common oReq = new CMD_Common(enCommunicationCommandID.MSG_UNYOU_STATUS_CHG_REQ, enModeCode.SETUP_START, 0, 0, 0);
-                    CMD_Common oEnd = this.Request(oReq, (ushort)enCommunicationCommandID.MSG_MODE_END, this.DecodeByFactory, false) as CMD_Common;
-                    if (!this.Succeeded(oEnd, "Console did not take the setup tables.", "SendSetupTables"))
-                    {
-                        return false;
-                    }
-                    TableData.DataMatch = true;
-                    return true;
+                    return false;
                 }
-                finally
-                {
-                    oStsMgr.NowInSequece = false;
-                    ComStatusManager.Mode = MODE_IDLE;
-                    this.enUnmatchTableFlag = (enTableID)0L;
-                }
+                TableData.DataMatch = true;
+                return true;
             });
+        }
+
+        /// <summary>
+        /// The console fetches tables from this side (the setup mode of CMD_Common): this side asks
+        /// for the setup mode (CMD_Common MSG_UNYOU_STATUS_CHG_REQ, SETUP_START); the console
+        /// announces it (MSG_MODE_COMMAND_NOTIFY), CMD_Common answers SETUP_DATA_CONFIRM with
+        /// enUnmatchTableFlag = aenTables, the console fetches those tables
+        /// (TableGetRequest, answered by the receive thread from TableData.GetResponseTable) and
+        /// ends the mode (MSG_MODE_END, awaited here; OptionParam1 0 = all taken).
+        /// </summary>
+        private bool SetupSequence(enTableID aenTables, string asWhat, string asJob)
+        {
+            ComStatusManager oStsMgr = ComStatusManager.GetInstance();
+            try
+            {
+                this.enUnmatchTableFlag = aenTables;
+                ComStatusManager.Mode = enModeCode.SETUP_START;
+                oStsMgr.NowInSequece = true;
+                CMD_Common oReq = new CMD_Common(enCommunicationCommandID.MSG_UNYOU_STATUS_CHG_REQ, enModeCode.SETUP_START, 0, 0, 0);
+                CMD_Common oEnd = this.Request(oReq, (ushort)enCommunicationCommandID.MSG_MODE_END, this.DecodeByFactory, false) as CMD_Common;
+                return this.Succeeded(oEnd, asWhat, asJob);
+            }
+            finally
+            {
+                oStsMgr.NowInSequece = false;
+                ComStatusManager.Mode = MODE_IDLE;
+                this.enUnmatchTableFlag = (enTableID)0L;
+            }
         }
         #endregion
 
@@ -193,13 +202,15 @@ namespace MixingConsole.Communicate
         /// (DiffDetector's byte stream) as panel data change notices (unyoupanel_data_change
         /// 0x9400, the stream is the body), at most ACCEPT_TABLE_MAX tables with at most
         /// ACCEPT_TABLE_SUB_MAX entries each and at most one frame's payload per notice. The console
-        /// answers each with 0x940A (the 28-byte common block, OptionParam1 0 = applied). When all
-        /// are applied, the edited data becomes the console's copy.
+        /// answers each with 0x940A (the 28-byte common block, OptionParam1 0 = applied).
+        /// Then the NT110 program tables (the fader table and the layout edit them) go by version
+        /// (SendProgramTables). When all are taken, the edited data becomes the console's copy.
         /// </summary>
         public bool UploadChannelLayout()
         {
             if (this.IsStandAlone("UploadChannelLayout"))
             {
+                TableData.IncrementEditedNT110Versions();
                 TableData.CopyToRouterPrgData();
                 TableData.CopyToRouterStatTbls();
                 return true;
@@ -225,10 +236,72 @@ namespace MixingConsole.Communicate
                         return false;
                     }
                 }
+                if (!this.SendProgramTables())
+                {
+                    return false;
+                }
                 TableData.CopyToRouterPrgData();
                 TableData.CopyToRouterStatTbls();
                 return true;
             });
+        }
+
+        /// <summary>
+        /// The NT110 program tables: each edited one gets a new version
+        /// (TableData.IncrementEditedNT110Versions), the console's table versions are asked for
+        /// (CMD_Common 0x20D0, reply CMD_TableVersionGetResponse), and the tables whose version
+        /// differs from the console's become enUnmatchTableFlag of the setup sequence, in which the
+        /// console fetches them. Nothing is sent when all versions match.
+        /// </summary>
+        private bool SendProgramTables()
+        {
+            TableData.IncrementEditedNT110Versions();
+            CMD_Common oVerReq = new CMD_Common((enCommunicationCommandID)TABLE_VERSION_GET_REQUEST, (enModeCode)0, 0, 0, 0);
+            CMD_TableVersionGetResponse oVer = this.Request(oVerReq, (ushort)enMonitor.MONITOR_TABLE_VER_GET_RESPONSE, DecodeTableVersion, false) as CMD_TableVersionGetResponse;
+            if (oVer == null || oVer.DataVersionArray == null)
+            {
+                this.poLogger.Error("No table versions from the console. @ ComFacade.UploadChannelLayout");
+                return false;
+            }
+            enTableID enUnmatch = UnmatchedTables(oVer.DataVersionArray) & TableData.NT110_PROGRAM_TABLES;
+            this.poLogger.Info("Program tables to send : " + ((ulong)enUnmatch).ToString("X8") + " @ ComFacade.UploadChannelLayout");
+            if (enUnmatch == (enTableID)0L)
+            {
+                return true;
+            }
+            return this.SetupSequence(enUnmatch, "Console did not take the program tables.", "UploadChannelLayout");
+        }
+
+        /// <summary>
+        /// The tables of the version list, in its order (CMD_TableVersionGetResponse.GetTavleVersion).
+        /// </summary>
+        private static readonly enTableID[] VERSION_LIST_ORDER =
+        {
+            enTableID.Setup, enTableID.PresetList, enTableID.ConsoleMng, enTableID.FaderConfiguration,
+            enTableID.FaderMng, enTableID.InputPathMng, enTableID.OutputDspMng, enTableID.FaderGroupMng,
+            enTableID.OutputMatrixMng, enTableID.AuditionMng, enTableID.DspComMng, enTableID.DspMng,
+            enTableID.IoMng, enTableID.MoniMng, enTableID.ConsoleCommon, enTableID.ProgramProperty,
+            enTableID.IoSlot, enTableID.SystemStatus,
+        };
+
+        /// <summary>
+        /// The tables whose version here differs from the console's (by position in the version
+        /// list, as CMD_TableVersionGetResponse compares them); a table the console did not list
+        /// counts as differing.
+        /// </summary>
+        internal static enTableID UnmatchedTables(ulong[] aulConsoleVersions)
+        {
+            CMD_TableVersionGetResponse oLocal = new CMD_TableVersionGetResponse(0, 0, 0, 0, 0, 0);
+            enTableID enUnmatch = (enTableID)0L;
+            for (int i = 0; i < VERSION_LIST_ORDER.Length; i++)
+            {
+                if (i >= aulConsoleVersions.Length || i >= oLocal.DataVersionArray.Length
+                    || aulConsoleVersions[i] != oLocal.DataVersionArray[i])
+                {
+                    enUnmatch |= VERSION_LIST_ORDER[i];
+                }
+            }
+            return enUnmatch;
         }
 
         /// <summary>

@@ -493,8 +493,9 @@ namespace MixingConsole.Communicate
         #region 画面への通知
         /// <summary>
         /// 画面へ通知
-        /// Hands the notice to the host's main screen and to SETUP MENU, where they run. Done on a
-        /// pool thread, so that the receive thread never waits for the screens.
+        /// Hands the notice to the host's main screen, to SETUP MENU and to the mix screen
+        /// (parameter changes of the console: ComParamUpdateArgs), where they run. Done on a pool
+        /// thread, so that the receive thread never waits for the screens.
         /// </summary>
         public void CommandToHost(ComToDispArgs args)
         {
@@ -503,7 +504,7 @@ namespace MixingConsole.Communicate
                 try
                 {
                     ApplicationConsole oConsole = ApplicationConsole.GetInstance();
-                    foreach (enInvokeId oId in new enInvokeId[] { enInvokeId.System, enInvokeId.HostApp_SetupMenu })
+                    foreach (enInvokeId oId in new enInvokeId[] { enInvokeId.System, enInvokeId.HostApp_SetupMenu, enInvokeId.HostApp_DownMix })
                     {
                         if (oConsole.Exist(oId))
                         {

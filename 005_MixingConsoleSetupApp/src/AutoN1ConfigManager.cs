@@ -10,7 +10,6 @@ using MixingConsole.Common;
 using MixingConsole.Communicate;
 using MixingConsole.Data;
 using MixingConsole.Controls;
-using MixingConsole.Controls.Mixer;
 
 namespace MixingConsole.SetupApp
 {

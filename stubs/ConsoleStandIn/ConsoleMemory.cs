@@ -410,7 +410,13 @@ namespace MixingConsole.Stubs
         }
 
         /// <summary>
-        /// Keeps a parameter value the program sent (by column and keys).
+        /// A parameter the console changed: the console reports it to the programs connected to
+        /// it (COMMON_PARAMETER_UPDATE), so that their screens show the value it now holds.
+        /// </summary>
+        public event Action<CommCommonParam> ParameterChanged;
+
+        /// <summary>
+        /// Keeps a parameter value the program sent (by column and keys) and reports the change.
         /// </summary>
         public void StoreParameter(CommCommonParam aoParam)
         {
@@ -422,10 +428,84 @@ namespace MixingConsole.Stubs
                 this.poParameters[sKey] = sValue;
             }
             Console.WriteLine("parameter {0} = {1}", sKey, sValue);
+            Action<CommCommonParam> oChanged = this.ParameterChanged;
+            if (oChanged != null)
+            {
+                oChanged(aoParam);
+            }
         }
         #endregion
 
         #region meters
+        /// <summary>Channel entries of the second DSP module in a meter notice.</summary>
+        private const int METER_NOTICE_CHANNELS = 128;
+
+        /// <summary>
+        /// The DSP modules the console has installed (DSP unit id 3MMUU: module MM).
+        /// </summary>
+        public int DspModuleCount
+        {
+            get
+            {
+                List<int> oModules = new List<int>();
+                foreach (ushort usUnit in this.poInstalledUnits.Keys)
+                {
+                    int iModule = (usUnit / 100) % 100;
+                    if (usUnit / 10000 == 3 && !oModules.Contains(iModule))
+                    {
+                        oModules.Add(iModule);
+                    }
+                }
+                return oModules.Count;
+            }
+        }
+
+        /// <summary>
+        /// Body of a meter notice (METER_DATA_NOTIFY, as CMD_MeterDataNotify reads it): int count
+        /// of the DSP modules, the first module's block (uint module number, 128 four-byte slots,
+        /// each a ushort level of the test signal and a reserve), then the second module's number
+        /// and its 128 channel entries of 8 bytes with the peak of the channel in the last ushort
+        /// (0 = silence, 65535 = full scale). A console with fewer than two modules reports its
+        /// count only.
+        /// </summary>
+        public byte[] MakeMeterNotice(int aiTick)
+        {
+            int iModules = this.DspModuleCount;
+            if (iModules < 2)
+            {
+                byte[] abyCount = new byte[4];
+                int iAt = 0;
+                Utiles.SetDataConv(abyCount, iModules, ref iAt);
+                return abyCount;
+            }
+            byte[] abyBody = new byte[4 + 4 + METER_NOTICE_CHANNELS * 4 + 4 + METER_NOTICE_CHANNELS * 8];
+            int iOffset = 0;
+            Utiles.SetDataConv(abyBody, iModules, ref iOffset);
+            Utiles.SetDataConv(abyBody, 1u, ref iOffset);
+            for (int iCh = 0; iCh < METER_NOTICE_CHANNELS; iCh++)
+            {
+                Utiles.SetDataConv(abyBody, TestSignal(aiTick, iCh), ref iOffset);
+                iOffset += 2;
+            }
+            Utiles.SetDataConv(abyBody, 2u, ref iOffset);
+            for (int iCh = 0; iCh < METER_NOTICE_CHANNELS; iCh++)
+            {
+                iOffset += 6;
+                Utiles.SetDataConv(abyBody, TestSignal(aiTick, METER_NOTICE_CHANNELS + iCh), ref iOffset);
+            }
+            return abyBody;
+        }
+
+        /// <summary>
+        /// Peak of a meter of the console's test signal on the 16-bit scale: each meter moves up
+        /// and down on its own phase.
+        /// </summary>
+        private static ushort TestSignal(int aiTick, int aiMeter)
+        {
+            double dPhase = aiTick / 700.0 + aiMeter * 0.6;
+            return (ushort)(32767 + 30000 * Math.Sin(dPhase));
+        }
+
         /// <summary>
         /// Body of a meter datagram: uint entry count, 48 entries of 8 bytes (two 4-byte slots,
         /// each a ushort peak in 1 dB steps above -62 dB and a reserve), 16 reserve bytes. The

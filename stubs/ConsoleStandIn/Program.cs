@@ -7,12 +7,16 @@
 //   - it speaks first on the primary link (a keep-alive), so that the primary becomes active;
 //   - it keeps the console's setup and program tables in memory (the program's own table classes)
 //     and answers the table version and table requests from them;
-//   - it takes the setup tables the program sends (SETUP_START: MSG_MODE_COMMAND_NOTIFY, the
-//     program's SETUP_DATA_CONFIRM, table requests, MSG_MODE_END) and applies the layout diffs;
+//   - it takes the tables the program offers (SETUP_START: MSG_MODE_COMMAND_NOTIFY, the
+//     program's SETUP_DATA_CONFIRM naming the tables, table requests, MSG_MODE_END): the setup
+//     tables, and the program tables whose versions differ from its own when a layout is sent;
+//     it applies the layout diffs;
 //   - it keeps an alarm log of its own per router and answers log get and clear, sets its clock,
 //     answers firmware version requests with the versions of its own units, answers keep-alives,
-//     and records the parameter changes it is sent;
-//   - while the primary link is up it sends 436-byte meter datagrams to MY_PORT_FOR_UDP_PRIMARY.
+//     and records the parameter changes it is sent and reports each to the programs on the
+//     primary router (COMMON_PARAMETER_UPDATE);
+//   - while the primary link is up it sends 436-byte meter datagrams to MY_PORT_FOR_UDP_PRIMARY
+//     and meter notices (METER_DATA_NOTIFY, the channel meters of its DSP modules) on the link.
 // Every answer follows from what it holds and what it was sent.
 //
 // Run: stubs/run-console.sh (builds and starts it); stop it with Ctrl+C.

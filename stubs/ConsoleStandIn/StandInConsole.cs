@@ -33,6 +33,7 @@ namespace MixingConsole.Stubs
             try
             {
                 this.pbRunning = true;
+                this.poMemory.ParameterChanged += this.ReportParameter;
                 this.Listen(1, Config.PRI_ROUTER_PORT);
                 this.Listen(2, Config.SEC_ROUTER_PORT);
                 this.pthMeter = new Thread(this.RunMeter) { IsBackground = true, Name = "Meter" };
@@ -118,7 +119,9 @@ namespace MixingConsole.Stubs
         }
 
         /// <summary>
-        /// Sends the meter datagrams of the primary router while a program is connected to it.
+        /// Sends the meters of the primary router while a program is connected to it: the bus
+        /// meter datagram to the meter port and the meter notice (the DSP modules' channel
+        /// meters) on the link.
         /// </summary>
         private void RunMeter()
         {
@@ -129,16 +132,13 @@ namespace MixingConsole.Stubs
                 while (this.pbRunning)
                 {
                     Thread.Sleep(METER_INTERVAL);
-                    bool bConnected;
-                    lock (this.poLinks)
-                    {
-                        bConnected = this.poLinks.Exists(delegate (RouterLink l) { return l.RouterNo == 1; });
-                    }
-                    if (!bConnected)
+                    List<RouterLink> oPrimary = this.PrimaryLinks();
+                    if (oPrimary.Count == 0)
                     {
                         continue;
                     }
-                    byte[] abyBody = this.poMemory.MakeMeterData(Environment.TickCount);
+                    int iTick = Environment.TickCount;
+                    byte[] abyBody = this.poMemory.MakeMeterData(iTick);
                     byte[] abyFrame = RouterLink.MakeFrame(1, (ushort)enCmdHeaderKind.NotifyBRamBackup, ++usSeq, abyBody);
                     try
                     {
@@ -147,7 +147,39 @@ namespace MixingConsole.Stubs
                     catch (SocketException)
                     {
                     }
+                    byte[] abyNotice = this.poMemory.MakeMeterNotice(iTick);
+                    foreach (RouterLink oLink in oPrimary)
+                    {
+                        oLink.SendNotice((ushort)enStatusMonitor.METER_DATA_NOTIFY, abyNotice);
+                    }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Reports a parameter the console changed to the programs on the primary router.
+        /// </summary>
+        private void ReportParameter(CommCommonParam aoParam)
+        {
+            // The notice carries the value as the console holds it: one 4-byte value or the byte
+            // block.
+            CommCommonParam oNotice = (aoParam.UpdateFormat == (ushort)enUpdateFormat.SIGNLE_DATA)
+                ? new CommCommonParam(aoParam.ColumnKind, aoParam.Key1, aoParam.KeyValue1, aoParam.Key2, aoParam.KeyValue2,
+                    aoParam.Key3, aoParam.KeyValue3, enUpdateFormat.SIGNLE_DATA, aoParam.DataSize, aoParam.UpdateData)
+                : new CommCommonParam(aoParam.ColumnKind, aoParam.Key1, aoParam.KeyValue1, aoParam.Key2, aoParam.KeyValue2,
+                    aoParam.Key3, aoParam.KeyValue3, enUpdateFormat.Format_Byte, aoParam.DataSize, aoParam.bUpdateArray);
+            byte[] abyBody = new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON, oNotice).ToByte();
+            foreach (RouterLink oLink in this.PrimaryLinks())
+            {
+                oLink.SendNotice((ushort)enStatusMonitor.COMMON_PARAMETER_UPDATE, abyBody);
+            }
+        }
+
+        private List<RouterLink> PrimaryLinks()
+        {
+            lock (this.poLinks)
+            {
+                return this.poLinks.FindAll(delegate (RouterLink l) { return l.RouterNo == 1; });
             }
         }
     }
@@ -191,6 +223,20 @@ namespace MixingConsole.Stubs
         public void Close()
         {
             this.poClient.Close();
+        }
+
+        /// <summary>
+        /// Sends a notice of the console on this link (a link that is gone sends nothing).
+        /// </summary>
+        public void SendNotice(ushort ausCmdId, byte[] abyBody)
+        {
+            try
+            {
+                this.Send(ausCmdId, this.NextSeq(), abyBody);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>

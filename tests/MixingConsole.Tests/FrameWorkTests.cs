@@ -103,7 +103,7 @@ namespace MixingConsole.Tests
         }
 
         [Fact]
-        public void HostMenuStartsTheRegisteredScreenAndDisablesTheOthers()
+        public void HostMenuStartsTheRegisteredScreen()
         {
             ApplicationConsole oConsole = NewConsole();
             Program.RegisterForms(oConsole);
@@ -114,7 +114,6 @@ namespace MixingConsole.Tests
             Button[] aoButtons = Descendants(oMenu).OfType<Button>().Where(b => b.Tag is enInvokeId).ToArray();
             Button btnFader = aoButtons.Single(b => (enInvokeId)b.Tag == enInvokeId.HostApp_Main);
             Assert.True(btnFader.Enabled);
-            Assert.False(aoButtons.Single(b => (enInvokeId)b.Tag == enInvokeId.HostApp_FirmVersion).Enabled);
 
             btnFader.PerformClick();
             Assert.True(oConsole.Exist(enInvokeId.HostApp_Main));

@@ -38,6 +38,9 @@ namespace MixingConsole.Data
         IPKEY_STATUS_MON = 0x9100,
         /// <summary>common parameter update notice (CommCommonParam body)</summary>
         COMMON_PARAMETER_UPDATE = 0x9110,
+        /// <summary>meter data notice (CMD_MeterDataNotify body: DSP module count and the
+        /// modules' meter data)</summary>
+        METER_DATA_NOTIFY = 0x9120,
     }
 
     /// <summary>

@@ -143,9 +143,10 @@ namespace MixingConsole.Data
     #region CMD_ParamerUpdateCommon
     /// <summary>
     /// Common parameter update (sent: CMD_REQ_PARAMERUPDATE_COMMON; received:
-    /// enStatusMonitor.COMMON_PARAMETER_UPDATE). Body: one CommCommonParam record.
+    /// enStatusMonitor.COMMON_PARAMETER_UPDATE). Body: one CommCommonParam record. How a
+    /// received update reaches the screens is in 001 (CMD_ParamerUpdateCommon.Receive.cs).
     /// </summary>
-    public class CMD_ParamerUpdateCommon : BaseData
+    public partial class CMD_ParamerUpdateCommon : BaseData
     {
         private Logger poLogger = Logger.GetInstance();
 

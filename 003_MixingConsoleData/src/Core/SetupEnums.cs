@@ -34,7 +34,7 @@ namespace MixingConsole.Data
     /// </summary>
     public enum enParameID
     {
-        D2_3 = 0,
+        D2_3 = 1,
         D3_2,
         D4_1,
         D6_1,

@@ -763,11 +763,20 @@ namespace MixingConsole.Data
         #region Touch panel system buttons
 
         /// <summary>Names of the system button functions, index = SysBtnUIStatus value.</summary>
-        private static readonly string[] SYS_BTN_NAMES = {
-            "OFF",
-            "KEY1", "KEY2", "KEY3", "KEY4", "KEY5", "KEY6", "KEY7", "KEY8", "KEY9", "KEY10",
-            "LOCK A", "LOCK B", "LOCK GRP1 A", "LOCK GRP1 B",
-        };
+        private static readonly string[] SYS_BTN_NAMES = NewSysBtnNames();
+
+        private static string[] NewSysBtnNames()
+        {
+            System.Collections.Generic.List<string> oNames = new System.Collections.Generic.List<string>();
+            oNames.Add("OFF");
+            for (int i = 1; i <= 10; i++) oNames.Add("TB" + i);
+            oNames.Add("TFT(TOUCH) LOCK TYPE#1(1)");
+            oNames.Add("TFT(TOUCH) LOCK TYPE#2(1)");
+            oNames.Add("TFT(TOUCH) LOCK TYPE#1(2)");
+            oNames.Add("TFT(TOUCH) LOCK TYPE#2(2)");
+            for (int i = 1; i <= 32; i++) oNames.Add(string.Format("F.GRP{0} MAS(CUT)", i));
+            return oNames.ToArray();
+        }
 
         /// <summary>
         /// Name of a system button function (TouchSetupMngTag.bySystemBtn), or null for a value

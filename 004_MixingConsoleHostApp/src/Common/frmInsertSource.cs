@@ -477,9 +477,9 @@ public partial class frmInsertSource : ApplicationDialog {
 		int index = 0;
 		for (int c = 0; c < colMax; c++) {
 			for (int r = 0; r < rowMax; r++) {
-				// bFlags must hold at least columns × rows entries, because entries are read
-				// column-major.
-				result[c, r] = bFlags[index];
+				// Entries are read column-major; a cell beyond the flags (the checks cover the
+				// first bFlags.Length sources) counts as usable.
+				result[c, r] = (index < bFlags.Length) ? bFlags[index] : true;
 				index++;
 			}
 		}

@@ -362,7 +362,7 @@ namespace MixingConsole.HostApp.Common
                 formatID = (FormatID)DataUtility.GetFormatIDSetIntSrc(oInputPathMng.oInputSrcNo);
                 // Only the three formats listed here are accepted. Any other format makes the
                 // method return false, and the dialog closes.
-                if (formatID != FormatID.STEREO && formatID != FormatID.LRSURROUND && formatID != FormatID.BLR)
+                if (formatID != FormatID.MONO && formatID != FormatID.STEREO && formatID != FormatID.SURROUND)
                 {
                     poLogger.Warn(
                         "frmLibrary.GetAudioControlData():FormatID is invalid in input fader.");
@@ -389,7 +389,7 @@ namespace MixingConsole.HostApp.Common
                 // Get format id.
                 byte outputFormat = DataUtility.GetBusFormat((BusDspID)oAssignFader.byOutputType, oAssignFader.byEntryNo);
                 formatID = (FormatID)outputFormat;
-                if (formatID != FormatID.STEREO && formatID != FormatID.LRSURROUND && formatID != FormatID.BLR)
+                if (formatID != FormatID.MONO && formatID != FormatID.STEREO && formatID != FormatID.SURROUND)
                 {
                     poLogger.Warn(
                         "frmLibrary.GetAudioControlData():FormatID is invalid in output fader.");

@@ -516,10 +516,10 @@ namespace MixingConsole.HostApp.Common
 		private void UpdateFileInfomation(LibraryData libraryData, string filenameFullPath)
 		{
 			string filenameOnly = "";
-			// Only a backslash is treated as the separator; with none present the name stays empty
-			// and FilenameForShow is not updated. A name with no dot also leaves FilenameForShow
-			// unchanged.
-			int indexOfText = filenameFullPath.LastIndexOf('\\');
+			// A backslash or a slash (the separator under mono) ends the folder part; with none
+			// present the name stays empty and FilenameForShow is not updated. A name with no dot
+			// also leaves FilenameForShow unchanged.
+			int indexOfText = filenameFullPath.LastIndexOfAny(new char[] { '\\', '/' });
 			if (indexOfText != -1)
 			{
 				filenameOnly = filenameFullPath.Substring(indexOfText+1);

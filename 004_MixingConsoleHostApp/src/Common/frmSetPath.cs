@@ -2120,18 +2120,28 @@ namespace MixingConsole.HostApp.Common {
 			// get the fader data
 			this.oFaderData = DataUtility.GetFaderData(this.oParamAssingFader);
 
-			// get InputPathMngTag
-			oInputPath = oFaderData as InputPathMngTag;
-			// get OutputDspTag
-			oOutDsp = oFaderData as OutputDspTag;
+			// The fader's DSP is in its NT110 entry (oFaderData); its alternate path state is in
+			// the classic entry of the same type and number.
+			AssignFaderTag oClassicFader = new AssignFaderTag();
+			oClassicFader.byType = this.oParamAssingFader.byType;
+			oClassicFader.byOutputType = this.oParamAssingFader.byOutputType;
+			oClassicFader.shIndex = this.oParamAssingFader.byEntryNo;
+			object oClassicData = DataUtility.GetFaderData(oClassicFader);
 
-			if (oInputPath != null)
+			// get InputPathMngTag
+			oInputPath = oClassicData as InputPathMngTag;
+			// get OutputDspTag
+			oOutDsp = oClassicData as OutputDspTag;
+
+			NT110InputPathMngTag oNT110Input = oFaderData as NT110InputPathMngTag;
+			NT110OutputDspTag oNT110Output = oFaderData as NT110OutputDspTag;
+			if (oInputPath != null && oNT110Input != null)
 			{
-				oDspProcNo = oInputPath.oDspProcNo;
+				oDspProcNo = oNT110Input.oDspProcNo;
 			}
-			else if (oOutDsp != null)
+			else if (oOutDsp != null && oNT110Output != null)
 			{
-				oDspProcNo = oOutDsp.oDspProcNo;
+				oDspProcNo = oNT110Output.oDspProcNo;
 			}
 			else
 			{

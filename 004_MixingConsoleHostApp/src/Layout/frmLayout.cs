@@ -368,7 +368,7 @@ namespace MixingConsole.HostApp.Layout
             Category2Tag oSetSrc = new Category2Tag();
 
             // 入力許可されているチャンネル情報を格納する。
-            this.GetIoChUseStatus();
+            GetIoChUseStatus();
 
             // 引数データのチェック
             if (oInSrc.byType == 0 || oInSrc.byDetails == 0)
@@ -467,7 +467,7 @@ namespace MixingConsole.HostApp.Layout
                 if (isMake)
                 {
                     // 制作されたかチェック
-                    this.GetFaderEntryIndex(iBankNo, iLayer, iFader);
+                    GetFaderEntryIndex(iBankNo, iLayer, iFader);
 
                     // ファーダ制作後処理
                     MakeInputFader.MakeFaderAfterDspAssign(iAssignHostDSP);
@@ -596,10 +596,10 @@ namespace MixingConsole.HostApp.Layout
                     // The input path is copied, and its entry and management indexes are read,
                     // before deletion. InitInputChannel needs them after DeleteInputFader has
                     // cleared the fader.
-                    oInTmpInPath.Copy(this.GetFaderData(iBankNo, iLayer, iFader) as NT110InputPathMngTag);
+                    oInTmpInPath.Copy(GetFaderData(iBankNo, iLayer, iFader) as NT110InputPathMngTag);
 
                     int iInEntryIndex
-                         = this.GetFaderEntryIndex(iBankNo, iLayer, iFader);
+                         = GetFaderEntryIndex(iBankNo, iLayer, iFader);
 
                     byte byInFormatId
                          = DataUtility.GetFormatIDSetIntSrc(oInTmpInPath.oInputSrcNo);
@@ -607,7 +607,7 @@ namespace MixingConsole.HostApp.Layout
                     int iInClmMngIndex = DataUtility.GetFaderMngIndex(iBankNo, iLayer, iFader);
 
                     // 入力許可されているチャンネル情報を格納する。
-                    this.GetIoChUseStatus();
+                    GetIoChUseStatus();
                     Category2Tag oInTmpIoSrc = oInTmpInPath.oInputSrcNo.Clone();
                     Category2Tag oInTmpDsp = oInTmpInPath.oDspProcNo.Clone();
                     // Logging is suppressed during the delete batch, and the finally block

@@ -15,45 +15,6 @@ namespace MixingConsole.HostApp.Main
     public partial class frmMain : HostAppForm
     {
         /// <summary>
-        /// Row layout of the all-banks grid. Each bank spans ten rows, and layer A starts at the
-        /// bank's first row while layer B starts five rows later. In each five-row block the format
-        /// row comes first and the fader-name row second. dgvAll_CellValueChanged handles only
-        /// these rows.
-        /// </summary>
-        private enum AllRowIndex
-        {
-            Bank1_A_Format = 0,
-            Bank1_A_FaderName = 1,
-            Bank1_B_Format = 5,
-            Bank1_B_FaderName = 6,
-
-            Bank2_A_Format = 10,
-            Bank2_A_FaderName = 11,
-            Bank2_B_Format = 15,
-            Bank2_B_FaderName = 16,
-
-            Bank3_A_Format = 20,
-            Bank3_A_FaderName = 21,
-            Bank3_B_Format = 25,
-            Bank3_B_FaderName = 26,
-
-            Bank4_A_Format = 30,
-            Bank4_A_FaderName = 31,
-            Bank4_B_Format = 35,
-            Bank4_B_FaderName = 36,
-
-            Bank5_A_Format = 40,
-            Bank5_A_FaderName = 41,
-            Bank5_B_Format = 45,
-            Bank5_B_FaderName = 46,
-
-            Bank6_A_Format = 50,
-            Bank6_A_FaderName = 51,
-            Bank6_B_Format = 55,
-            Bank6_B_FaderName = 56
-        }
-
-        /// <summary>
         /// The member values are used directly as row indexes of the per-layer grids. Inserting or
         /// reordering a member shifts every row that the handlers below read or write.
         /// </summary>

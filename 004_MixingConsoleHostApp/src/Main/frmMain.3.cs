@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MixingConsole.Common;
 using MixingConsole.Data;
 using MixingConsole.HostApp.Common;
+using MixingConsole.SetupApp;
 
 namespace MixingConsole.HostApp.Main
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using MixingConsole.Controls;
 using MixingConsole.Data;
-using MixingConsole.Communication;
 using MixingConsole.Common;
 
 
@@ -71,23 +70,6 @@ namespace MixingConsole.HostApp.Main
 		{
 			public const string FORMAT = "Format";
 			public const string NAME = "Name";
-		}
-		#endregion
-
-		#region class : DisplaySubwindowParameter
-		/// <summary>
-		/// 別ウィンドウ表示に必要なパラメータをまとめたクラスです。
-		/// </summary>
-		private class DisplaySubwindowParameter
-		{
-			/// <summary>表示対象の号機番号</summary>
-			public int iBayNo;
-			/// <summary>表示対象のフェーダーのバンク番号</summary>
-			public int iBankNo;
-			/// <summary>表示対象のフェーダーのレイヤ</summary>
-			public int iLayer;
-			/// <summary>表示対象のフェーダー番号</summary>
-			public int iFader;
 		}
 		#endregion
 		#endregion
@@ -184,37 +166,6 @@ namespace MixingConsole.HostApp.Main
 			Bank5,
 			/// <summary>スタンバイ6</summary>
 			Bank6,
-		}
-		#endregion
-
-		#region LayerRowIndex
-		/// <summary>
-		/// Layer A/B用テーブルのインデックス定義を提供する列挙型です。
-		/// ※Layer AとLayer Bで同じタグ設定を使用しています。
-		/// </summary>
-		private enum LayerRowIndex : int
-		{
-			/// <summary>フォーマット行</summary>
-			Format = 0,
-			/// <summary>BUS割当行</summary>
-			BusAssign,
-			/// <summary>フェーダー名行</summary>
-			FaderName,
-			/// <summary>INPUT SRC行</summary>
-			Source,
-			/// <summary>INSERT SRC行</summary>
-			InsertSrc,
-			/// <summary>フェーダーグループ行</summary>
-			FaderVisualGrp,
-			/// <summary>セットパス行</summary>
-			SetPath,
-			/// <summary>ライブラリ行</summary>
-			Library,
-			/// <summary>リンクファンクション行</summary>
-			LinkFunction,
-			/// <summary>DSP行</summary>
-			DSP,
-
 		}
 		#endregion
 		#endregion

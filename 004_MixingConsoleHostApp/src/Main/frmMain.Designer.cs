@@ -14,7 +14,7 @@ namespace MixingConsole.HostApp.Main
         /// <param name="args">イベント引数</param>
         private void SetLinkFunction(MixingConsole.Controls.ExDataGridView oTarget, MixingConsole.FrameWork.SendCommandArgs args, int iColumn)
         {
-            MixingConsole.HostApp.Common.MultiSrcNoSelectArgs ev = args as MixingConsole.HostApp.Common.MultiSrcNoSelectArgs;
+            MixingConsole.HostApp.Common.MultiSrcNoSelectArgs ev = GetLinkFunctionArgs(args);
             if (ev == null)
             {
                 return;

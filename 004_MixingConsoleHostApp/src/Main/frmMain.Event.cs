@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using MixingConsole.Controls;
 using MixingConsole.Common;
 using MixingConsole.Data;
-using MixingConsole.Communication;
 
 namespace MixingConsole.HostApp.Main
 {

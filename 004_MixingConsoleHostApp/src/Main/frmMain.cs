@@ -471,7 +471,7 @@ namespace MixingConsole.HostApp.Main
             Category2Tag.CopyCategory2Tag(ref oSendInSrcNo, oRcvInfo.byDetails1, oRcvInfo.byDetails2);
             AppStatus.oCue_MonMbl = new Category2Tag();
 
-            bool[] SvbIOSetS = frmLayout.GetIoChUseStatus();
+            var SvbIOSetS = frmLayout.GetIoChUseStatus();
 
             // A source type or detail of 0 means no source was picked, so nothing is assigned.
             // Both values are 1-based indexes into SystemConst.InputSource.

@@ -2,7 +2,6 @@
 
 using MixingConsole.Common;
 using MixingConsole.Common.Properties;
-using MixingConsole.ConsoleElement;
 using MixingConsole.Controls;
 using MixingConsole.FrameWork;
 using System;

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MixingConsole.Common;
 using MixingConsole.Common.Properties;
-using MixingConsole.Data.CsvRegist;
-using MixingConsole.Data.ProgramMemory;
-using MixingConsole.Data.TableInfo.Setup;
 using static MixingConsole.Data.TableData.Setup;
 using MixingConsole.FrameWork;
 
