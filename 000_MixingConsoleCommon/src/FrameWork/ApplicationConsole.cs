@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using MixingConsole.Common;
 
@@ -10,6 +11,9 @@ namespace MixingConsole.FrameWork
     /// that serves it, and the table of the forms that are running, at most one per id.
     /// Forms reach it through ApplicationForm.Console, the console link through ComFacade.
     /// Requests from other threads are carried out on the main window's thread.
+    /// A screen runs as an MDI child of the main window; a dialog (an ApplicationDialog, a form
+    /// with a FixedDialog border or one registered with RegisterDialog) runs as a window of its
+    /// own that the main window owns, so that it keeps its size when a screen is maximized.
     /// </summary>
     public class ApplicationConsole
     {
@@ -20,6 +24,7 @@ namespace MixingConsole.FrameWork
         private readonly Dictionary<enInvokeId, Func<enInvokeId, ApplicationForm>> poRegistry = new Dictionary<enInvokeId, Func<enInvokeId, ApplicationForm>>();
         private readonly Dictionary<enInvokeId, ApplicationForm> poRunning = new Dictionary<enInvokeId, ApplicationForm>();
         private readonly HashSet<enInvokeId> poBusy = new HashSet<enInvokeId>();
+        private readonly HashSet<enInvokeId> poDialogIds = new HashSet<enInvokeId>();
         private Logger poLogger = Logger.GetInstance();
 
         #endregion
@@ -63,6 +68,7 @@ namespace MixingConsole.FrameWork
         public void Register(enInvokeId id, Func<ApplicationForm> factory)
         {
             this.poRegistry[id] = delegate (enInvokeId invokeId) { return factory(); };
+            this.poDialogIds.Remove(id);
         }
 
         /// <summary>
@@ -71,6 +77,17 @@ namespace MixingConsole.FrameWork
         public void Register(enInvokeId id, Func<enInvokeId, ApplicationForm> factory)
         {
             this.poRegistry[id] = factory;
+            this.poDialogIds.Remove(id);
+        }
+
+        /// <summary>
+        /// Registers a form class that serves id as a dialog over the main window, as an
+        /// ApplicationDialog runs, though it derives from another class.
+        /// </summary>
+        public void RegisterDialog(enInvokeId id, Func<ApplicationForm> factory)
+        {
+            Register(id, factory);
+            this.poDialogIds.Add(id);
         }
 
         /// <summary>
@@ -110,9 +127,19 @@ namespace MixingConsole.FrameWork
                     oForm = oFactory(id);
                     oForm.Console = this;
                     oForm.InvokeId = id;
+                    bool bDialog = IsDialog(id, oForm);
                     if (this.MainWindow != null && this.MainWindow.IsMdiContainer)
                     {
-                        oForm.MdiParent = this.MainWindow;
+                        // An MDI child is maximized as soon as another one is (the fader table and
+                        // the layout maximize themselves), so a dialog is a window of its own.
+                        if (bDialog)
+                        {
+                            oForm.Owner = this.MainWindow;
+                        }
+                        else
+                        {
+                            oForm.MdiParent = this.MainWindow;
+                        }
                     }
 
                     ApplicationResult oResult = oForm.DoStartup();
@@ -123,11 +150,20 @@ namespace MixingConsole.FrameWork
                         return oResult;
                     }
 
+                    if (oForm.Owner != null && oForm.StartPosition == FormStartPosition.Manual)
+                    {
+                        // The form placed itself as in the main window's MDI area.
+                        Rectangle oArea = GetHostArea();
+                        oForm.Location = new Point(oArea.Left + oForm.Left, oArea.Top + oForm.Top);
+                    }
+
                     this.poRunning[id] = oForm;
                     MenuStrip oStrip = oForm.StaticMenuStrip;
+                    List<MergeStep> oMerged = null;
                     if (oStrip != null && this.MainMenu != null)
                     {
-                        ToolStripManager.Merge(oStrip, this.MainMenu);
+                        oMerged = new List<MergeStep>();
+                        MergeItems(oStrip, this.MainMenu, oMerged);
                     }
                     oForm.FormClosed += delegate
                     {
@@ -136,9 +172,10 @@ namespace MixingConsole.FrameWork
                         {
                             this.poRunning.Remove(id);
                         }
-                        if (oStrip != null && this.MainMenu != null)
+                        if (oMerged != null)
                         {
-                            ToolStripManager.RevertMerge(this.MainMenu, oStrip);
+                            RevertMerge(oMerged);
+                            oMerged = null;
                         }
                     };
                     oForm.Show();
@@ -229,6 +266,28 @@ namespace MixingConsole.FrameWork
         }
 
         /// <summary>
+        /// The main window's MDI area in screen coordinates, over which the dialogs are placed;
+        /// the primary screen's working area while the main window is not on screen.
+        /// </summary>
+        public Rectangle GetHostArea()
+        {
+            Form oWindow = this.MainWindow;
+            if (oWindow == null || !oWindow.IsHandleCreated)
+            {
+                return Screen.PrimaryScreen.WorkingArea;
+            }
+            foreach (Control oControl in oWindow.Controls)
+            {
+                MdiClient oClient = oControl as MdiClient;
+                if (oClient != null)
+                {
+                    return oClient.RectangleToScreen(oClient.ClientRectangle);
+                }
+            }
+            return oWindow.RectangleToScreen(oWindow.ClientRectangle);
+        }
+
+        /// <summary>
         /// True while a form runs under id.
         /// </summary>
         public bool Exist(enInvokeId id)
@@ -239,6 +298,16 @@ namespace MixingConsole.FrameWork
         #endregion
 
         #region privateメソッド
+
+        /// <summary>
+        /// True for a form that runs as a dialog over the main window rather than as a screen in it.
+        /// </summary>
+        private bool IsDialog(enInvokeId id, Form oForm)
+        {
+            return oForm is ApplicationDialog
+                   || oForm.FormBorderStyle == FormBorderStyle.FixedDialog
+                   || this.poDialogIds.Contains(id);
+        }
 
         private static void BringToFront(Form oForm)
         {
@@ -260,6 +329,131 @@ namespace MixingConsole.FrameWork
                 return (T)oWindow.Invoke(request);
             }
             return request();
+        }
+
+        #endregion
+
+        #region メニューのマージ
+
+        // The console merges a form's StaticMenuStrip itself, as the items' MergeAction and
+        // MergeIndex say, and keeps what it changed to undo it: mono's ToolStripManager leaves the
+        // main menu marked as merged, which mono's MDI activation then reverts, and its
+        // RevertMerge does not put back an item replaced inside a submenu.
+
+        /// <summary>
+        /// One change of a merge: an item taken from the position FromIndex in From and put into
+        /// To, or only removed from From when To is null.
+        /// </summary>
+        private class MergeStep
+        {
+            public ToolStripItem Item;
+            public ToolStrip From;
+            public int FromIndex;
+            public ToolStrip To;
+        }
+
+        /// <summary>
+        /// Merges the items of oSource into oTarget: Append adds an item at the end, Insert at its
+        /// MergeIndex; MatchOnly merges its submenu into the matching item's, Replace puts it in
+        /// place of the matching item, Remove takes the matching item out. An item matches by its
+        /// text, else by its MergeIndex as a position; MatchOnly, Replace and Remove without a match
+        /// do nothing.
+        /// </summary>
+        private static void MergeItems(ToolStrip oSource, ToolStrip oTarget, List<MergeStep> oSteps)
+        {
+            ToolStripItem[] aoItems = new ToolStripItem[oSource.Items.Count];
+            oSource.Items.CopyTo(aoItems, 0);
+            foreach (ToolStripItem oItem in aoItems)
+            {
+                switch (oItem.MergeAction)
+                {
+                    case MergeAction.Append:
+                        MoveItem(oItem, oSource, oTarget, oTarget.Items.Count, oSteps);
+                        break;
+
+                    case MergeAction.Insert:
+                        if (oItem.MergeIndex > -1)
+                        {
+                            MoveItem(oItem, oSource, oTarget, Math.Min(oItem.MergeIndex, oTarget.Items.Count), oSteps);
+                        }
+                        break;
+
+                    default:
+                        ToolStripItem oMatch = FindMatch(oItem, oTarget);
+                        if (oMatch == null) break;
+                        if (oItem.MergeAction == MergeAction.MatchOnly)
+                        {
+                            ToolStripDropDownItem oSourceMenu = oItem as ToolStripDropDownItem;
+                            ToolStripDropDownItem oTargetMenu = oMatch as ToolStripDropDownItem;
+                            if (oSourceMenu != null && oTargetMenu != null && oSourceMenu.HasDropDownItems)
+                            {
+                                MergeItems(oSourceMenu.DropDown, oTargetMenu.DropDown, oSteps);
+                            }
+                            break;
+                        }
+                        int iIndex = oTarget.Items.IndexOf(oMatch);
+                        oTarget.Items.Remove(oMatch);
+                        oSteps.Add(new MergeStep { Item = oMatch, From = oTarget, FromIndex = iIndex });
+                        if (oItem.MergeAction == MergeAction.Replace)
+                        {
+                            MoveItem(oItem, oSource, oTarget, iIndex, oSteps);
+                        }
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The item of oTarget that oItem matches: the one with its text, else the one at its
+        /// MergeIndex.
+        /// </summary>
+        private static ToolStripItem FindMatch(ToolStripItem oItem, ToolStrip oTarget)
+        {
+            foreach (ToolStripItem oCandidate in oTarget.Items)
+            {
+                if (string.Equals(oItem.Text, oCandidate.Text, StringComparison.OrdinalIgnoreCase))
+                {
+                    return oCandidate;
+                }
+            }
+            if (oItem.MergeIndex > -1 && oItem.MergeIndex < oTarget.Items.Count)
+            {
+                return oTarget.Items[oItem.MergeIndex];
+            }
+            return null;
+        }
+
+        private static void MoveItem(ToolStripItem oItem, ToolStrip oSource, ToolStrip oTarget, int iIndex, List<MergeStep> oSteps)
+        {
+            int iFromIndex = oSource.Items.IndexOf(oItem);
+            oSource.Items.Remove(oItem);
+            oTarget.Items.Insert(iIndex, oItem);
+            oSteps.Add(new MergeStep { Item = oItem, From = oSource, FromIndex = iFromIndex, To = oTarget });
+        }
+
+        /// <summary>
+        /// Undoes the steps of a merge, last first: each moved item goes back to its place in the
+        /// form's strip (or is disposed with it when the form's strip is gone already), each
+        /// removed item back to its place in the main menu.
+        /// </summary>
+        private static void RevertMerge(List<MergeStep> oSteps)
+        {
+            for (int i = oSteps.Count - 1; i >= 0; i--)
+            {
+                MergeStep oStep = oSteps[i];
+                if (oStep.To != null)
+                {
+                    oStep.To.Items.Remove(oStep.Item);
+                }
+                if (oStep.From.IsDisposed)
+                {
+                    oStep.Item.Dispose();
+                }
+                else
+                {
+                    oStep.From.Items.Insert(Math.Min(oStep.FromIndex, oStep.From.Items.Count), oStep.Item);
+                }
+            }
         }
 
         #endregion

@@ -23,13 +23,14 @@ namespace MixingConsole.FrameWork
 
         /// <summary>
         /// Places the dialog over the host area: y is WindowLocation.Upper or Lower, x the offset
-        /// from the left edge.
+        /// from the left edge. The console runs a dialog as a window of its own over the main
+        /// window; the host area is then the main window's MDI area on the screen.
         /// </summary>
         protected void GetHostDialogLocation(int x, int y)
         {
             Rectangle oArea = (this.MdiParent != null)
                 ? new Rectangle(Point.Empty, this.MdiParent.ClientSize)
-                : Screen.PrimaryScreen.WorkingArea;
+                : this.Console.GetHostArea();
             int iTop = (y == WindowLocation.Lower) ? oArea.Top + oArea.Height / 2 : oArea.Top;
             int iLeft = oArea.Left + x;
             iLeft = System.Math.Max(oArea.Left, System.Math.Min(iLeft, oArea.Right - this.Width));

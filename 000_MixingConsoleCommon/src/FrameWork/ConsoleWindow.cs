@@ -6,7 +6,7 @@ namespace MixingConsole.FrameWork
 {
     /// <summary>
     /// The program's main window: it belongs to the console, holds the running forms as MDI
-    /// children and a menu bar into which a running form's StaticMenuStrip is merged.
+    /// children and a menu bar into which the console merges a running form's StaticMenuStrip.
     /// Closing it ends the program.
     /// </summary>
     public class ConsoleWindow : Form
@@ -15,6 +15,7 @@ namespace MixingConsole.FrameWork
         private ToolStripMenuItem MenuItemFile;
         private ToolStripMenuItem MenuItemFile_Exit;
         private ToolStripMenuItem MenuItemSetup;
+        private ToolStripMenuItem MenuItemSetup_SetupMenu;
         private ApplicationConsole poConsole;
 
         /// <summary>
@@ -27,15 +28,21 @@ namespace MixingConsole.FrameWork
             this.MenuItemFile = new ToolStripMenuItem("File(&F)");
             this.MenuItemFile_Exit = new ToolStripMenuItem("E&xit");
             this.MenuItemSetup = new ToolStripMenuItem("Setup(&S)");
+            this.MenuItemSetup_SetupMenu = new ToolStripMenuItem("SetupMenu");
 
             this.MenuItemFile_Exit.MergeIndex = 1099;
             this.MenuItemFile_Exit.Click += delegate { Close(); };
             this.MenuItemFile.DropDownItems.Add(this.MenuItemFile_Exit);
-            // The Setup menu is only a slot for the items a running form merges in.
-            this.MenuItemSetup.Visible = false;
+            // The slot that SETUP MENU replaces with its own SetupMenu submenu while it runs
+            // (MergeAction.Replace finds it by its text); clicked, it starts SETUP MENU.
+            this.MenuItemSetup_SetupMenu.Enabled = oConsole.IsRegistered(enInvokeId.HostApp_SetupMenu);
+            this.MenuItemSetup_SetupMenu.Click += delegate { this.poConsole.SendApplicationStartup(enInvokeId.HostApp_SetupMenu); };
+            this.MenuItemSetup.DropDownItems.Add(this.MenuItemSetup_SetupMenu);
             this.menuStrip.Items.AddRange(new ToolStripItem[] { this.MenuItemFile, this.MenuItemSetup });
-            this.MenuItemSetup.DropDown.ItemAdded += delegate { UpdateSetupMenu(); };
-            this.MenuItemSetup.DropDown.ItemRemoved += delegate { UpdateSetupMenu(); };
+            // Only the console merges into this menu: mono merges an MDI child's first MenuStrip
+            // into the MainMenuStrip each time the child is activated, after reverting the merge
+            // before; a menu that allows no merge keeps that automatic merge out.
+            this.menuStrip.AllowMerge = false;
 
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip;
@@ -64,11 +71,6 @@ namespace MixingConsole.FrameWork
         {
             base.OnFormClosing(e);
             this.poConsole.IsClosing = !e.Cancel;
-        }
-
-        private void UpdateSetupMenu()
-        {
-            this.MenuItemSetup.Visible = this.MenuItemSetup.DropDownItems.Count > 0;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace MixingConsole.HostApp
             oConsole.Register(HOSTAPP_ID.FADERTABLE, () => new frmMain());
             oConsole.Register(HOSTAPP_ID.ASSIGNFADERSELECT, () => new frmAssignFaderSelect());
             oConsole.Register(HOSTAPP_ID.FADERVISUALGROUP, () => new frmFaderVisualGroupSelect());
-            oConsole.Register(HOSTAPP_ID.LINKFUNCTION, () => new frmLinkFunction());
+            oConsole.RegisterDialog(HOSTAPP_ID.LINKFUNCTION, () => new frmLinkFunction());
         }
     }
 }
