@@ -205,6 +205,31 @@ namespace MixingConsole.Controls
 
         #endregion
 
+        #region メニュー
+
+        /// <summary>
+        /// 右クリックしたセル（行・列・ヘッダー）のコンテキストメニューを、グリッドを呼出し元として表示します。
+        /// </summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            // mono's grid shows only its own menu, none of a cell, row or header, and Show leaves the
+            // menu's SourceControl, which the menus' handlers read, unset (mono keeps it in source_control).
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            if (e.Button != MouseButtons.Right || Type.GetType("Mono.Runtime") == null || hit.Type == DataGridViewHitTestType.None) { return; }
+            DataGridViewCell cell = (hit.RowIndex < 0)
+                ? ((hit.ColumnIndex < 0) ? (DataGridViewCell)TopLeftHeaderCell : Columns[hit.ColumnIndex].HeaderCell)
+                : ((hit.ColumnIndex < 0) ? (DataGridViewCell)Rows[hit.RowIndex].HeaderCell : this[hit.ColumnIndex, hit.RowIndex]);
+            ContextMenuStrip menu = cell.GetInheritedContextMenuStrip(hit.RowIndex);
+            if (menu == null || menu == ContextMenuStrip) { return; }
+            System.Reflection.FieldInfo source = typeof(ContextMenuStrip).GetField("source_control",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (source != null) { source.SetValue(menu, this); }
+            menu.Show(this, e.Location);
+        }
+
+        #endregion
+
         #region 編集
 
         /// <summary>

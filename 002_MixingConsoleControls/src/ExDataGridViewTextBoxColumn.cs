@@ -122,7 +122,10 @@ namespace MixingConsole.Controls
                 cellStyle.BackColor = Const.READONLY_COLOR;
             }
 
-            if (!pOwnWrapMode)
+            // A row lower than a line of the font and 5 px gets its text drawn here too: mono's grid
+            // draws whole lines only, into a box 5 px lower than the cell, and would leave it empty.
+            bool shortRow = cellBounds.Height < cellStyle.Font.Height + 5;
+            if (!pOwnWrapMode && !shortRow)
             {
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText,
                     cellStyle, advancedBorderStyle, paintParts);
@@ -148,6 +151,14 @@ namespace MixingConsole.Controls
                 // word break does not do.
                 format.LineAlignment = StringAlignment.Center;
                 format.Trimming = StringTrimming.Character;
+                if (!pOwnWrapMode)
+                {
+                    int align = (int)cellStyle.Alignment;
+                    format.Alignment = (align & 0x444) != 0 ? StringAlignment.Far
+                        : (align & 0x222) != 0 ? StringAlignment.Center : StringAlignment.Near;
+                    format.FormatFlags = StringFormatFlags.NoWrap;
+                    format.Trimming = StringTrimming.EllipsisCharacter;
+                }
                 graphics.DrawString(text, cellStyle.Font, brush, textRect, format);
             }
         }

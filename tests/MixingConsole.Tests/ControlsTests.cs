@@ -22,6 +22,11 @@ namespace MixingConsole.Tests
             }
         }
 
+        private class ProbeGrid : ExDataGridView
+        {
+            public void RightClick(Point oAt) { OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, oAt.X, oAt.Y, 0)); }
+        }
+
         private class ProbeToggleGrid : ToggleButtonedDataGridView
         {
             public void ClickCell(int column, int row) { OnCellClick(new DataGridViewCellEventArgs(column, row)); }
@@ -133,6 +138,56 @@ namespace MixingConsole.Tests
                 {
                     Assert.IsType<DataGridViewToggleButtonCell>(oCell);
                 }
+            }
+        }
+
+        [Fact]
+        public void TextOfARowLowerThanALineIsStillPainted()
+        {
+            using (Form oForm = new Form())
+            {
+                ExDataGridView oGrid = new ExDataGridView { RowHeadersVisible = false, ColumnHeadersVisible = false, AllowUserToAddRows = false };
+                oGrid.Columns.Add(new ExDataGridViewTextBoxColumn { Width = 100 });
+                oGrid.Rows.Add(1);
+                oGrid.Rows[0].Height = 16;
+                oGrid[0, 0].Value = "WWWW";
+                oForm.Controls.Add(oGrid);
+                oForm.Show();
+                using (Bitmap oBitmap = new Bitmap(oGrid.Width, oGrid.Height))
+                {
+                    oGrid.DrawToBitmap(oBitmap, new Rectangle(0, 0, oGrid.Width, oGrid.Height));
+                    int iDark = 0;
+                    for (int x = 2; x < 60; x++)
+                    {
+                        for (int y = 3; y < 14; y++)
+                        {
+                            if (oBitmap.GetPixel(x, y).GetBrightness() < 0.5f) { iDark++; }
+                        }
+                    }
+                    Assert.True(iDark > 20, "no text drawn in the 16-px row");
+                }
+            }
+        }
+
+        [Fact]
+        public void RightClickShowsTheRowMenuWithTheGridAsItsSource()
+        {
+            using (Form oForm = new Form())
+            using (ContextMenuStrip oRowMenu = new ContextMenuStrip())
+            {
+                oRowMenu.Items.Add("Paste");
+                ProbeGrid oGrid = new ProbeGrid();
+                oGrid.Columns.Add(new ExDataGridViewTextBoxColumn());
+                oGrid.Rows.Add(3);
+                oGrid.Rows[1].ContextMenuStrip = oRowMenu;
+                oForm.Controls.Add(oGrid);
+                oForm.Show();
+
+                Rectangle oCell = oGrid.GetCellDisplayRectangle(0, 1, false);
+                oGrid.RightClick(new Point(oCell.X + 2, oCell.Y + 2));
+                Assert.True(oRowMenu.Visible);
+                Assert.Same(oGrid, oRowMenu.SourceControl);
+                oRowMenu.Close();
             }
         }
 

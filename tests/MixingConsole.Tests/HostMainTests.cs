@@ -250,12 +250,15 @@ namespace MixingConsole.Tests
             Assert.Equal("3", dgvLayerA[0, ROW_GROUP].Value);
         }
 
-        [Fact(Skip = "frmMain asks for InsExtSourceGrp.INSERT_SOURCE (2), which frmInsertSource does not list and its check refuses; needs INSERT_SOURCE = GROUP1 in the data layer")]
+        [Fact]
         public void SetInsertSourceThroughTheInsertSourceDialog()
         {
             frmMain oMain = OpenFaderTable();
             AssignInputs(oMain, 1);
             DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
+            // Only an insert source whose send and return the setup connects can be set.
+            TableData.Setup.SrcConsTbl.oInsertSrcGrp[0, 4].oSendDest.byIoNo = 1;
+            TableData.Setup.SrcConsTbl.oInsertSrcGrp[0, 4].oReturnSrc.byIoNo = 1;
 
             ClickCell(oMain, dgvLayerA, 0, ROW_INSERT);
             Form oDialog = Application.OpenForms.OfType<frmInsertSource>().Single();

@@ -47,8 +47,11 @@ namespace MixingConsole.FrameWork
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip;
             this.Controls.Add(this.menuStrip);
-            this.ClientSize = new Size(1024, 700);
-            this.StartPosition = FormStartPosition.CenterScreen;
+            // The host screens are laid out for the whole screen (frmMain centres its panel on it);
+            // the bounds serve where no window manager maximizes.
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
+            this.WindowState = FormWindowState.Maximized;
             this.Text = "MixingConsole";
 
             oConsole.MainWindow = this;
