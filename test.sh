@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 dotnet build tests/MixingConsole.Tests/MixingConsole.Tests.csproj -c Release -nologo -v q
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
+# The tests save user settings (last folders); keep them out of the user's own.
+export XDG_DATA_HOME="$(mktemp -d)"
 set +e
 mono "$RUNNER" tests/MixingConsole.Tests/bin/Release/net48/MixingConsole.Tests.dll -noshadow -parallel none -xml tests/results.xml
 RC=$?

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MixingConsole.Common;
+using MixingConsole.Data;
 using MixingConsole.FrameWork;
 using MixingConsole.HostApp;
 using MixingConsole.SetupApp;
@@ -22,6 +23,11 @@ namespace MixingConsole
             Application.SetCompatibleTextRenderingDefault(false);
             Logger.GetInstance().Info("Program start");
 
+            // Without the console, the setup that SETUP MENU saved is the one the host screens use.
+            if (Config.STAND_ALONE_MODE == Const.CONFIG_ON)
+            {
+                TableData.LoadSetup();
+            }
             ApplicationConsole oConsole = ApplicationConsole.GetInstance();
             RegisterForms(oConsole);
             Application.Run(new ConsoleWindow(oConsole));

@@ -269,6 +269,7 @@ namespace MixingConsole.Tests
 
             NT110AssignFaderTag oFader = FaderAt(1, 0, 1);
             Assert.Equal(5, TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[oFader.byEntryNo - 1].oInsertSrcNo.byDetails);
+            Assert.Equal(SystemConst.InsertionReturn[0, 4].SystemName1, dgvLayerA[0, ROW_INSERT].Value);
         }
 
         [Fact]

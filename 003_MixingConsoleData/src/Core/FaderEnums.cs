@@ -322,12 +322,13 @@ namespace MixingConsole.Data
     }
 
     /// <summary>
-    /// Insert / external source group of the source dialog
+    /// Insert / external source group of the source dialog; also the type of the source tag it
+    /// sets, where 0 means no source
     /// </summary>
     public enum InsExtSourceGrp
     {
-        GROUP1 = 0,
-        GROUP2 = 1,
+        GROUP1 = 1,
+        GROUP2 = 2,
         INSERT_SOURCE = GROUP1,
     }
 
