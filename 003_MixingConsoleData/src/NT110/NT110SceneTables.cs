@@ -25,10 +25,8 @@ namespace MixingConsole.Data
 	/// [bank, layer, channel], all 0-based.
 	/// </summary>
 	[Serializable]
-	public class NT110FaderConfigurationTbl : BaseTableData
+	public class NT110FaderConfigurationTbl : NT110VersionTbl<NT110FaderConfigurationTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>Banks 1..4 (the fader loops run iBankNo 1..4).</summary>
 		public const int BANK_MAX = 4;
 		/// <summary>Layers 0..1.</summary>
@@ -37,9 +35,7 @@ namespace MixingConsole.Data
 		public const int CH_MAX = 16;
 		
 		/// <summary>ulTblVersion(8) + 4 x 2 x 16 slot numbers.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + BANK_MAX * LAYER_MAX * CH_MAX;
-		
-		public ulong ulTblVersion;
+		public static new readonly int DEF_TBL_SIZE = 8 + BANK_MAX * LAYER_MAX * CH_MAX;
 		
 		private byte[,,] pbyFaderMngNo = new byte[BANK_MAX, LAYER_MAX, CH_MAX];
 		
@@ -58,59 +54,45 @@ namespace MixingConsole.Data
 			}
 		}
 		
-		public static NT110FaderConfigurationTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110FaderConfigurationTbl pVoidTbl = new NT110FaderConfigurationTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			for( int iBank = 0; iBank < BANK_MAX; iBank++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				for( int iBank = 0; iBank < BANK_MAX; iBank++ )
+				for( int iLayer = 0; iLayer < LAYER_MAX; iLayer++ )
 				{
-					for( int iLayer = 0; iLayer < LAYER_MAX; iLayer++ )
+					for( int iCh = 0; iCh < CH_MAX; iCh++ )
 					{
-						for( int iCh = 0; iCh < CH_MAX; iCh++ )
-						{
-							Utiles.SetDataConv( byBuf, this.pbyFaderMngNo[iBank, iLayer, iCh], ref index );
-						}
+						Utiles.SetDataConv( byBuf, this.pbyFaderMngNo[iBank, iLayer, iCh], ref index );
 					}
 				}
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110FaderConfigurationTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			for( int iBank = 0; iBank < BANK_MAX; iBank++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				for( int iBank = 0; iBank < BANK_MAX; iBank++ )
+				for( int iLayer = 0; iLayer < LAYER_MAX; iLayer++ )
 				{
-					for( int iLayer = 0; iLayer < LAYER_MAX; iLayer++ )
+					for( int iCh = 0; iCh < CH_MAX; iCh++ )
 					{
-						for( int iCh = 0; iCh < CH_MAX; iCh++ )
-						{
-							Utiles.GetDataConv( Recv, ref this.pbyFaderMngNo[iBank, iLayer, iCh], ref iOffset );
-						}
+						Utiles.GetDataConv( Recv, ref this.pbyFaderMngNo[iBank, iLayer, iCh], ref iOffset );
 					}
 				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110FaderConfigurationTbl.GetRecvData", oExc );
-				throw;
 			}
 		}
 	}
@@ -122,20 +104,16 @@ namespace MixingConsole.Data
 	/// free-slot search runs 1..128). Slot numbers are 1-based in the B table.
 	/// </summary>
 	[Serializable]
-	public class NT110FaderMngTbl : BaseTableData
+	public class NT110FaderMngTbl : NT110VersionTbl<NT110FaderMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		public const int FADER_MNG_MAX = 128;
 		
 		/// <summary>ulTblVersion(8) + 128 slots.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + FADER_MNG_MAX * NT110FaderMngTag.SIZE;
-		
-		public ulong ulTblVersion;
+		public static new readonly int DEF_TBL_SIZE = 8 + FADER_MNG_MAX * NT110FaderMngTag.SIZE;
 		
 		public NT110FaderMngTag[] oFaderMng = Utiles.AryNewer<NT110FaderMngTag>.NewArray(FADER_MNG_MAX);
 		
-		public static NT110FaderMngTbl GetDefault()
+		public static new NT110FaderMngTbl GetDefault()
 		{
 			NT110FaderMngTbl pVoidTbl = new NT110FaderMngTbl();
 			pVoidTbl.ulTblVersion = 1;
@@ -146,40 +124,33 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				for( int i = 0; i < FADER_MNG_MAX; i++ )
-				{
-					this.oFaderMng[i].GetByte( ref byBuf, ref index );
-				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110FaderMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			try
+			for( int i = 0; i < FADER_MNG_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				for( int i = 0; i < FADER_MNG_MAX; i++ )
-				{
-					this.oFaderMng[i].SetRecvData( Recv, ref iOffset );
-				}
+				this.oFaderMng[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
+		}
+		
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
+		{
+			for( int i = 0; i < FADER_MNG_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! NT110FaderMngTbl.GetRecvData", oExc );
-				throw;
+				this.oFaderMng[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}
@@ -191,21 +162,17 @@ namespace MixingConsole.Data
 	/// 1-based byEntryNo of its C0 slot, so there is one entry for each of the 128 fader slots.
 	/// </summary>
 	[Serializable]
-	public class NT110InputPathMngTbl : BaseTableData
+	public class NT110InputPathMngTbl : NT110VersionTbl<NT110InputPathMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>One entry per C0 fader slot (chosen; the code shows no other count).</summary>
 		public const int INPUT_PATH_MAX = 128;
 		
 		/// <summary>ulTblVersion(8) + 128 entries.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + INPUT_PATH_MAX * NT110InputPathMngTag.SIZE;
-		
-		public ulong ulTblVersion;
+		public static new readonly int DEF_TBL_SIZE = 8 + INPUT_PATH_MAX * NT110InputPathMngTag.SIZE;
 		
 		public NT110InputPathMngTag[] oInputPathMng = Utiles.AryNewer<NT110InputPathMngTag>.NewArray(INPUT_PATH_MAX);
 		
-		public static NT110InputPathMngTbl GetDefault()
+		public static new NT110InputPathMngTbl GetDefault()
 		{
 			NT110InputPathMngTbl pVoidTbl = new NT110InputPathMngTbl();
 			pVoidTbl.ulTblVersion = 1;
@@ -216,40 +183,33 @@ namespace MixingConsole.Data
 			return pVoidTbl;
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				for( int i = 0; i < INPUT_PATH_MAX; i++ )
-				{
-					this.oInputPathMng[i].GetByte( ref byBuf, ref index );
-				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110InputPathMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			try
+			for( int i = 0; i < INPUT_PATH_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				for( int i = 0; i < INPUT_PATH_MAX; i++ )
-				{
-					this.oInputPathMng[i].SetRecvData( Recv, ref iOffset );
-				}
+				this.oInputPathMng[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
+		}
+		
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
+		{
+			for( int i = 0; i < INPUT_PATH_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! NT110InputPathMngTbl.GetRecvData", oExc );
-				throw;
+				this.oInputPathMng[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}
@@ -261,81 +221,63 @@ namespace MixingConsole.Data
 	/// and matrix (bus kind 3, "sum") buses, 1-based bus numbers = array index + 1.
 	/// </summary>
 	[Serializable]
-	public class NT110OutputDspMngTbl : BaseTableData
+	public class NT110OutputDspMngTbl : NT110VersionTbl<NT110OutputDspMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>Buses per kind (chosen; the classic table also has 8 per master group).</summary>
 		public const int MASTER1_MAX = 8;
 		public const int MASTER2_MAX = 8;
 		public const int SUM_MAX = 8;
 		
 		/// <summary>ulTblVersion(8) + all buses.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + (MASTER1_MAX + MASTER2_MAX + SUM_MAX) * NT110OutputDspTag.SIZE;
-		
-		public ulong ulTblVersion;
+		public static new readonly int DEF_TBL_SIZE = 8 + (MASTER1_MAX + MASTER2_MAX + SUM_MAX) * NT110OutputDspTag.SIZE;
 		
 		public NT110OutputDspTag[] oOutputDspMaster1 = Utiles.AryNewer<NT110OutputDspTag>.NewArray(MASTER1_MAX);
 		public NT110OutputDspTag[] oOutputDspMaster2 = Utiles.AryNewer<NT110OutputDspTag>.NewArray(MASTER2_MAX);
 		public NT110OutputDspTag[] oOutputDspSum = Utiles.AryNewer<NT110OutputDspTag>.NewArray(SUM_MAX);
 		
-		public static NT110OutputDspMngTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110OutputDspMngTbl pVoidTbl = new NT110OutputDspMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			for( int i = 0; i < MASTER1_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				for( int i = 0; i < MASTER1_MAX; i++ )
-				{
-					this.oOutputDspMaster1[i].GetByte( ref byBuf, ref index );
-				}
-				for( int i = 0; i < MASTER2_MAX; i++ )
-				{
-					this.oOutputDspMaster2[i].GetByte( ref byBuf, ref index );
-				}
-				for( int i = 0; i < SUM_MAX; i++ )
-				{
-					this.oOutputDspSum[i].GetByte( ref byBuf, ref index );
-				}
+				this.oOutputDspMaster1[i].GetByte( ref byBuf, ref index );
 			}
-			catch( Exception oExc )
+			for( int i = 0; i < MASTER2_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! NT110OutputDspMngTbl.ToByte", oExc );
-				throw;
+				this.oOutputDspMaster2[i].GetByte( ref byBuf, ref index );
 			}
-			return byBuf;
+			for( int i = 0; i < SUM_MAX; i++ )
+			{
+				this.oOutputDspSum[i].GetByte( ref byBuf, ref index );
+			}
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			for( int i = 0; i < MASTER1_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				for( int i = 0; i < MASTER1_MAX; i++ )
-				{
-					this.oOutputDspMaster1[i].SetRecvData( Recv, ref iOffset );
-				}
-				for( int i = 0; i < MASTER2_MAX; i++ )
-				{
-					this.oOutputDspMaster2[i].SetRecvData( Recv, ref iOffset );
-				}
-				for( int i = 0; i < SUM_MAX; i++ )
-				{
-					this.oOutputDspSum[i].SetRecvData( Recv, ref iOffset );
-				}
+				this.oOutputDspMaster1[i].SetRecvData( Recv, ref iOffset );
 			}
-			catch( Exception oExc )
+			for( int i = 0; i < MASTER2_MAX; i++ )
 			{
-				poLogger.Error( "ERROR! NT110OutputDspMngTbl.GetRecvData", oExc );
-				throw;
+				this.oOutputDspMaster2[i].SetRecvData( Recv, ref iOffset );
+			}
+			for( int i = 0; i < SUM_MAX; i++ )
+			{
+				this.oOutputDspSum[i].SetRecvData( Recv, ref iOffset );
 			}
 		}
 	}
@@ -347,58 +289,41 @@ namespace MixingConsole.Data
 	/// groups (indexed by group number - 1) and the moving-fader setting.
 	/// </summary>
 	[Serializable]
-	public class NT110FaderGroupMngTbl : BaseTableData
+	public class NT110FaderGroupMngTbl : NT110VersionTbl<NT110FaderGroupMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>Fader groups 1..16 (as in the classic fader group table).</summary>
 		public const int FADER_GROUP_MAX = 16;
 		
 		/// <summary>ulTblVersion(8) + byCutGroup(16) + byMovingFader(1).</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + FADER_GROUP_MAX + 1;
+		public static new readonly int DEF_TBL_SIZE = 8 + FADER_GROUP_MAX + 1;
 		
-		public ulong ulTblVersion;
 		public byte[] byCutGroup = new byte[FADER_GROUP_MAX];
 		public byte byMovingFader;
 		
-		public static NT110FaderGroupMngTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110FaderGroupMngTbl pVoidTbl = new NT110FaderGroupMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byCutGroup, ref index );
-				Utiles.SetDataConv( byBuf, this.byMovingFader, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110FaderGroupMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byCutGroup, ref index );
+			Utiles.SetDataConv( byBuf, this.byMovingFader, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byCutGroup, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byMovingFader, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110FaderGroupMngTbl.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byCutGroup, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byMovingFader, ref iOffset );
 		}
 	}
 	#endregion
@@ -420,64 +345,47 @@ namespace MixingConsole.Data
 	/// the two talkback presets, one byte per button row (rows M1, M2, ..., R at offsets 0..7).
 	/// </summary>
 	[Serializable]
-	public class NT110AuditionMngTbl : BaseTableData
+	public class NT110AuditionMngTbl : NT110VersionTbl<NT110AuditionMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>Button rows per selection (the OSC/TB handlers address rows 0 to 7).</summary>
 		public const int ROW_MAX = 8;
 		
 		/// <summary>ulTblVersion(8) + 4 selections of 8 bytes.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + ROW_MAX * 4;
+		public static new readonly int DEF_TBL_SIZE = 8 + ROW_MAX * 4;
 		
-		public ulong ulTblVersion;
 		public byte[] byOscPresetSet1 = new byte[ROW_MAX];
 		public byte[] byOscSel = new byte[ROW_MAX];
 		public byte[] byTbPresetSet1 = new byte[ROW_MAX];
 		public byte[] byTbPresetSet2 = new byte[ROW_MAX];
 		
-		public static NT110AuditionMngTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110AuditionMngTbl pVoidTbl = new NT110AuditionMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byOscPresetSet1, ref index );
-				Utiles.SetDataConv( byBuf, this.byOscSel, ref index );
-				Utiles.SetDataConv( byBuf, this.byTbPresetSet1, ref index );
-				Utiles.SetDataConv( byBuf, this.byTbPresetSet2, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110AuditionMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byOscPresetSet1, ref index );
+			Utiles.SetDataConv( byBuf, this.byOscSel, ref index );
+			Utiles.SetDataConv( byBuf, this.byTbPresetSet1, ref index );
+			Utiles.SetDataConv( byBuf, this.byTbPresetSet2, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byOscPresetSet1, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byOscSel, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byTbPresetSet1, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byTbPresetSet2, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110AuditionMngTbl.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byOscPresetSet1, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byOscSel, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byTbPresetSet1, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byTbPresetSet2, ref iOffset );
 		}
 	}
 	#endregion
@@ -488,10 +396,8 @@ namespace MixingConsole.Data
 	/// the toolbar and the six oscillator frequency settings (parameters 0x0B010001..6).
 	/// </summary>
 	[Serializable]
-	public class NT110DspComMngTbl : BaseTableData
+	public class NT110DspComMngTbl : NT110VersionTbl<NT110DspComMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>
 		/// The oscillator frequency settings, one value per oscillator (index 0..5).
 		/// </summary>
@@ -511,9 +417,8 @@ namespace MixingConsole.Data
 		}
 		
 		/// <summary>ulTblVersion(8) + 3 total states + 6 oscillator frequencies.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + 3 + OscFrequency.SIZE;
+		public static new readonly int DEF_TBL_SIZE = 8 + 3 + OscFrequency.SIZE;
 		
-		public ulong ulTblVersion;
 		/// <summary>APFL total state; bit 0 set = state 1 of the toolbar icon, other bits = state 2.</summary>
 		public byte byApflTotalStatus;
 		/// <summary>Oscillator total state; non-zero = on.</summary>
@@ -522,48 +427,34 @@ namespace MixingConsole.Data
 		public byte byTbTotalStatus;
 		public OscFrequency byOsc = new OscFrequency();
 		
-		public static NT110DspComMngTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110DspComMngTbl pVoidTbl = new NT110DspComMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byApflTotalStatus, ref index );
-				Utiles.SetDataConv( byBuf, this.byOscTotalStatus, ref index );
-				Utiles.SetDataConv( byBuf, this.byTbTotalStatus, ref index );
-				this.byOsc.GetByte( ref byBuf, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110DspComMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byApflTotalStatus, ref index );
+			Utiles.SetDataConv( byBuf, this.byOscTotalStatus, ref index );
+			Utiles.SetDataConv( byBuf, this.byTbTotalStatus, ref index );
+			this.byOsc.GetByte( ref byBuf, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byApflTotalStatus, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byOscTotalStatus, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byTbTotalStatus, ref iOffset );
-				this.byOsc.SetRecvData( Recv, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110DspComMngTbl.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byApflTotalStatus, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byOscTotalStatus, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byTbTotalStatus, ref iOffset );
+			this.byOsc.SetRecvData( Recv, ref iOffset );
 		}
 	}
 	#endregion
@@ -576,69 +467,51 @@ namespace MixingConsole.Data
 	/// table has the same shape.
 	/// </summary>
 	[Serializable]
-	public class NT110DspMngTbl : BaseTableData
+	public class NT110DspMngTbl : NT110VersionTbl<NT110DspMngTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>DSP tables (as Scene.DspMngTbls).</summary>
 		public const int DSP_MAX = 10;
 		/// <summary>Ports per DSP table (as DspMngTbl.poDspCtlData).</summary>
 		public const int PORT_MAX = 128;
 		
 		/// <summary>ulTblVersion(8) + 10 x 128 ports.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + DSP_MAX * PORT_MAX * NT110DspCtlDataTag.SIZE;
-		
-		public ulong ulTblVersion;
+		public static new readonly int DEF_TBL_SIZE = 8 + DSP_MAX * PORT_MAX * NT110DspCtlDataTag.SIZE;
 		
 		public NT110DspCtlDataTag[,] poDspCtlData = Utiles.AryNewer<NT110DspCtlDataTag>.NewArray(DSP_MAX, PORT_MAX);
 		
-		public static NT110DspMngTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110DspMngTbl pVoidTbl = new NT110DspMngTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
+			for( int i = 0; i < DSP_MAX; i++ )
 			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				for( int i = 0; i < DSP_MAX; i++ )
+				for( int j = 0; j < PORT_MAX; j++ )
 				{
-					for( int j = 0; j < PORT_MAX; j++ )
-					{
-						this.poDspCtlData[i, j].GetByte( ref byBuf, ref index );
-					}
+					this.poDspCtlData[i, j].GetByte( ref byBuf, ref index );
 				}
 			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110DspMngTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
+			for( int i = 0; i < DSP_MAX; i++ )
 			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				for( int i = 0; i < DSP_MAX; i++ )
+				for( int j = 0; j < PORT_MAX; j++ )
 				{
-					for( int j = 0; j < PORT_MAX; j++ )
-					{
-						this.poDspCtlData[i, j].SetRecvData( Recv, ref iOffset );
-					}
+					this.poDspCtlData[i, j].SetRecvData( Recv, ref iOffset );
 				}
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110DspMngTbl.GetRecvData", oExc );
-				throw;
 			}
 		}
 	}
@@ -681,14 +554,11 @@ namespace MixingConsole.Data
 	/// toolbar.
 	/// </summary>
 	[Serializable]
-	public class NT110ProgramPropertyTbl : BaseTableData
+	public class NT110ProgramPropertyTbl : NT110VersionTbl<NT110ProgramPropertyTbl>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>ulTblVersion(8) + 5 settings.</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + 5;
+		public static new readonly int DEF_TBL_SIZE = 8 + 5;
 		
-		public ulong ulTblVersion;
 		/// <summary>AC power alarm; 0 = disabled (the AC alarm bit is then masked).</summary>
 		public byte byAcPowerAlarm;
 		/// <summary>DC power alarm; 0 = disabled (the DC alarm bit is then masked).</summary>
@@ -700,50 +570,36 @@ namespace MixingConsole.Data
 		/// <summary>Cascade: 1 = slave, 2 = master, other = none.</summary>
 		public byte byCascade;
 		
-		public static NT110ProgramPropertyTbl GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110ProgramPropertyTbl pVoidTbl = new NT110ProgramPropertyTbl();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byAcPowerAlarm, ref index );
-				Utiles.SetDataConv( byBuf, this.byDcPowerAlarm, ref index );
-				Utiles.SetDataConv( byBuf, this.byDcInputVoltage, ref index );
-				Utiles.SetDataConv( byBuf, this.bySyncParam, ref index );
-				Utiles.SetDataConv( byBuf, this.byCascade, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110ProgramPropertyTbl.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byAcPowerAlarm, ref index );
+			Utiles.SetDataConv( byBuf, this.byDcPowerAlarm, ref index );
+			Utiles.SetDataConv( byBuf, this.byDcInputVoltage, ref index );
+			Utiles.SetDataConv( byBuf, this.bySyncParam, ref index );
+			Utiles.SetDataConv( byBuf, this.byCascade, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byAcPowerAlarm, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byDcPowerAlarm, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byDcInputVoltage, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.bySyncParam, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byCascade, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110ProgramPropertyTbl.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byAcPowerAlarm, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byDcPowerAlarm, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byDcInputVoltage, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.bySyncParam, ref iOffset );
+			Utiles.GetDataConv( Recv, ref this.byCascade, ref iOffset );
 		}
 	}
 	#endregion

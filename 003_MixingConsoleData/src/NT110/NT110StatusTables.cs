@@ -10,10 +10,8 @@ namespace MixingConsole.Data
 	/// panel status shown in the toolbar.
 	/// </summary>
 	[Serializable]
-	public class NT110SystemStatusTable : BaseTableData
+	public class NT110SystemStatusTable : NT110VersionTbl<NT110SystemStatusTable>
 	{
-		private Logger poLogger = Logger.GetInstance();
-		
 		/// <summary>
 		/// Panel status: panel lock (non-zero = locked).
 		/// </summary>
@@ -40,9 +38,8 @@ namespace MixingConsole.Data
 		public const int ALARM_STATUS_MAX = 8;
 		
 		/// <summary>ulTblVersion(8) + byAlarmStatus(8) + oPanelStatus(1).</summary>
-		public static readonly int DEF_TBL_SIZE = 8 + ALARM_STATUS_MAX + PanelStatusTag.SIZE;
+		public static new readonly int DEF_TBL_SIZE = 8 + ALARM_STATUS_MAX + PanelStatusTag.SIZE;
 		
-		public ulong ulTblVersion;
 		/// <summary>
 		/// Alarm bits: byte 0 bit 0 AC power, bit 1 DC power, bits 3-4 sync error; the toolbar
 		/// counts bits 0x1F, 0x07, 0x3F, 0x07, 0x3F of bytes 0 to 4 as alarms.
@@ -50,44 +47,30 @@ namespace MixingConsole.Data
 		public byte[] byAlarmStatus = new byte[ALARM_STATUS_MAX];
 		public PanelStatusTag oPanelStatus = new PanelStatusTag();
 		
-		public static NT110SystemStatusTable GetDefault()
+		/// <summary>
+		/// Bytes of the whole table
+		/// </summary>
+		protected override int TableSize
 		{
-			NT110SystemStatusTable pVoidTbl = new NT110SystemStatusTable();
-			pVoidTbl.ulTblVersion = 1;
-			return pVoidTbl;
+			get { return DEF_TBL_SIZE; }
 		}
 		
-		public override byte[] ToByte()
+		/// <summary>
+		/// Writes the fields after the table version
+		/// </summary>
+		protected override void GetFieldsByte( ref byte[] byBuf, ref int index )
 		{
-			byte[] byBuf = new byte[DEF_TBL_SIZE];
-			try
-			{
-				int index = 0;
-				Utiles.SetDataConv( byBuf, this.ulTblVersion, ref index );
-				Utiles.SetDataConv( byBuf, this.byAlarmStatus, ref index );
-				this.oPanelStatus.GetByte( ref byBuf, ref index );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110SystemStatusTable.ToByte", oExc );
-				throw;
-			}
-			return byBuf;
+			Utiles.SetDataConv( byBuf, this.byAlarmStatus, ref index );
+			this.oPanelStatus.GetByte( ref byBuf, ref index );
 		}
 		
-		public void GetRecvData( byte[] Recv, ref int iOffset )
+		/// <summary>
+		/// Reads the fields after the table version (mirror of GetFieldsByte)
+		/// </summary>
+		protected override void SetFieldsRecvData( byte[] Recv, ref int iOffset )
 		{
-			try
-			{
-				Utiles.GetDataConv( Recv, ref this.ulTblVersion, ref iOffset );
-				Utiles.GetDataConv( Recv, ref this.byAlarmStatus, ref iOffset );
-				this.oPanelStatus.SetRecvData( Recv, ref iOffset );
-			}
-			catch( Exception oExc )
-			{
-				poLogger.Error( "ERROR! NT110SystemStatusTable.GetRecvData", oExc );
-				throw;
-			}
+			Utiles.GetDataConv( Recv, ref this.byAlarmStatus, ref iOffset );
+			this.oPanelStatus.SetRecvData( Recv, ref iOffset );
 		}
 	}
 	#endregion
