@@ -208,6 +208,25 @@ namespace MixingConsole.Controls
         #region メニュー
 
         /// <summary>
+        /// ヘッダーのクリックでもCellMouseDownを発生させます（.NETと同じく、選択とメニューの前に）。
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // mono raises CellMouseDown for a cell only, and its OnCellMouseDown looks up a cell at
+            // the index -1 with which .NET reports a header: the handlers get the header click here.
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            System.Reflection.FieldInfo key = typeof(DataGridView).GetField("CellMouseDownEvent",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            DataGridViewCellMouseEventHandler handler = (key == null) ? null : Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler;
+            if (Type.GetType("Mono.Runtime") != null && handler != null && hit.Type != DataGridViewHitTestType.Cell && hit.Type != DataGridViewHitTestType.None)
+            {
+                Rectangle bounds = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+                handler(this, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - bounds.X, e.Y - bounds.Y, e));
+            }
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>
         /// 右クリックしたセル（行・列・ヘッダー）のコンテキストメニューを、グリッドを呼出し元として表示します。
         /// </summary>
         protected override void OnMouseUp(MouseEventArgs e)

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MixingConsole.Common;
+using MixingConsole.Controls;
 using MixingConsole.Data;
 using MixingConsole.FrameWork;
 using MixingConsole.HostApp;
@@ -161,6 +162,7 @@ namespace MixingConsole.Tests
         private const int ROW_GROUP = 5;
         private const int ROW_PATH = 6;
         private const int ROW_LINK = 8;
+        private const int ALL_ROW_BANK1_A_NAME = 1;
 
         #endregion
 
@@ -215,7 +217,7 @@ namespace MixingConsole.Tests
             DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
 
             dgvLayerA[0, ROW_NAME].Value = "VOCAL";
-            Assert.Equal("VOCAL", TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[DataUtility.GetFaderMngIndex(1, 0, 1) - 1].GetFaderName());
+            Assert.Equal("VOCAL", TableData.MainProgramData.Scene.ConsComTbl.oFaderName[DataUtility.GetFaderMngIndex(1, 0, 1) - 1].GetFaderName());
 
             // Copy and paste: several copied names go into the columns to the right.
             Clipboard.SetText("GTR\tBASS");
@@ -225,8 +227,8 @@ namespace MixingConsole.Tests
             OpenMenu(oMenu, dgvLayerA);
             Call(oMain, "MenuItmPaste_Click", Field<ToolStripMenuItem>(oMain, "MenuItmPaste"), EventArgs.Empty);
             oMenu.Close();
-            Assert.Equal("GTR", TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[DataUtility.GetFaderMngIndex(1, 0, 2) - 1].GetFaderName());
-            Assert.Equal("BASS", TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[DataUtility.GetFaderMngIndex(1, 0, 3) - 1].GetFaderName());
+            Assert.Equal("GTR", TableData.MainProgramData.Scene.ConsComTbl.oFaderName[DataUtility.GetFaderMngIndex(1, 0, 2) - 1].GetFaderName());
+            Assert.Equal("BASS", TableData.MainProgramData.Scene.ConsComTbl.oFaderName[DataUtility.GetFaderMngIndex(1, 0, 3) - 1].GetFaderName());
         }
 
         [Fact]
@@ -250,26 +252,90 @@ namespace MixingConsole.Tests
             Assert.Equal("3", dgvLayerA[0, ROW_GROUP].Value);
         }
 
-        [Fact]
-        public void SetInsertSourceThroughTheInsertSourceDialog()
+        /// <summary>
+        /// Opens the insert source dialog of a fader's Insert cell and double-clicks its fifth
+        /// source; only a source whose send and return the setup connects can be set.
+        /// </summary>
+        private static void PickInsertSource(frmMain oMain, DataGridView oGrid, int iCol)
         {
-            frmMain oMain = OpenFaderTable();
-            AssignInputs(oMain, 1);
-            DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
-            // Only an insert source whose send and return the setup connects can be set.
             TableData.Setup.SrcConsTbl.oInsertSrcGrp[0, 4].oSendDest.byIoNo = 1;
             TableData.Setup.SrcConsTbl.oInsertSrcGrp[0, 4].oReturnSrc.byIoNo = 1;
-
-            ClickCell(oMain, dgvLayerA, 0, ROW_INSERT);
+            ClickCell(oMain, oGrid, iCol, ROW_INSERT);
             Form oDialog = Application.OpenForms.OfType<frmInsertSource>().Single();
             DataGridView dgvInsSrc = Field<DataGridView>(oDialog, "dgvInsSrc");
             dgvInsSrc.ClearSelection();
             dgvInsSrc[0, 4].Selected = true;
             Call(oDialog, "dgvInsSrc_CellDoubleClick", dgvInsSrc, new DataGridViewCellEventArgs(0, 4));
+        }
 
-            NT110AssignFaderTag oFader = FaderAt(1, 0, 1);
-            Assert.Equal(5, TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[oFader.byEntryNo - 1].oInsertSrcNo.byDetails);
-            Assert.Equal(SystemConst.InsertionReturn[0, 4].SystemName1, dgvLayerA[0, ROW_INSERT].Value);
+        [Fact]
+        public void SetAnInsertSourceTakeItToAnotherFaderAfterTheClashMessageAndClearIt()
+        {
+            frmMain oMain = OpenFaderTable();
+            AssignInputs(oMain, 3);
+            DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
+            PickInsertSource(oMain, dgvLayerA, 0);
+            string strInsert = SystemConst.InsertionReturn[0, 4].SystemName1;
+            Assert.Equal(5, TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[FaderAt(1, 0, 1).byEntryNo - 1].oInsertSrcNo.byDetails);
+            Assert.Equal(strInsert, dgvLayerA[0, ROW_INSERT].Value);
+
+            // The same source on fader 3 asks first; OK takes it from fader 1.
+            AnswerMessageBox("OK");
+            PickInsertSource(oMain, dgvLayerA, 2);
+            Assert.Equal(string.Empty, dgvLayerA[0, ROW_INSERT].Value);
+            Assert.Equal(strInsert, dgvLayerA[2, ROW_INSERT].Value);
+
+            dgvLayerA.ClearSelection();
+            dgvLayerA[2, ROW_INSERT].Selected = true;
+            ContextMenuStrip oMenu = Field<ContextMenuStrip>(oMain, "MenuInsertSrc");
+            OpenMenu(oMenu, dgvLayerA);
+            Call(oMain, "MenuItmInsertSrcClear_Click", Field<ToolStripMenuItem>(oMain, "MenuItmInsertSrcClear"), EventArgs.Empty);
+            oMenu.Close();
+            Assert.Equal(0, TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[FaderAt(1, 0, 3).byEntryNo - 1].oInsertSrcNo.byDetails);
+            Assert.Equal(string.Empty, dgvLayerA[2, ROW_INSERT].Value);
+        }
+
+        [Fact]
+        public void AFaderNameIsOneValueOfTheBankAndAllViewsWhichAlsoShowsSystemNames()
+        {
+            frmMain oMain = OpenFaderTable();
+            AssignInputs(oMain, 3);
+            DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
+            DataGridView dgvAll = Field<DataGridView>(oMain, "dgvAll");
+
+            dgvLayerA[0, ROW_NAME].Value = "VOX1";
+            Field<RadioButton>(oMain, "rbtAll").Checked = true;
+            Assert.Equal("VOX1", dgvAll[0, ALL_ROW_BANK1_A_NAME].Value);
+            dgvAll[1, ALL_ROW_BANK1_A_NAME].Value = "VOX2";
+            Field<CheckBox>(oMain, "chkShowSysName").Checked = true;
+            Assert.Equal("IO1-003", dgvAll[2, ALL_ROW_BANK1_A_NAME].Value);
+            Field<CheckBox>(oMain, "chkShowSysName").Checked = false;
+            Field<RadioButton>(oMain, "rbtBank1").Checked = true;
+            Assert.Equal("VOX2", dgvLayerA[1, ROW_NAME].Value);
+        }
+
+        [Fact]
+        public void ARightClickOnAColumnHeaderOfLayerBClearsTheFaderOfLayerB()
+        {
+            frmMain oMain = OpenFaderTable();
+            AssignInputs(oMain, 2);
+            ExDataGridView dgvLayerB = Field<ExDataGridView>(oMain, "dgvLayerB");
+            ClickCell(oMain, dgvLayerB, 1, ROW_SOURCE);
+            PickSources("IO2-001");
+            ClickCell(oMain, Field<DataGridView>(oMain, "dgvLayerA"), 0, ROW_NAME);
+
+            System.Drawing.Rectangle oHeader = dgvLayerB.GetCellDisplayRectangle(1, -1, false);
+            MouseEventArgs oRight = new MouseEventArgs(MouseButtons.Right, 1, oHeader.X + 5, oHeader.Y + 5, 0);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dgvLayerB, new object[] { oRight });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dgvLayerB, new object[] { oRight });
+            ContextMenuStrip oMenu = Field<ContextMenuStrip>(oMain, "MenuLayerClmnHdr");
+            Assert.True(oMenu.Visible);
+            AnswerMessageBox("Yes");
+            Field<ToolStripMenuItem>(oMain, "MenuItmFaderClear").PerformClick();
+            oMenu.Close();
+
+            Assert.Null(FaderAt(1, 1, 2));
+            Assert.Equal((byte)FADER_TYPE.INPUT, FaderAt(1, 0, 2).byType);
         }
 
         [Fact]
@@ -306,6 +372,7 @@ namespace MixingConsole.Tests
             Assert.NotEqual(0, TableData.MainProgramData.Scene.D2_DspMngTable.poDspCtlData[oDsp.byType - 1, oDsp.byDetails - 1].byDspFormat);
             TableData.MainStatus.ConsStatTbl.oUnsceneParam.bySel[iIndex - 1] = 1;
             TableData.MainStatus.ConsStatTbl.oBayBaseSel[0].byFaderSelect = (byte)iIndex;
+            dgvLayerA[0, ROW_NAME].Value = "VOX1";
 
             dgvLayerA.ClearSelection();
             dgvLayerA.Columns[0].Selected = true;
@@ -322,8 +389,11 @@ namespace MixingConsole.Tests
             Assert.Equal(0, TableData.MainStatus.ConsStatTbl.oUnsceneParam.bySel[iIndex - 1]);
             Assert.Equal(0, TableData.MainStatus.ConsStatTbl.oBayBaseSel[0].byFaderSelect);
             Assert.Equal(string.Empty, dgvLayerA[0, ROW_SOURCE].Value);
-            // The fader beside it stays.
+            // The fader beside it stays; a new fader in the cleared column has no name.
             Assert.Equal((byte)FADER_TYPE.INPUT, FaderAt(1, 0, 2).byType);
+            ClickCell(oMain, dgvLayerA, 0, ROW_SOURCE);
+            PickSources("IO1-009");
+            Assert.Equal(string.Empty, dgvLayerA[0, ROW_NAME].Value);
         }
 
         [Fact]

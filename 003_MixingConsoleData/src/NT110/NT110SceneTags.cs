@@ -84,18 +84,16 @@ namespace MixingConsole.Data
 	#region NT110FaderMngTag
 	/// <summary>
 	/// One fader slot of the NT110 fader management table (C0): its assignment, visual grouping
-	/// number, HA trim selection and an 18-character fader name.
+	/// number and HA trim selection. The fader's name is ConsoleCommonTbl.oFaderName of the same
+	/// index, which both fader table views edit and the layout upload sends.
 	/// </summary>
 	[Serializable]
 	public class NT110FaderMngTag
 	{
 		private Logger poLogger = Logger.GetInstance();
 		
-		/// <summary>Length of the fader name slot (the same 18-byte name slot as the other names of the tables).</summary>
-		private const int FADER_NAME_LEN = 18;
-		
-		/// <summary>oAssignFader + byVisualGroupingNo(1) + byHaTrimSelect(1) + fader name(18).</summary>
-		public const int SIZE = NT110AssignFaderTag.SIZE + 1 + 1 + FADER_NAME_LEN;
+		/// <summary>oAssignFader + byVisualGroupingNo(1) + byHaTrimSelect(1).</summary>
+		public const int SIZE = NT110AssignFaderTag.SIZE + 1 + 1;
 		
 		public NT110AssignFaderTag oAssignFader = new NT110AssignFaderTag();
 		/// <summary>Visual grouping number; 0 = not grouped.</summary>
@@ -103,27 +101,11 @@ namespace MixingConsole.Data
 		/// <summary>HA trim selection (FADER_HATRIM_TYPE).</summary>
 		public byte byHaTrimSelect;
 		
-		private char[] pcFaderName = new char[FADER_NAME_LEN];
-		
 		public static NT110FaderMngTag GetDefault()
 		{
 			NT110FaderMngTag pVoidTag = new NT110FaderMngTag();
 			pVoidTag.oAssignFader = NT110AssignFaderTag.GetDefault();
-			pVoidTag.SetFaderName( "" );
 			return pVoidTag;
-		}
-		
-		public string GetFaderName()
-		{
-			return DataUtility.ConvCharArayToString( this.pcFaderName );
-		}
-		
-		/// <summary>
-		/// Stores the name fitted to the 18-character slot.
-		/// </summary>
-		public void SetFaderName( string asValue )
-		{
-			this.pcFaderName = DataUtility.SetCharName( asValue, FADER_NAME_LEN );
 		}
 		
 		public void GetByte( ref byte[] buf, ref int index )
@@ -133,7 +115,6 @@ namespace MixingConsole.Data
 				this.oAssignFader.GetByte( ref buf, ref index );
 				Utiles.SetDataConv( buf, this.byVisualGroupingNo, ref index );
 				Utiles.SetDataConv( buf, this.byHaTrimSelect, ref index );
-				Utiles.SetDataConv( buf, this.pcFaderName, ref index );
 			}
 			catch( Exception oExc )
 			{
@@ -149,7 +130,6 @@ namespace MixingConsole.Data
 				this.oAssignFader.SetRecvData( recv, ref index );
 				Utiles.GetDataConv( recv, ref this.byVisualGroupingNo, ref index );
 				Utiles.GetDataConv( recv, ref this.byHaTrimSelect, ref index );
-				Utiles.GetDataConv( recv, ref this.pcFaderName, ref index );
 			}
 			catch( Exception oExc )
 			{

@@ -720,8 +720,8 @@ public partial class frmInsertSource : ApplicationDialog {
 		List<int> lstBusFdrNo = new List<int>();
 		StringBuilder sb = new StringBuilder();
 		int bank = 0;
-		AssignFaderTag faderTag = null;
-		InputPathMngTag inTag = null;
+		NT110AssignFaderTag faderTag = null;
+		NT110InputPathMngTag inTag = null;
 		OutputDspTag outTag = null;
 		List<int> lstClearC1Index = new List<int>();
 		ushort inputPathMngVer = TableData.MainProgramData.Scene.InPathMngTbl.TblVersion;
@@ -740,12 +740,12 @@ public partial class frmInsertSource : ApplicationDialog {
 						if (bank == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.FaderMngTbl.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
 						object oData = DataUtility.GetFaderData(faderTag);
 						byte inFormat = DataUtility.GetFormat(faderTag);
 
 						// INPUT CH
-						inTag = oData as InputPathMngTag;
+						inTag = oData as NT110InputPathMngTag;
 						if (inTag != null && inTag.oInsertSrcNo.byDetails != 0) {
 							if (ChkInsSrcRange(oInsSrc, inTag.oInsertSrcNo, bySrcFormat, inFormat)) {
 								// リンクチャンネルの場合、すでに行うチェックの始めのチャンネルの場合にエラーがでる為
@@ -958,11 +958,11 @@ public partial class frmInsertSource : ApplicationDialog {
 						if (bank == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.FaderMngTbl.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
 						// BANKからINデータ取得
 						object oData = DataUtility.GetFaderData(faderTag);
 
-						inTag = oData as InputPathMngTag;
+						inTag = oData as NT110InputPathMngTag;
 						if (inTag != null) {
 							if(inTag.oInsertSrcNo.byType != lstInSrc[i].byType ||
 							   inTag.oInsertSrcNo.byDetails != lstInSrc[i].byDetails){
@@ -1037,12 +1037,12 @@ public partial class frmInsertSource : ApplicationDialog {
 						if (bank == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.FaderMngTbl.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
 
 						// BANKからINデータ取得
 						object oData = DataUtility.GetFaderData(faderTag);
 
-						inTag = oData as InputPathMngTag;
+						inTag = oData as NT110InputPathMngTag;
 						if (inTag != null) {
 							// The channel's insert is cleared in the table, and then bit 0x02 of
 							// byte 236 in its audio control data is turned off.

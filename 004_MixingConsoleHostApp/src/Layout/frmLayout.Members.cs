@@ -161,9 +161,8 @@ namespace MixingConsole.HostApp.Layout
             int iFaderMngIndex = DataUtility.GetFaderMngIndex(iBankNo, iLayer, iFader);
             if (iFaderMngIndex != 0)
             {
-                NT110FaderMngTag oFaderMng = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex - 1];
-                NT110AssignFaderTag oAssignFader = oFaderMng.oAssignFader;
-                strName = oFaderMng.GetFaderName();
+                NT110AssignFaderTag oAssignFader = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex - 1].oAssignFader;
+                strName = TableData.MainProgramData.Scene.ConsComTbl.oFaderName[iFaderMngIndex - 1].GetFaderName();
                 switch ((FADER_TYPE)oAssignFader.byType)
                 {
                     case FADER_TYPE.FADER_INPUT:

@@ -108,7 +108,7 @@ namespace MixingConsole.HostApp.Main
                 NT110OutputDspTag oOutput = oFader as NT110OutputDspTag;
 
                 // フェーダー名
-                sFaderName = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex - 1].GetFaderName();
+                sFaderName = TableData.MainProgramData.Scene.ConsComTbl.oFaderName[iFaderMngIndex - 1].GetFaderName();
                 // フォーマット
                 byte format = DataUtility.GetFormat(oAssignFader);
                 // format is the raw ID used for the DSP text, while sFormat is the display string
@@ -395,21 +395,21 @@ namespace MixingConsole.HostApp.Main
             // the type the fader reports.
             string sSrc = string.Empty;
 
-            InputPathMngTag oInput = null;
-            OutputDspTag oOutput = null;
+            NT110InputPathMngTag oInput = null;
+            NT110OutputDspTag oOutput = null;
             object oFader = DataUtility.GetFaderData(oAssignFader);
 
             switch ((FADER_TYPE)oAssignFader.byType)
             {
                 case FADER_TYPE.INPUT:
-                    if ((oInput = oFader as InputPathMngTag) != null)
+                    if ((oInput = oFader as NT110InputPathMngTag) != null)
                     {
                         sSrc = this.GetInputSrcName(oInput.oInputSrcNo);
                     }
                     break;
 
                 case FADER_TYPE.OUTPUT:
-                    if ((oOutput = oFader as OutputDspTag) != null)
+                    if ((oOutput = oFader as NT110OutputDspTag) != null)
                     {
                         byte formatLaw = DataUtility.GetBusFormatLaw((BusDspID)oAssignFader.byOutputType, oAssignFader.byEntryNo);
                         sSrc = this.GetBusSrcName(oAssignFader.byOutputType, oAssignFader.byEntryNo, formatLaw);
@@ -830,7 +830,7 @@ namespace MixingConsole.HostApp.Main
                             if (iFaderMngIndex == 0) break;
 
                             // フェーダー名
-                            TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex - 1].SetFaderName(text);
+                            TableData.MainProgramData.Scene.ConsComTbl.oFaderName[iFaderMngIndex - 1].SetFaderName(text);
 
                             AppStatus.RefreshMainStatus();
                         }

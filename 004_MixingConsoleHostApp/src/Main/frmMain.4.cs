@@ -278,13 +278,13 @@ namespace MixingConsole.HostApp.Main
 			{
 				return;
 			}
-			AssignFaderTag oFaderMngTag = TableData.MainProgramData.Scene.FaderMngTbl.oFaderMng[iFaderMngIndex - 1].oAssignFader;
+			NT110AssignFaderTag oFaderMngTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex - 1].oAssignFader;
 
 			// フェーダーデータへの参照取得
 			object oFaderData = DataUtility.GetFaderData(oFaderMngTag);
 
-			InputPathMngTag oInPutPsMngTag = oFaderData as InputPathMngTag;
-			OutputDspTag oOutPutDspTag = oFaderData as OutputDspTag;
+			NT110InputPathMngTag oInPutPsMngTag = oFaderData as NT110InputPathMngTag;
+			NT110OutputDspTag oOutPutDspTag = oFaderData as NT110OutputDspTag;
 			Category2Tag oDspProcNo = null;
 
 			switch ((FADER_TYPE)oFaderMngTag.byType)
