@@ -169,6 +169,23 @@ namespace MixingConsole.Controls
             }
         }
 
+        /// <summary>
+        /// セル（設定すると、その位置のセルを置き換える）
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new DataGridViewCell this[int columnIndex, int rowIndex]
+        {
+            get { return base[columnIndex, rowIndex]; }
+            set
+            {
+                // mono's cell collection inserts the cell it is given instead of replacing the one
+                // there, which moves the row's later cells one column to the right.
+                if (Type.GetType("Mono.Runtime") != null) { Rows[rowIndex].Cells.RemoveAt(columnIndex); }
+                base[columnIndex, rowIndex] = value;
+            }
+        }
+
         #endregion
 
         #region 描画

@@ -189,6 +189,29 @@ namespace MixingConsole.Tests
             Assert.True(oKeys.oTbKey[0, 0].byTbPresetSel.ToArray().All(b => b == 0));
         }
 
+        [Fact]
+        public void DefineKeyOffersTheDawFunctionsOfADawKeyAndKeepsThePickedOne()
+        {
+            ApplicationConsole oConsole = NewConsole();
+            oConsole.SendApplicationStartup(enInvokeId.Setup_Console);
+            Click(Open<frmConsoleMenu>(), "btnDefineKey");
+            frmDefineKey oScreen = Open<frmDefineKey>();
+            DataGridView oGrid = Field<DataGridView>(oScreen, "dgvDefineKey");
+
+            // Panel#1 LOWER = DAW2; DAW FUNCTION of its BTN1 = STOP
+            oGrid[1, 6].Value = "DAW2";
+            DataGridViewComboBoxCell oDaw = Assert.IsAssignableFrom<DataGridViewComboBoxCell>(oGrid[3, 7]);
+            Assert.Contains("STOP", oDaw.Items.Cast<object>());
+            oDaw.Value = "STOP";
+            Click(oScreen, "btnOK");
+
+            Click(Open<frmConsoleMenu>(), "btnDefineKey");
+            oGrid = Field<DataGridView>(Open<frmDefineKey>(), "dgvDefineKey");
+            Assert.Equal("DAW2", oGrid[1, 6].Value);
+            Assert.Equal("STOP", oGrid[3, 7].Value);
+            Assert.Equal("-", oGrid[1, 7].Value);
+        }
+
         #endregion
 
         #region UTIL

@@ -387,6 +387,7 @@ namespace MixingConsole.Tests
             DataGridView dgvDetail = F<DataGridView>(oOutput, "dgvDetail");
 
             dgvDetail["clmSystemName", 0].Value = "PGM OUT";
+            dgvDetail["clmProtect", 0].Value = true;
             Handler(oOutput, "dgvDetail_CellClick", dgvDetail, new DataGridViewCellEventArgs(dgvDetail.Columns["clmSourceNo"].Index, 0));
             frmSystemOutputSourceNoSelect oPicker = Single<frmSystemOutputSourceNoSelect>();
             F<ComboBox>(oPicker, "cmbCate").SelectedIndex = 1;
@@ -402,6 +403,11 @@ namespace MixingConsole.Tests
             Assert.Equal("PGM OUT", oTag.GetSystemName());
             Assert.Equal(2, oTag.oOutputSrcNo.byDetails1);
             Assert.Equal(3, oTag.oOutputSrcNo.byDetails2);
+            Assert.Equal(1, oTag.byIoProtect);
+            // Opened again, the box shows the protect it stored.
+            F<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
+            Assert.Equal(true, ((DataGridViewCheckBoxCell)F<DataGridView>(Single<frmSystemOutput>(), "dgvDetail")["clmProtect", 0]).EditedFormattedValue);
+            F<Button>(Single<frmSystemOutput>(), "btnOK").PerformClick();
             CloseSetupMenu(oMenu, "No");
         }
 

@@ -419,7 +419,7 @@ namespace MixingConsole.SetupApp.SystemMenu
 				SelectComboBoxItem(row.Cells["clmSourceNo"] as ExDataGridViewComboBoxCell, SourceNo, liCategory, llNumber);
 
 				//プロテクト
-				row.Cells["clmProtect"].Value = this.poTempData.oDefaultOutputMtx[piLinkLastSelectedIndex, row.Index].byIoProtect;
+				row.Cells["clmProtect"].Value = this.poTempData.oDefaultOutputMtx[piLinkLastSelectedIndex, row.Index].byIoProtect != (byte)eIoProtect.OFF;
 			}
 
 			pbTrLinkChanged = false;
