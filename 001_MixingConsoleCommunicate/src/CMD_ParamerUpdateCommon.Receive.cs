@@ -9,7 +9,8 @@ namespace MixingConsole.Data
     /// (ComDataManager.FactoryData) and runs OnReceived, which hands the parameter to the mix
     /// screen while one runs (AppStatus.ActiveMix, as the meter notice does) through
     /// ComFacade.CommandToHost; the screen takes it in OnProcessCommand as a ComParamUpdateArgs
-    /// and runs the handler its receive list names for the parameter's column kind.
+    /// and runs the handler its receive list names for the parameter's column kind. The handlers
+    /// that redraw from the program tables find there the value the notice brings (StoreInTables).
     /// </summary>
     public partial class CMD_ParamerUpdateCommon : IConverableToObject
     {
@@ -28,6 +29,7 @@ namespace MixingConsole.Data
         /// </summary>
         public bool OnReceived(CmdReceiver oCmdReceiver)
         {
+            this.StoreInTables();
             if (!AppStatus.ActiveMix)
             {
                 return false;
@@ -36,6 +38,49 @@ namespace MixingConsole.Data
             return true;
         }
         #endregion
+
+        /// <summary>
+        /// Writes the value of the parameters whose mix screen handlers read it from the tables
+        /// (peak release / hold, OSC frequencies 1-6, fader cut group, VCA moving fader) into the
+        /// edited program and into the console's copy, as the mix screen does when it sends them.
+        /// </summary>
+        private void StoreInTables()
+        {
+            byte byValue = (byte)this.oParam.UpdateData;
+            ushort usDataId = 0;
+            bool bCutGroup = this.oParam.ColumnKind == 0x08000003u && this.oParam.GetKeyValue(enKeyKind.dataID, ref usDataId);
+            foreach (Scene oScene in new Scene[] { TableData.MainProgramData.Scene, TableData.RouterProgramData.Scene })
+            {
+                switch (this.oParam.ColumnKind)
+                {
+                    case 0x0F030004u:
+                        oScene.E_ConsoleCommonTablel.oConsoleSetting.byPeakReleaseTime = byValue;
+                        break;
+                    case 0x0F030005u:
+                        oScene.E_ConsoleCommonTablel.oConsoleSetting.byPeakHoldTime = byValue;
+                        break;
+                    case 0x0B010001u:
+                    case 0x0B010002u:
+                    case 0x0B010003u:
+                    case 0x0B010004u:
+                    case 0x0B010005u:
+                    case 0x0B010006u:
+                        byte[] abyOsc = oScene.D1_DspComMngTable.byOsc.ToArray();
+                        abyOsc[this.oParam.ColumnKind - 0x0B010001u] = byValue;
+                        oScene.D1_DspComMngTable.byOsc.SetArray(abyOsc);
+                        break;
+                    case 0x08000003u:
+                        if (bCutGroup)
+                        {
+                            oScene.C3_FaderGroupMngTable.byCutGroup[usDataId - 1] = byValue;
+                        }
+                        break;
+                    case 0x08000004u:
+                        oScene.C3_FaderGroupMngTable.byMovingFader = byValue;
+                        break;
+                }
+            }
+        }
     }
 }
 

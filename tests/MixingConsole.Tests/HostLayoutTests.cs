@@ -239,20 +239,30 @@ namespace MixingConsole.Tests
         }
 
         [Fact]
-        public void MixerShowsThePeakHoldTimeTheConsoleReportsWithoutSendingItBack()
+        public void MixerShowsThePeakHoldTimeAndCutGroupTheConsoleReports()
         {
             frmDownMix oMixer = StartMixer();
             Field<Button>(oMixer, "btnMenu_GroupMeter").PerformClick();
-            TableData.MainProgramData.Scene.E_ConsoleCommonTablel.oConsoleSetting.byPeakHoldTime = 2;
-            TableData.MainProgramData.Scene.C3_FaderGroupMngTable.byCutGroup[4] = 1;
 
-            oMixer.OnReceivedParam(new CommCommonParam(0x0F030005u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 2u));
-            oMixer.OnReceivedParam(new CommCommonParam(0x08000003u, (ushort)enKeyKind.dataID, 5, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 1u));
+            // As the receive thread hands on the console's notices.
+            Assert.True(new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
+                new CommCommonParam(0x0F030005u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 2u)).OnReceived(null));
+            Assert.True(new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
+                new CommCommonParam(0x08000003u, (ushort)enKeyKind.dataID, 5, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 1u)).OnReceived(null));
 
+            RadioButton[][] aoCut = Field<RadioButton[][]>(oMixer, "oRb_Menu_GroupMeter_Fader_Cut");
+            for (int i = 0; i < 500 && !(aoCut[4][1].Checked && Field<RadioButton>(oMixer, "rbtPeakHoldTime2").Checked); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
             Assert.True(Field<RadioButton>(oMixer, "rbtPeakHoldTime2").Checked);
-            Assert.True(Field<RadioButton[][]>(oMixer, "oRb_Menu_GroupMeter_Fader_Cut")[4][1].Checked);
-            // Shown, not set: the router copy is not written, as a user's change would.
-            Assert.Equal(0, TableData.RouterProgramData.Scene.E_ConsoleCommonTablel.oConsoleSetting.byPeakHoldTime);
+            Assert.True(aoCut[4][1].Checked);
+            // The console's copy holds what it reported; an OSC frequency goes to its own slot.
+            Assert.Equal(2, TableData.RouterProgramData.Scene.E_ConsoleCommonTablel.oConsoleSetting.byPeakHoldTime);
+            new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
+                new CommCommonParam(0x0B010003u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 8u)).OnReceived(null);
+            Assert.Equal(new byte[] { 0, 0, 8, 0, 0, 0 }, TableData.MainProgramData.Scene.D1_DspComMngTable.byOsc.ToArray());
         }
 
         #endregion
