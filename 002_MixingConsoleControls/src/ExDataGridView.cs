@@ -60,6 +60,17 @@ namespace MixingConsole.Controls
         /// </summary>
         private int pEditMaxInputByte;
 
+        /// <summary>
+        /// monoで動いているか（monoのグリッドが.NETと違う所を補う）
+        /// </summary>
+        private static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// DataGridViewがCellMouseDownのハンドラを登録するキー（monoの非公開フィールド、無ければnull）
+        /// </summary>
+        private static readonly System.Reflection.FieldInfo CellMouseDownKey = typeof(DataGridView).GetField("CellMouseDownEvent",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
         #region プロパティ
 
         /// <summary>
@@ -181,7 +192,7 @@ namespace MixingConsole.Controls
             {
                 // mono's cell collection inserts the cell it is given instead of replacing the one
                 // there, which moves the row's later cells one column to the right.
-                if (Type.GetType("Mono.Runtime") != null) { Rows[rowIndex].Cells.RemoveAt(columnIndex); }
+                if (OnMono) { Rows[rowIndex].Cells.RemoveAt(columnIndex); }
                 base[columnIndex, rowIndex] = value;
             }
         }
@@ -231,14 +242,15 @@ namespace MixingConsole.Controls
         {
             // mono raises CellMouseDown for a cell only, and its OnCellMouseDown looks up a cell at
             // the index -1 with which .NET reports a header: the handlers get the header click here.
-            HitTestInfo hit = HitTest(e.X, e.Y);
-            System.Reflection.FieldInfo key = typeof(DataGridView).GetField("CellMouseDownEvent",
-                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            DataGridViewCellMouseEventHandler handler = (key == null) ? null : Events[key.GetValue(null)] as DataGridViewCellMouseEventHandler;
-            if (Type.GetType("Mono.Runtime") != null && handler != null && hit.Type != DataGridViewHitTestType.Cell && hit.Type != DataGridViewHitTestType.None)
+            HitTestInfo hit = OnMono ? HitTest(e.X, e.Y) : HitTestInfo.Nowhere;
+            if (CellMouseDownKey != null && hit.Type != DataGridViewHitTestType.Cell && hit.Type != DataGridViewHitTestType.None)
             {
-                Rectangle bounds = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
-                handler(this, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - bounds.X, e.Y - bounds.Y, e));
+                DataGridViewCellMouseEventHandler handler = Events[CellMouseDownKey.GetValue(null)] as DataGridViewCellMouseEventHandler;
+                if (handler != null)
+                {
+                    Rectangle bounds = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+                    handler(this, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - bounds.X, e.Y - bounds.Y, e));
+                }
             }
             base.OnMouseDown(e);
         }
@@ -252,7 +264,7 @@ namespace MixingConsole.Controls
             // mono's grid shows only its own menu, none of a cell, row or header, and Show leaves the
             // menu's SourceControl, which the menus' handlers read, unset (mono keeps it in source_control).
             HitTestInfo hit = HitTest(e.X, e.Y);
-            if (e.Button != MouseButtons.Right || Type.GetType("Mono.Runtime") == null || hit.Type == DataGridViewHitTestType.None) { return; }
+            if (e.Button != MouseButtons.Right || !OnMono || hit.Type == DataGridViewHitTestType.None) { return; }
             DataGridViewCell cell = (hit.RowIndex < 0)
                 ? ((hit.ColumnIndex < 0) ? (DataGridViewCell)TopLeftHeaderCell : Columns[hit.ColumnIndex].HeaderCell)
                 : ((hit.ColumnIndex < 0) ? (DataGridViewCell)Rows[hit.RowIndex].HeaderCell : this[hit.ColumnIndex, hit.RowIndex]);
