@@ -422,23 +422,13 @@ namespace MixingConsole.HostApp.Layout
         }
 
         /// <summary>
-        /// Console Modeを１ｂｙｔｅフォーマットに変換
+        /// Console Modeを１ｂｙｔｅフォーマットに変換（フェーダーテーブルと同じ変換）
         /// </summary>
         /// <param name="byConsoleMode"></param>
         /// <returns>変換結果（対応しないモードは0）</returns>
         private byte ConvConsoleModeToFormatId(byte byConsoleMode)
         {
-            byte byFormat = (byte)0;
-            switch ((CONSOLE_MODE)byConsoleMode)
-            {
-                case CONSOLE_MODE.MODE_48000_02:
-                    byFormat = (byte)FormatID.FORMAT_ST_id;
-                    break;
-                case CONSOLE_MODE.MODE_48000_06:
-                    byFormat = (byte)FormatID.FORMAT_5_1_id;
-                    break;
-            }
-            return byFormat;
+            return MixingConsole.HostApp.Main.frmMain.ConvConsoleModeToFormatId(byConsoleMode);
         }
 
         #endregion

@@ -881,7 +881,7 @@ namespace MixingConsole.HostApp.Main
 		/// </summary>
 		/// <param name="byConsoleMode"></param>
 		/// <returns>変換結果</returns>
-		private byte ConvConsoleModeToFormatId(byte byConsoleMode)
+		internal static byte ConvConsoleModeToFormatId(byte byConsoleMode)
 		{
 			byte byFormat = (byte)0;
 
