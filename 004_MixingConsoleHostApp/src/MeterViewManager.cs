@@ -62,11 +62,12 @@ namespace MixingConsole.HostApp
         private void MeterViewOp(UInt16[] meterPaekArray)
         {
             // Meter data can arrive from a non-UI thread, so the call is marshalled onto the
-            // panel's UI thread and this method runs again there.
+            // panel's UI thread and this method runs again there; the receive thread does not wait
+            // for it (it would hold up the console's other notices while the screen is busy).
             if (rootPanel.InvokeRequired)
             {
                 AppStatus.MeterViewNotifyDelegate meterViewOp = new AppStatus.MeterViewNotifyDelegate(MeterViewOp);
-                rootPanel.Invoke(meterViewOp, new object[] { meterPaekArray });
+                rootPanel.BeginInvoke(meterViewOp, new object[] { meterPaekArray });
                 return;
             }
 

@@ -87,6 +87,11 @@ namespace MixingConsole.Tests
             Assert.Equal(ApplicationResult.Succeeded, this.poConsole.SendApplicationStartup(enInvokeId.HostApp_DownMix));
             Assert.True(AppStatus.ActiveMix);
 
+            // The link runs and the console's meter notices come in before the change (the
+            // receive thread must not wait for the screen to draw them).
+            Assert.True(this.poFacade.CommunicateStart());
+            Thread.Sleep(500);
+
             // The console takes the peak hold time and reports the value it now holds.
             CommCommonParam oSent = new CommCommonParam(0x0F030005u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 3u);
             Assert.True(this.poFacade.Send(new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON, oSent)));
