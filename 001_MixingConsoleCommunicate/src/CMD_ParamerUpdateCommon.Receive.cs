@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MixingConsole.Common;
 using MixingConsole.Communicate;
 
@@ -40,8 +41,44 @@ namespace MixingConsole.Data
         #endregion
 
         /// <summary>
+        /// The OSC / TB button rows of a row notice, as the mix screen's handlers light them: column
+        /// kind, { selection (0 byOscPresetSet1, 1 byOscSel, 2 byTbPresetSet1, 3 byTbPresetSet2),
+        /// first row, rows (2: the high byte goes to the next row, SUM / MONI) }.
+        /// </summary>
+        private static readonly Dictionary<uint, int[]> AUDITION_ROWS = new Dictionary<uint, int[]>
+        {
+            { 0x0A000002u, new[] { 0, 0, 1 } }, { 0x0A000003u, new[] { 0, 1, 1 } }, { 0x0A000004u, new[] { 0, 4, 2 } },
+            { 0x0A00000Au, new[] { 1, 0, 1 } }, { 0x0A00000Bu, new[] { 1, 1, 1 } }, { 0x0A00000Cu, new[] { 1, 4, 2 } },
+            { 0x0A00000Eu, new[] { 2, 0, 1 } }, { 0x0A00000Fu, new[] { 2, 1, 1 } }, { 0x0A000010u, new[] { 2, 4, 2 } },
+            { 0x0A000011u, new[] { 2, 6, 1 } }, { 0x0A000017u, new[] { 2, 7, 1 } },
+            { 0x0A000013u, new[] { 3, 0, 1 } }, { 0x0A000014u, new[] { 3, 1, 1 } }, { 0x0A000015u, new[] { 3, 4, 2 } },
+            { 0x0A000016u, new[] { 3, 6, 1 } }, { 0x0A000018u, new[] { 3, 7, 1 } },
+        };
+
+        /// <summary>
+        /// Writes a row notice into its rows: DataSize is the mask of the bits it carries, UpdateData
+        /// their values (a byte a row); the other bits keep theirs.
+        /// </summary>
+        private void StoreAuditionRows(NT110AuditionMngTbl aoTbl)
+        {
+            int[] aiRows;
+            if (!AUDITION_ROWS.TryGetValue(this.oParam.ColumnKind, out aiRows))
+            {
+                return;
+            }
+            byte[] abyRows = new byte[][] { aoTbl.byOscPresetSet1, aoTbl.byOscSel, aoTbl.byTbPresetSet1, aoTbl.byTbPresetSet2 }[aiRows[0]];
+            for (int i = 0; i < aiRows[2]; i++)
+            {
+                byte byMask = (byte)(this.oParam.DataSize >> (8 * i));
+                byte byBits = (byte)(this.oParam.UpdateData >> (8 * i));
+                abyRows[aiRows[1] + i] = (byte)((abyRows[aiRows[1] + i] & ~byMask) | (byBits & byMask));
+            }
+        }
+
+        /// <summary>
         /// Writes the value of the parameters whose mix screen handlers read it from the tables
-        /// (peak release / hold, OSC frequencies 1-6, fader cut group, VCA moving fader) into the
+        /// (peak release / hold, OSC frequencies 1-6, fader cut group, VCA moving fader, the OSC / TB
+        /// button rows) into the
         /// edited program and into the console's copy, as the mix screen does when it sends them.
         /// </summary>
         private void StoreInTables()
@@ -77,6 +114,9 @@ namespace MixingConsole.Data
                         break;
                     case 0x08000004u:
                         oScene.C3_FaderGroupMngTable.byMovingFader = byValue;
+                        break;
+                    default:
+                        this.StoreAuditionRows(oScene.C5_AuditionMngTable);
                         break;
                 }
             }

@@ -239,30 +239,47 @@ namespace MixingConsole.Tests
         }
 
         [Fact]
-        public void MixerShowsThePeakHoldTimeAndCutGroupTheConsoleReports()
+        public void MixerShowsThePeakHoldTimeCutGroupAndVcaTheConsoleReports()
         {
             frmDownMix oMixer = StartMixer();
             Field<Button>(oMixer, "btnMenu_GroupMeter").PerformClick();
 
             // As the receive thread hands on the console's notices.
-            Assert.True(new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
-                new CommCommonParam(0x0F030005u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 2u)).OnReceived(null));
-            Assert.True(new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
-                new CommCommonParam(0x08000003u, (ushort)enKeyKind.dataID, 5, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 1u)).OnReceived(null));
+            Assert.True(Report(0x0F030005u, 0, 1, 2u));
+            Assert.True(Report(0x08000003u, 5, 1, 1u));
+            Assert.True(Report(0x08000004u, 0, 1, 1u));
 
             RadioButton[][] aoCut = Field<RadioButton[][]>(oMixer, "oRb_Menu_GroupMeter_Fader_Cut");
-            for (int i = 0; i < 500 && !(aoCut[4][1].Checked && Field<RadioButton>(oMixer, "rbtPeakHoldTime2").Checked); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
+            RadioButton oVcaOn = Field<RadioButton>(oMixer, "rbtVcaMovingOn");
+            WhileNotShown(() => !(aoCut[4][1].Checked && oVcaOn.Checked && Field<RadioButton>(oMixer, "rbtPeakHoldTime2").Checked));
             Assert.True(Field<RadioButton>(oMixer, "rbtPeakHoldTime2").Checked);
-            Assert.True(aoCut[4][1].Checked);
+            // One button of a group is ticked: the reported one.
+            Assert.True(aoCut[4][1].Checked && !aoCut[4][0].Checked);
+            Assert.True(oVcaOn.Checked && !Field<RadioButton>(oMixer, "rbtVcaMovingOff").Checked);
             // The console's copy holds what it reported; an OSC frequency goes to its own slot.
             Assert.Equal(2, TableData.RouterProgramData.Scene.E_ConsoleCommonTablel.oConsoleSetting.byPeakHoldTime);
-            new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON,
-                new CommCommonParam(0x0B010003u, 0, 0, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, 1, 8u)).OnReceived(null);
+            Report(0x0B010003u, 0, 1, 8u);
             Assert.Equal(new byte[] { 0, 0, 8, 0, 0, 0 }, TableData.MainProgramData.Scene.D1_DspComMngTable.byOsc.ToArray());
+        }
+
+        [Fact]
+        public void OscTbButtonsTheConsoleReportsAreStillLitAfterReopeningTheMixer()
+        {
+            frmDownMix oMixer = StartMixer();
+            Field<Button>(oMixer, "btnMenu_OscTb").PerformClick();
+
+            // OSC DESTINATION M1: bit 1 on, bit 2 off; SUM / MONI: MONI bit 1 on (the high byte).
+            Assert.True(Report(0x0A00000Au, 0, 0x03, 0x01u));
+            Assert.True(Report(0x0A00000Cu, 0, 0x0100, 0x0100u));
+            Button[][] aoRows = Field<Button[][][]>(oMixer, "btnMenu_OscTbList")[(int)frmDownMix.OSC_TB_ButtonID.OSC_DestinationSelect];
+            WhileNotShown(() => aoRows[5][0].BackColor != frmDownMix.OSC_TB_ButtonBackColor_ON);
+
+            CloseAll();
+            oMixer = StartMixer();
+            Field<Button>(oMixer, "btnMenu_OscTb").PerformClick();
+            aoRows = Field<Button[][][]>(oMixer, "btnMenu_OscTbList")[(int)frmDownMix.OSC_TB_ButtonID.OSC_DestinationSelect];
+            Assert.Equal(new[] { true, false }, aoRows[0].Take(2).Select(b => b.BackColor == frmDownMix.OSC_TB_ButtonBackColor_ON));
+            Assert.Equal(new[] { false, true }, new[] { aoRows[4][0], aoRows[5][0] }.Select(b => b.BackColor == frmDownMix.OSC_TB_ButtonBackColor_ON));
         }
 
         #endregion
@@ -279,6 +296,27 @@ namespace MixingConsole.Tests
         {
             Assert.Equal(ApplicationResult.Succeeded, this.poConsole.SendApplicationStartup(enInvokeId.HostApp_DownMix));
             return OpenForm<frmDownMix>();
+        }
+
+        /// <summary>
+        /// A parameter notice of the console as the receive thread hands it on (dataID 0: none).
+        /// </summary>
+        private static bool Report(uint auiColumnKind, ushort ausDataId, uint auiDataSize, uint auiData)
+        {
+            return new CMD_ParamerUpdateCommon(enCommunicationCommandID.CMD_REQ_PARAMERUPDATE_COMMON, new CommCommonParam(auiColumnKind,
+                (ushort)(ausDataId == 0 ? 0 : (ushort)enKeyKind.dataID), ausDataId, 0, 0, 0, 0, enUpdateFormat.SIGNLE_DATA, auiDataSize, auiData)).OnReceived(null);
+        }
+
+        /// <summary>
+        /// Lets the screen take the notices handed on to it (at most 5 s).
+        /// </summary>
+        private static void WhileNotShown(Func<bool> aoPending)
+        {
+            for (int i = 0; i < 500 && aoPending(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         private static T OpenForm<T>() where T : Form

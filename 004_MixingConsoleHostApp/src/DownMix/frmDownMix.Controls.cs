@@ -213,7 +213,6 @@ namespace MixingConsole.HostApp.DownMix
             // 
             // rbtVcaMovingOff
             // 
-            this.rbtVcaMovingOff.AutoCheck = false;
             this.rbtVcaMovingOff.Location = new System.Drawing.Point(16, 24);
             this.rbtVcaMovingOff.Name = "rbtVcaMovingOff";
             this.rbtVcaMovingOff.Size = new System.Drawing.Size(80, 24);
@@ -223,7 +222,6 @@ namespace MixingConsole.HostApp.DownMix
             // 
             // rbtVcaMovingOn
             // 
-            this.rbtVcaMovingOn.AutoCheck = false;
             this.rbtVcaMovingOn.Location = new System.Drawing.Point(110, 24);
             this.rbtVcaMovingOn.Name = "rbtVcaMovingOn";
             this.rbtVcaMovingOn.Size = new System.Drawing.Size(80, 24);

@@ -275,7 +275,6 @@ namespace MixingConsole.HostApp.DownMix
                 for (int iValue = 0; iValue < 2; iValue++)
                 {
                     RadioButton oRb = new RadioButton();
-                    oRb.AutoCheck = false;
                     oRb.Location = new Point(110 + iValue * 80, 3);
                     oRb.Size = new Size(70, 24);
                     oRb.Text = (iValue == 0) ? "OFF" : "CUT";
