@@ -60,7 +60,7 @@ namespace MixingConsole.Stubs
             AddUnits(DSP_PARTS, 30101, 30102, 30201, 30202);
             AddUnits(IO_PARTS, 40101, 40102, 40201);
 
-            // Firmware of the parts (high byte major, low byte minor: 0x0215 = Ver 2.15).
+            // Firmware of the parts (high byte major, low byte minor in decimal: 0x0215 = Ver 2.21).
             ushort[] ausParts = { 0x1101, 0x1102, 0x1202, 0x1301, 0x1401, 0x1501, 0x1503, 0x1601,
                                   0x5101, 0x5102, 0x5501, 0x5502, 0x5503, 0x5504, 0x6101, 0x6102, 0x6501, 0x6502,
                                   0x7101, 0x7102, 0x7501, 0x7502, 0x7503,

@@ -296,6 +296,29 @@ namespace MixingConsole.Tests
         }
 
         [Fact]
+        public void AnInsertSourceABusFaderHoldsClashesWithAnInputFaders()
+        {
+            frmMain oMain = OpenFaderTable();
+            DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
+            ClickCell(oMain, dgvLayerA, 0, ROW_SOURCE);
+            PickSources("IO1-010", "M1-7");
+            PickInsertSource(oMain, dgvLayerA, 1);
+            Category2Tag oBusInsert = ((NT110OutputDspTag)DataUtility.GetFaderData(FaderAt(1, 0, 2))).oInsExtSrcNo;
+            Assert.Equal(5, oBusInsert.byDetails);
+
+            // The same source on the input fader asks first: Cancel leaves it without, OK takes it
+            // from the bus.
+            AnswerMessageBox("Cancel");
+            PickInsertSource(oMain, dgvLayerA, 0);
+            Assert.Equal(string.Empty, dgvLayerA[0, ROW_INSERT].Value);
+            Assert.Equal(5, oBusInsert.byDetails);
+            AnswerMessageBox("OK");
+            PickInsertSource(oMain, dgvLayerA, 0);
+            Assert.Equal(SystemConst.InsertionReturn[0, 4].SystemName1, dgvLayerA[0, ROW_INSERT].Value);
+            Assert.Equal(0, oBusInsert.byDetails);
+        }
+
+        [Fact]
         public void AFaderNameIsOneValueOfTheBankAndAllViewsWhichAlsoShowsSystemNames()
         {
             frmMain oMain = OpenFaderTable();

@@ -335,7 +335,7 @@ public partial class frmInsertSource : ApplicationDialog {
 		//----------
 		// C1(IN ch)
 		//----------
-		foreach (InputPathMngTag inPath in TableData.MainProgramData.Scene.InPathMngTbl.oInputPathMng) {
+		foreach (NT110InputPathMngTag inPath in TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng) {
 			if (inPath.oInsertSrcNo.byDetails != 0) {
 				Category2Tag inSrc = inPath.oInputSrcNo;
 				Category2Tag insSrc = inPath.oInsertSrcNo;
@@ -424,24 +424,9 @@ public partial class frmInsertSource : ApplicationDialog {
 	/// <param name="iFdrEntryIndex">BUSのINDEX(1～)</param>
 	private void ChkBusInsSetting(ref bool[] bEnables, BusDspID oBusType, int iFdrEntryIndex)
 	{
-		OutputDspTag outTag = null;
-		switch (oBusType) {
-		case BusDspID.MASTER1:
-			outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster1[iFdrEntryIndex - 1];
-			break;
-		case BusDspID.MASTER2:
-			outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster2[iFdrEntryIndex - 1];
-			break;
-		case BusDspID.MASTER3:
-			outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster3[iFdrEntryIndex - 1];
-			break;
-		case BusDspID.AUDIO_GROUP:
-			outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspAudioGroup[iFdrEntryIndex - 1];
-			break;
-		default:
-			break;
-		}
-		if (outTag == null) {
+		Category2Tag dspProcNo;
+		Category2Tag insExtSrcNo = GetBusInsSrc(oBusType, iFdrEntryIndex - 1, out dspProcNo);
+		if (insExtSrcNo == null) {
 			return;
 		}
 
@@ -449,13 +434,13 @@ public partial class frmInsertSource : ApplicationDialog {
 		for (int i = 0; i < byFormat; i++) {
 			// Only type-1 sources occupy insert slots. The type check sits inside the loop, so a
 			// bus with any other type marks nothing.
-			if (outTag.oInsExtSrcNo.byType != 1) {
+			if (insExtSrcNo.byType != 1) {
 				return;
 			}
-			if (outTag.oInsExtSrcNo.byDetails == 0) {
+			if (insExtSrcNo.byDetails == 0) {
 				return;
 			}
-			int index = outTag.oInsExtSrcNo.byDetails - 1 + i;
+			int index = insExtSrcNo.byDetails - 1 + i;
 			if (bEnables.Length <= index) {
 				return;
 			}
@@ -722,7 +707,6 @@ public partial class frmInsertSource : ApplicationDialog {
 		int bank = 0;
 		NT110AssignFaderTag faderTag = null;
 		NT110InputPathMngTag inTag = null;
-		OutputDspTag outTag = null;
 		List<int> lstClearC1Index = new List<int>();
 		ushort inputPathMngVer = TableData.MainProgramData.Scene.InPathMngTbl.TblVersion;
 		ushort outputDspMngVer = TableData.MainProgramData.Scene.OutDspMngTbl.TblVersion;
@@ -794,9 +778,9 @@ public partial class frmInsertSource : ApplicationDialog {
 		//----------
 		// C2-Type(BUS ch)
 		// C2-M1
-		OutputDspTag t1 = null;
+		NT110OutputDspTag t1 = null;
 		for (int i = 0; i < 8; i++) {
-			t1 = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster1[i];
+			t1 = DataUtility.GetOutDspTag((byte)BusDspID.MASTER1, (short)(i + 1));
 			if (t1.oInsExtSrcNo.byDetails == 0) {
 				continue;
 			}
@@ -815,9 +799,9 @@ public partial class frmInsertSource : ApplicationDialog {
 		}
 
 		// C2-M2
-		OutputDspTag t2 = null;
+		NT110OutputDspTag t2 = null;
 		for (int i = 0; i < 8; i++) {
-			t2 = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster2[i];
+			t2 = DataUtility.GetOutDspTag((byte)BusDspID.MASTER2, (short)(i + 1));
 			if (t2.oInsExtSrcNo.byDetails == 0) {
 				continue;
 			}
@@ -836,9 +820,9 @@ public partial class frmInsertSource : ApplicationDialog {
 		}
 
 		// C2-M3
-		OutputDspTag t3 = null;
+		NT110OutputDspTag t3 = null;
 		for (int i = 0; i < 8; i++) {
-			t3 = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster3[i];
+			t3 = DataUtility.GetOutDspTag((byte)BusDspID.MASTER3, (short)(i + 1));
 			if (t3.oInsExtSrcNo.byDetails == 0) {
 				continue;
 			}
@@ -978,26 +962,11 @@ public partial class frmInsertSource : ApplicationDialog {
 					// OUTPUT PATH MANAGEMENT Table に更新があった場合、本当に時間がたっていないか確認する
 					int count = lstBusType.Count;
 					for (int i = 0; i < count; i++) {
-							outTag = null;
-							switch(lstBusType[i]){
-							case BusDspID.MASTER1:
-								outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster1[lstBusFdrNo[i]];
-								break;
-							case BusDspID.MASTER2:
-								outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster2[lstBusFdrNo[i]];
-								break;
-							case BusDspID.MASTER3:
-								outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster3[lstBusFdrNo[i]];
-								break;
-							case BusDspID.AUDIO_GROUP:
-								outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspAudioGroup[lstBusFdrNo[i]];
-								break;
-							default:
-								break;
-							}
-							if (outTag != null) {
-								if (outTag.oInsExtSrcNo.byType != lstInBusSrc[i].byType ||
-								    outTag.oInsExtSrcNo.byDetails != lstInBusSrc[i].byDetails) {
+							Category2Tag dspProcNo;
+							Category2Tag insExtSrcNo = GetBusInsSrc(lstBusType[i], lstBusFdrNo[i], out dspProcNo);
+							if (insExtSrcNo != null) {
+								if (insExtSrcNo.byType != lstInBusSrc[i].byType ||
+								    insExtSrcNo.byDetails != lstInBusSrc[i].byDetails) {
 									isReAssignSrc = true;
 									break;
 								}
@@ -1062,35 +1031,20 @@ public partial class frmInsertSource : ApplicationDialog {
 					// 競合が生じていない時は、OFFで競合しているSRCを解除する
 					count = lstBusType.Count;
 					for (int i = 0; i < count; i++) {
-						outTag = null;
-						switch(lstBusType[i]){
-						case BusDspID.MASTER1:
-							outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster1[lstBusFdrNo[i]];
-							break;
-						case BusDspID.MASTER2:
-							outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster2[lstBusFdrNo[i]];
-							break;
-						case BusDspID.MASTER3:
-							outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster3[lstBusFdrNo[i]];
-							break;
-						case BusDspID.AUDIO_GROUP:
-							outTag = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspAudioGroup[lstBusFdrNo[i]];
-							break;
-						default:
-							break;
-						}
-						if (outTag != null) {
+						Category2Tag dspProcNo;
+						Category2Tag insExtSrcNo = GetBusInsSrc(lstBusType[i], lstBusFdrNo[i], out dspProcNo);
+						if (insExtSrcNo != null) {
 							//BUSのINSERT_SOURCEデータ更新
-							outTag.oInsExtSrcNo.byType = 0;
-							outTag.oInsExtSrcNo.byDetails = 0;
+							insExtSrcNo.byType = 0;
+							insExtSrcNo.byDetails = 0;
 							//audioControlデータ更新
-							byte[] audioControlData = DataUtility.GetAudioControlData(outTag.oDspProcNo);
+							byte[] audioControlData = DataUtility.GetAudioControlData(dspProcNo);
 							if (audioControlData != null) {
 								System.Console.WriteLine("---------- Bus Insert Source強制解除 BUS TYPE = "+lstBusType[i]+" C-2 Index = "+lstBusFdrNo[i]+" ----------");
 								System.Console.WriteLine("AudioControl【変更前】GPIO = " + audioControlData[236]);
 								audioControlData[236] &= unchecked((byte)~0x02);
 								System.Console.WriteLine("AudioControl★更新後★GPIO = " + audioControlData[236]);
-								DataUtility.SetAudioControlData(outTag.oDspProcNo, audioControlData);
+								DataUtility.SetAudioControlData(dspProcNo, audioControlData);
 							}
 						}
 					}
@@ -1149,6 +1103,23 @@ public partial class frmInsertSource : ApplicationDialog {
 		}
 
 		return bResult;
+	}
+
+	/// <summary>
+	/// The insert source and DSP of a bus (0-based index) where the fader table keeps them: the
+	/// NT110 output DSP entry of a master bus (M3: SUM), the output DSP entry of an audio group.
+	/// Null when the bus has no entry.
+	/// </summary>
+	private static Category2Tag GetBusInsSrc(BusDspID oBusType, int iIndex, out Category2Tag oDspProcNo)
+	{
+		if (oBusType == BusDspID.AUDIO_GROUP) {
+			OutputDspTag tg = TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspAudioGroup[iIndex];
+			oDspProcNo = tg.oDspProcNo;
+			return tg.oInsExtSrcNo;
+		}
+		NT110OutputDspTag tm = DataUtility.GetOutDspTag((byte)oBusType, (short)(iIndex + 1));
+		oDspProcNo = (tm != null) ? tm.oDspProcNo : null;
+		return (tm != null) ? tm.oInsExtSrcNo : null;
 	}
 	#endregion
 }
