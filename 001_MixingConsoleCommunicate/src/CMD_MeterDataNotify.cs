@@ -62,7 +62,7 @@ namespace MixingConsole.Communicate
 			{
 				return array;
 			}
-			if (MainData.Length < num2 * 2)
+			if (MainData.Length < num3 + array.Length * 8)
 			{
 				return array;
 			}
