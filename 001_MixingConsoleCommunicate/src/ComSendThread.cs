@@ -108,6 +108,7 @@ namespace MixingConsole.Communicate
                 // A second Start while the thread exists does nothing and returns false.
                 if (this.pthSendThread == null)
                 {
+                    this.pbThreadRunning = true;
                     this.pthSendThread = new System.Threading.Thread(RunSend);
                     this.pthSendThread.Name = "TCP Send";
                     this.pthSendThread.Start();
