@@ -120,9 +120,8 @@ namespace MixingConsole.Communicate
                     Utiles.GetDataConv(recvData, ref tmpCommandWord, ref offset);
                     if (tmpCommandWord != (int)enCmdHeaderKind.NotifyBRamBackup)
                     {
-                        // This is return, not continue: the first packet with a different command
-                        // ID ends the receive thread for good.
-                        return;
+                        // A packet with a different command ID is skipped and the loop goes on.
+                        continue;
                     }
 
                     RecvMeterDataForToolBar(recvData);

@@ -188,13 +188,26 @@ namespace MixingConsole.Tests
         [Fact]
         public void MeterDatagramsReachTheMeterView()
         {
-            int iLength = 0;
-            AppStatus.MeterViewNotifyAction = delegate (byte[] aby) { iLength = aby.Length; };
+            byte[] abyLast = null;
+            AppStatus.MeterViewNotifyAction = delegate (byte[] aby) { abyLast = aby; };
             try
             {
                 Assert.True(this.poFacade.CommunicateStart());
-                Assert.True(SpinWait.SpinUntil(() => iLength != 0, 5000));
-                Assert.Equal(436, iLength);
+                Assert.True(SpinWait.SpinUntil(() => abyLast != null, 5000));
+                Assert.Equal(436, abyLast.Length);
+
+                // A datagram of that size with another command (at offset 20) is passed over, and
+                // the meters that follow it still come in.
+                byte[] abyOther = (byte[])abyLast.Clone();
+                int iOffset = 20;
+                Utiles.SetDataConv(abyOther, (ushort)0, ref iOffset);
+                using (UdpClient oUdp = new UdpClient())
+                {
+                    oUdp.Send(abyOther, abyOther.Length, new IPEndPoint(IPAddress.Loopback, Config.MY_PORT_FOR_UDP_PRIMARY));
+                }
+                Thread.Sleep(300);
+                abyLast = null;
+                Assert.True(SpinWait.SpinUntil(() => abyLast != null, 5000));
             }
             finally
             {
