@@ -617,11 +617,8 @@ namespace MixingConsole.Controls
             }
             
             //OFF設定
-            if (allBitSum == 0)
-            {
-                // OFF is not cleared here when some bits are set; SetSelValue only ever sets it.
-                pchkButton.Checked = true;
-            }
+            // OFF is cleared here when some bits are set; SetSelValue only ever sets it.
+            pchkButton.Checked = (allBitSum == 0);
             //値セット
             SetSelValue();
         }
