@@ -196,6 +196,8 @@ namespace MixingConsole.Tests
         {
             byte[] abyChannel = new byte[256];
             abyChannel[230] = 0x05;
+            // Effect order 0..6 (Filter, EQ, Dynamics, Comp, Insert, Fader + Cut, OSC/TB).
+            new byte[] { 0x01, 0x23, 0x45, 0x60 }.CopyTo(abyChannel, 232);
             NT110AssignFaderTag oAssign = PlaceInputFader(abyChannel);
 
             this.poConsole.SendApplicationStartup(HOSTAPP_ID.SETPATH);
@@ -216,6 +218,15 @@ namespace MixingConsole.Tests
             // Pre cut is pick-off point 2, in the high nibble; the low nibble stays.
             Assert.Equal(0x25, AudioControl()[230]);
             Assert.Single(this.poProbe.Received.OfType<RefleshDispArgs>());
+
+            // An input channel's labels start at its second effect; EQ, selected first, is moved
+            // two places right and the channel's order follows the labels.
+            Label[] aoLabels = Field<Label[]>(oDialog, "oLabelArray");
+            Assert.Equal(new[] { "EQ", "Dynamics", "Comp" }, aoLabels.Take(3).Select(l => l.Text));
+            Field<Button>(oDialog, "btnRight").PerformClick();
+            Field<Button>(oDialog, "btnRight").PerformClick();
+            Assert.Equal(new[] { "Dynamics", "Comp", "EQ" }, aoLabels.Take(3).Select(l => l.Text));
+            Assert.Equal(new byte[] { 0, 2, 3, 1, 4, 5, 6 }, DataUtility.GetEFFECT(AudioControl()));
         }
 
         #endregion

@@ -838,6 +838,9 @@ namespace MixingConsole.HostApp.Common {
 						//Initialize MT data
 						this.InitMTData(oPathSettingArgs.PathSetting.byMtOut, oPathSettingArgs.AssingFader);
 
+						//Initialize Effect order
+						this.InitEffectOrder(oPathSettingArgs.PathSetting.byEffect, oPathSettingArgs.AssingFader);
+
 						//Initialization of Trim and Pan
 						this.InitTrimPan(oPathSettingArgs.AssingFader);
 
@@ -2561,6 +2564,19 @@ namespace MixingConsole.HostApp.Common {
 		/// <param name="iEffect2">Effect of 2 data</param>
 		private void SwapEffect(int iEffect1, int iEffect2)
 		{
+			//Keep the effect array in the same order as the labels
+			for (int i = 0; i < iEffectArray.Length; i++)
+			{
+				if (iEffectArray[i] == iEffect1)
+				{
+					iEffectArray[i] = iEffect2;
+				}
+				else if (iEffectArray[i] == iEffect2)
+				{
+					iEffectArray[i] = iEffect1;
+				}
+			}
+
 			//Refer to the data
 			byte[] oEfxData;
 			oEfxData = oParamPathSetting.byEffect.ToArray();
@@ -2593,6 +2609,7 @@ namespace MixingConsole.HostApp.Common {
 	        int iBuffer = oEfxData[iIndex1];
 	        oEfxData[iIndex1] = oEfxData[iIndex2];
 	        oEfxData[iIndex2] = (byte)iBuffer;
+			oParamPathSetting.byEffect.SetArray(oEfxData);
 
 			// get corresponding oInputPath or oOutDsp
 			if (!GetFaderDSPInfo())
