@@ -89,13 +89,17 @@ namespace MixingConsole.HostApp.FaderLayout
                         }
                     }
                     tmpBusCustomEntryList = new vBusCustomEntry_TAG[tmpSrcCnt + 1];
-                    // Copies the first tmpSrcCnt entries by position, so a BLANK or USER entry
-                    // among them is copied while a counted one after it is not.
-                    for (int i = 0; i < tmpSrcCnt; ++i)
+                    // Copies the entries counted above, skipping entries that are BLANK or USER.
+                    for (int i = 0, j = 0; i < 32; ++i)
                     {
+                        if (tmpCompFadEntry[i].byFdrType == (byte)DecisionPointFaderType.BLANK ||
+                            tmpCompFadEntry[i].byFdrType == (byte)DecisionPointFaderType.USER)
+                        {
+                            continue;
+                        }
                         // 登録するデータの元を（自バスの入力元）セットする
-                        tmpBusCustomEntryList[i].byBusType = tmpCompFadEntry[i].byFdrType;
-                        tmpBusCustomEntryList[i].shBusIndex = tmpCompFadEntry[i].shFdrIndex;
+                        tmpBusCustomEntryList[j].byBusType = tmpCompFadEntry[i].byFdrType;
+                        tmpBusCustomEntryList[j++].shBusIndex = tmpCompFadEntry[i].shFdrIndex;
                     }
                     // 登録するデータの先を（自バス）セットして
                     tmpBusCustomEntryList[tmpBusCustomEntryList.Length - 1] = tmpBusCustomEntry;
