@@ -385,9 +385,9 @@ namespace MixingConsole.HostApp.Main
 			if (iFaderMngIndex == 0)
 			{
 				//既にElement Editorが表示されていたら、閉じる。
-				if (this.Console.Exist(HOSTAPP_ID.RESOURCE_ID))
+				if (this.Console.Exist(HOSTAPP_ID.LINKFUNCTION))
 				{
-					this.Console.SendApplicationShutdown(HOSTAPP_ID.RESOURCE_ID);
+					this.Console.SendApplicationShutdown(HOSTAPP_ID.LINKFUNCTION);
 				}
 				return;
 			}
@@ -418,7 +418,7 @@ namespace MixingConsole.HostApp.Main
 			poArgs.SrcData = oSrcData;
 
 			//------------------
-			if (this.Console.Exist(HOSTAPP_ID.RESOURCE_ID) == false)
+			if (this.Console.Exist(HOSTAPP_ID.LINKFUNCTION) == false)
 			{
 				this.Console.SendApplicationStartup(HOSTAPP_ID.LINKFUNCTION);
 
@@ -605,8 +605,12 @@ namespace MixingConsole.HostApp.Main
 
 			byte bySrcType = poInput.oInputSrcNo.byType;
 			byte bySrcDetails = poInput.oInputSrcNo.byDetails;
-			// InputSource is indexed from 1 by source type and details, so both must be at least 1
-			// here.
+			// InputSource is indexed from 1 by source type and details; zero means no source is
+			// set.
+			if (bySrcType == 0 || bySrcDetails == 0)
+			{
+				return false;
+			}
 			if (SystemConst.InputSource[bySrcType - 1, bySrcDetails - 1].enHA == HA.ON)
 			{
 				return true;
@@ -942,7 +946,7 @@ namespace MixingConsole.HostApp.Main
                             bIsBusChnlInsEnable = false;
                         }
                         break;
-                    case BusDspID.MASTER4:
+                    case BusDspID.MASTER3:
                         if (TableData.MainProgramData.Scene.OutDspMngTbl.oOutputDspMaster3[iOutputDspIndex - 1].oInsExtSrcNo.byType == (byte)EXT_IN_OUT.EXTIN67)
                         {
                             bIsBusChnlInsEnable = false;
