@@ -103,15 +103,15 @@ namespace MixingConsole.HostApp
             }
 
             // ラックフェーダーのDATA抽出
-            for (int rackindex = 0, meterviewtableindex = 10; rackindex < 7; rackindex++, meterviewtableindex++)
+            for (int rackindex = 0, meterviewtableindex = 10; rackindex < 7 && meterviewtableindex < meterViewParamTable.Length; rackindex++, meterviewtableindex++)
             {
                 // Slot 1 holds the rack faders, read from the same [0, 0, n] position as the local
                 // faders.
                 Int16 shIndex = MainProgramData.Scene.SpanFaderTbls[1].shAssignFader[0, 0, rackindex];
                 if (shIndex != 0)
                 {
-                    // Rack faders go to meter slots 10 to 16, so they overwrite any local slots 10
-                    // to 15 already written; slot 16 is outside the 16-entry table.
+                    // Rack faders go to meter slots 10 to 15, so they overwrite any local slots 10
+                    // to 15 already written; a rack fader beyond the 16-entry table is not shown.
                     SetMeterViewParma(meterviewtableindex, shIndex - 1);
                 }
             }

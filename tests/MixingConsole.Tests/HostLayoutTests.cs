@@ -110,6 +110,8 @@ namespace MixingConsole.Tests
                 oStandIn.Start();
                 ComFacade.GetInstance().StandAlone = false;
                 Assert.True(ComFacade.GetInstance().CommunicateStart());
+                // The scene has the seventh rack fader assigned: the mixer still opens.
+                TableData.MainProgramData.Scene.SpanFaderTbls[1].shAssignFader[0, 0, 6] = 1;
                 frmDownMix oMixer = StartMixer();
                 Field<Button>(oMixer, "btnMenu_GroupMeter").PerformClick();
 
@@ -294,7 +296,11 @@ namespace MixingConsole.Tests
 
         private frmDownMix StartMixer()
         {
-            Assert.Equal(ApplicationResult.Succeeded, this.poConsole.SendApplicationStartup(enInvokeId.HostApp_DownMix));
+            // A start that fails shows its error box, which the pilot answers.
+            using (new ModalPilot())
+            {
+                Assert.Equal(ApplicationResult.Succeeded, this.poConsole.SendApplicationStartup(enInvokeId.HostApp_DownMix));
+            }
             return OpenForm<frmDownMix>();
         }
 
