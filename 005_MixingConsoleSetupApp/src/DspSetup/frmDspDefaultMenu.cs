@@ -70,8 +70,7 @@ namespace MixingConsole.SetupApp.DspSetup
 
         protected override ApplicationResult OnPreShutdown()
         {
-            // Calls the base OnShutdown rather than the base OnPreShutdown.
-            return base.OnShutdown();
+            return base.OnPreShutdown();
         }
 
         /// <summary>
