@@ -31,7 +31,7 @@ namespace MixingConsole.SetupApp.DspSetup
 
         protected override ApplicationResult OnPreShutdown()
         {
-            return base.OnShutdown();
+            return base.OnPreShutdown();
         }
 
         private void btnDspCoreSetup_Click(object sender, EventArgs e)
