@@ -296,19 +296,19 @@ namespace MixingConsole.SetupApp.Insertion
                     {
                         //行番号
                         cellText = (DataGridViewTextBoxCell)this.dgvInsSet.Rows[eDispIndex].Cells[COL_NO];
-                        // Labels come from the running row index: rows 0 to 7 become M1-1 to M1-8,
-                        // row 8 becomes M2-1 (8 - 7), and row 16 becomes M3-1 (16 - 15).
-                        if (eDispIndex < ROW_M_COUNT8)
+                        // Labels come from the master and channel index: master 1 channel 0
+                        // becomes M1-1, master 2 channel 0 becomes M2-1, and so on.
+                        if (iMixerNoIndex == 0)
                         {
-                            cellText.Value = VALUE_M1 + (eDispIndex + 1).ToString();
+                            cellText.Value = VALUE_M1 + (iMixerChIndex + 1).ToString();
                         }
-                        else if (eDispIndex == ROW_M_COUNT8 || eDispIndex < ROW_M_COUNT8 * 2)
+                        else if (iMixerNoIndex == 1)
                         {
-                            cellText.Value = VALUE_M2 + (eDispIndex - 7).ToString();
+                            cellText.Value = VALUE_M2 + (iMixerChIndex + 1).ToString();
                         }
-                        else if (eDispIndex == ROW_M_COUNT8 * 2 || eDispIndex < ROW_M_COUNT8 * 3)
+                        else if (iMixerNoIndex == 2)
                         {
-                            cellText.Value = VALUE_M3 + (eDispIndex - 15).ToString();
+                            cellText.Value = VALUE_M3 + (iMixerChIndex + 1).ToString();
                         }
                         //return source
                         cellReturnSource = (DataGridViewComboBoxCell)this.dgvInsSet.Rows[eDispIndex].Cells[COL_RETURN_SOURCE];
