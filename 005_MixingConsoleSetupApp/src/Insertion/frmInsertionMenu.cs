@@ -43,7 +43,7 @@ namespace MixingConsole.SetupApp.Insertion
         /// <returns>戻り値</returns>
         protected override ApplicationResult OnPreShutdown()
         {
-            return base.OnShutdown();
+            return base.OnPreShutdown();
         }
         #endregion
 
