@@ -398,7 +398,7 @@ namespace MixingConsole.SetupApp.Insertion
                     DataGridViewTextBoxCell clmSysN = (DataGridViewTextBoxCell)this.dgvInsSet.Rows[i].Cells[COL_SYSTEM_NAME];
                     // The text column allows at most 16 characters, so the name passed on is at
                     // most 16 characters long.
-                    string systemName = (string)clmSysN.Value;
+                    string systemName = clmSysN.Value as string ?? string.Empty;
                     this.pTempData.oInsertSrcGrp[0, i].SetSystemName(systemName);
                     // The picker cells' display names are turned back into resource data for
                     // pTempData.
