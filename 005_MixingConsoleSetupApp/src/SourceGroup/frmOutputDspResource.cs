@@ -1169,12 +1169,14 @@ namespace MixingConsole.SetupApp.SourceGroup
                         }
 
                         // Each call hides the unused tail of one bus block. It starts at the block
-                        // base plus the count from GetBusChMax and runs to the block end. Example:
+                        // base plus the count from GetBusChMax and runs to the block end, except
+                        // the MASTER3 block, one run of eight stored highest first, whose unused
+                        // channels sit at its start. Example:
                         // the group block is 32 wide at base 32, so with 24 groups the call covers
                         // cells 56-63, which hold G32 down to G25. The bases 16, 32, 320, 64 and
                         // 192 and the widths 8, 32, 48, 128 and 128 must follow the BITMAP layout.
                         nSkipCount = DataUtility.GetBusChMax(BusDspID.Master3);
-                        this.tbDGVwithOffButton.SetUnwhishArea(16 + nSkipCount, 8 - nSkipCount);
+                        this.tbDGVwithOffButton.SetUnwhishArea(16, 8 - nSkipCount);
 
                         nSkipCount = DataUtility.GetBusChMax(BusDspID.Group);
                         this.tbDGVwithOffButton.SetUnwhishArea(32 + nSkipCount, 32 - nSkipCount);
