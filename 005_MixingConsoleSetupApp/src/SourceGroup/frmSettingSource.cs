@@ -1396,9 +1396,9 @@ namespace MixingConsole.SetupApp.SourceGroup
             try
             {
                 // コンボボックスの件数
-                int nCtgCnt = cmbCategory.Items.Count;
-                // The EXT groups leave the combo box empty. They still have one category, so the
-                // count is raised to 1.
+                int nCtgCnt = (pSetType == enSourceGroup.EXT_INT || pSetType == enSourceGroup.EXT_CONT) ? 0 : cmbCategory.Items.Count;
+                // The EXT groups do not use the combo box, so their count is taken as 0. They still
+                // have one category, so the count is raised to 1.
                 if (nCtgCnt == 0) nCtgCnt = 1; // コンボボックスが0件の場合は1件とする。
                 int nLstCnt = this.exGrdList.Rows.Count;
 
