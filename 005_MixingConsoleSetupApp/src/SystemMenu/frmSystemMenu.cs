@@ -181,11 +181,11 @@ namespace MixingConsole.SetupApp.SystemMenu
 
 		/// <summary>
 		/// Closing this menu asks nothing and has no apply step, so it goes straight to the base
-		/// shutdown.
+		/// pre-shutdown.
 		/// </summary>
 		protected override ApplicationResult OnPreShutdown()
 		{
-			return base.OnShutdown();
+			return base.OnPreShutdown();
 		}
         #endregion
 
