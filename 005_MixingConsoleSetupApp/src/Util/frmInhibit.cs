@@ -161,7 +161,10 @@ namespace MixingConsole.SetupApp.Util
                     pLogger.Info("frmInhibit MODE:TB IHIBIT");
                     // RowCount is set back to 3 here because this form may have been loaded in
                     // oscillator mode, which shrinks it to one row.
+                    int iGrow = tglButton.ButtonSize.Height * (3 - tglButton.RowCount);
                     tglButton.RowCount = 3;
+                    tglButton.Size = new System.Drawing.Size(tglButton.Size.Width, tglButton.Size.Height + iGrow);
+                    base.Size = new System.Drawing.Size(base.Size.Width, base.Size.Height + iGrow);
                     tglButton.ButtonValueItem = arySelList[1];
                     this.Text = "SETUP MENU > UTIL > TB INHIBIT";
                     byTB = Tbl.Setup.ConfConsTbl.oControl.byTbInhibition.ToArray();
