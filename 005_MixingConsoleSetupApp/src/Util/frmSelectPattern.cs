@@ -145,8 +145,9 @@ namespace MixingConsole.SetupApp.Util
                 pEnInvoke = r.CallerId;
 
                 string[] strArray1 = GetStringList(r.Mode);
-                // Items are appended, not replaced. A second command to the same instance adds to
-                // the existing list.
+                // Items are replaced, so a second command to the same instance shows only the new
+                // list.
+                lstPattern.Items.Clear();
                 lstPattern.Items.AddRange(strArray1);
                 // Index 0 is selected first so the list still has a selection when the incoming
                 // name is missing or not found. This also fires SelectedIndexChanged, which fills
