@@ -216,8 +216,8 @@ namespace MixingConsole.SetupApp
 						 ComFacade.GetInstance().CommunicateStart() != true)
 					{
 						ComFacade.GetInstance().CommunicateEnd();
-						// Returns without setting e.Cancel, so a failed connection start lets the
-						// form close with nothing sent or saved.
+						// A failed connection start keeps the form open instead of sending.
+						e.Cancel = true;
 						return;
 					}
 
@@ -262,6 +262,7 @@ namespace MixingConsole.SetupApp
 				catch (Exception ex)
 				{
 					McMessageBox.Error(Common.Properties.Resources.MSG_ERR_SETUP_SHUTDOWN_FAILED, Common.Properties.Resources.CAPTION_ERROR, ex);
+					e.Cancel = true;
 				}
 			}
 			else if (SelectResult == DialogResult.No)
