@@ -147,11 +147,11 @@ namespace MixingConsole.SetupApp.Console
         }
 
 		/// <summary>
-		/// Closing this menu asks nothing and goes straight to the base shutdown.
+		/// Closing this menu asks nothing and goes straight to the base pre-shutdown.
 		/// </summary>
 		protected override ApplicationResult OnPreShutdown()
 		{
-			return base.OnShutdown();
+			return base.OnPreShutdown();
 		}
 
          #region ボタン

@@ -46,7 +46,7 @@ namespace MixingConsole.SetupApp.SourceGroup
         /// <returns>戻り値</returns>
         protected override ApplicationResult OnPreShutdown()
         {
-            return base.OnShutdown();
+            return base.OnPreShutdown();
         }
 
         #endregion
