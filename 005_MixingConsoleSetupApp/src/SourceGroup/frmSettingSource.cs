@@ -808,7 +808,7 @@ namespace MixingConsole.SetupApp.SourceGroup
                                 break;
                             case GRID_COL_NAME_SYSTEM_NAME:
                                 DataGridViewTextBoxCell cellTxt = (DataGridViewTextBoxCell)this.exGrdList.Rows[i].Cells[j];
-                                string stSystemName = (string)cellTxt.Value;
+                                string stSystemName = cellTxt.Value as string ?? string.Empty;
                                 pSettingData[nCtgIdx].CategoryData[i].SystemName = stSystemName;
                                 break;
                             case GRID_COL_NAME_FORMAT:
