@@ -67,6 +67,7 @@ namespace MixingConsole.Communicate
             {
                 if (pThread == null)
                 {
+                    pbThreadRunning = true;
                     pThread = new Thread(RunThread);
                     pThread.Priority = ThreadPriority.Highest;
                     pThread.Name = "StbyRouter";
