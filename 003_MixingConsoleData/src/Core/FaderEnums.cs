@@ -73,7 +73,7 @@ namespace MixingConsole.Data
     /// Bus (output system) ID: NT110AssignFaderTag.byOutputType, Category2Tag.byType of bus sources.
     /// 0..7 follow the library file table "Off/Master1/Master2/Master3/AudioGroup/AUX/N-1/MT"
     /// (LibraryData.cs casts the table position to BusDspID). Aliases read off the use sites:
-    /// - MIX1/MIX2/MTRX, MASTER4 and SUM address the Master1/Master2/Master3 output tables
+    /// - MIX1/MIX2/MTRX and SUM address the Master1/Master2/Master3 output tables
     ///   (DeleteInputFader.cs, frmMain.3.cs GetBusChnlInsSrcEnable, frmMain.2.cs insert source);
     /// - Master1rnd + n (n = 0..2) runs over Master1..3 (frmFixedInsertion.cs);
     /// - MASTER_AUDITION, AG, Group, AudioGroup address the audio group table; Md is the 32-ch bus kind (= 32 groups);
@@ -104,7 +104,6 @@ namespace MixingConsole.Data
 
         MASTER3 = 3,
         Master3 = MASTER3,
-        MASTER4 = MASTER3,
         MTRX = MASTER3,
         SUM = MASTER3,
 

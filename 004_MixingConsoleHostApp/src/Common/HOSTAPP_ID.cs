@@ -32,13 +32,9 @@ namespace MixingConsole.HostApp.Common
 
         /// <summary>
         /// The link function dialog ("Set On Path"): frmMain.Designer.cs refreshes it when
-        /// enInvokeId.LINK is open, and frmMain.3.cs tests RESOURCE_ID before it starts LINKFUNCTION,
-        /// so the three name one id.
+        /// enInvokeId.LINK is open, so the two name one id.
         /// </summary>
         public const enInvokeId LINKFUNCTION = enInvokeId.LINK;
-
-        /// <summary>The link function dialog, as frmMain.3.cs tests whether it is open.</summary>
-        public const enInvokeId RESOURCE_ID = LINKFUNCTION;
 
         /// <summary>The link function dialog, as CloseDialog closes it.</summary>
         public const enInvokeId SETONPATH = LINKFUNCTION;
