@@ -9,7 +9,7 @@ using Xunit;
 namespace MixingConsole.Tests
 {
     /// <summary>
-    /// The console's tables (issue 3): their byte images, and DiffDetector, which compares the
+    /// The console's tables: their byte images, and DiffDetector, which compares the
     /// edited program data with the router's copy and writes the changes as the byte stream the
     /// layout upload sends (data.md §1.1).
     /// </summary>

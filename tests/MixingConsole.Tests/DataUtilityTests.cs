@@ -5,7 +5,7 @@ using Xunit;
 namespace MixingConsole.Tests
 {
     /// <summary>
-    /// The rules of DataUtility the fader layout rests on (issue 4): where a fader position's
+    /// The rules of DataUtility the fader layout rests on: where a fader position's
     /// management entry is, what data a fader of each type has, and how many channels a bus
     /// type has and uses.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace MixingConsole.Tests
 {
     /// <summary>
-    /// The setup file (issue 4): TableData saves the six setup tables and SetupTable, loads them
+    /// The setup file: TableData saves the six setup tables and SetupTable, loads them
     /// back, refuses a damaged file, and keeps the ComapreSetup snapshot by which the SETUP MENU
     /// tells a changed table at its close (frmSetupMenu.CompSetupData).
     /// </summary>
