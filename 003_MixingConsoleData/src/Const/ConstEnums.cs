@@ -2,7 +2,7 @@ namespace MixingConsole.Data
 {
     /// <summary>
     /// Use of an optional function (Config.PARAMETER_LIBRARY: "1 = used, 0 = not used";
-    /// compared as (byte)UseParameter.USE / NOT_USE in frmMain.2.cs).
+    /// compared as (byte)UseParameter.USE / NOT_USE in frmMain.FaderCells.cs).
     /// </summary>
     public enum UseParameter : byte
     {
@@ -12,7 +12,7 @@ namespace MixingConsole.Data
 
     /// <summary>
     /// Kind of fader in the Category3Tag.byType sent to the fader visual group screen
-    /// (frmMain.3.cs). Same numbering as the fader type of the assign fader tag, where 2 is an
+    /// (frmMain.DialogsAndAllView.cs). Same numbering as the fader type of the assign fader tag, where 2 is an
     /// output/bus fader (MakeBusFader writes byType = 0x02, frmSetPath tests byType == 2).
     /// </summary>
     public enum FaderGroup : byte
@@ -21,7 +21,7 @@ namespace MixingConsole.Data
     }
 
     /// <summary>
-    /// Head amplifier behind an input source (InputSourceTag.enHA; frmMain.3.cs appends " HA"
+    /// Head amplifier behind an input source (InputSourceTag.enHA; frmMain.DialogsAndAllView.cs appends " HA"
     /// to the format text when it is ON).
     /// </summary>
     public enum HA : byte

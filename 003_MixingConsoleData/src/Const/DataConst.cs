@@ -16,7 +16,7 @@ namespace MixingConsole.Data
     /// </para>
     /// <para>
     /// Which parameter each list belongs to comes from the callers (LibraryData offsets and the
-    /// row labels of frmLibrary.4.cs). The code does not tell the ranges and steps of the
+    /// row labels of frmLibrary.Graphs.cs). The code does not tell the ranges and steps of the
     /// values; the ones below are plain choices for the parameter and are marked as such.
     /// </para>
     /// </summary>
@@ -152,7 +152,7 @@ namespace MixingConsole.Data
 
         /// <summary>
         /// D4-1: frequency of the EQ bands, of the filters and of the side-chain HPF/LPF
-        /// (LibraryData.ToStringEQFreq / ToStringFilterFreq, frmLibrary.4.cs "Side HPF").
+        /// (LibraryData.ToStringEQFreq / ToStringFilterFreq, frmLibrary.Graphs.cs "Side HPF").
         /// Values chosen: 20 Hz to 20 kHz in the R40 series (about 1/12 octave, 121 entries).
         /// </summary>
         public static readonly string[] ParameD4_1List = FreqList(20, 20000);

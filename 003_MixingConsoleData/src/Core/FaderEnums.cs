@@ -6,9 +6,9 @@ namespace MixingConsole.Data
     /// Fader type (NT110AssignFaderTag.byType, Category3Tag.byType, library file fader type).
     /// The code names one value several ways; the aliases below were read off the use sites:
     /// - 0..3 follow the library file table "Off/Input/Output/Group" (LibraryData.cs, indexed by (int)FADER_TYPE);
-    /// - byType 1 = input, 2 = output/bus (frmSetPath.cs, frmLibrary.2.cs);
+    /// - byType 1 = input, 2 = output/bus (frmSetPath.cs, frmLibrary.Init.cs);
     /// - a deleted fader gets UNAVAIL and is then tested against None (frmMain.Event.cs), so UNAVAIL = NONE.
-    /// Names that share a switch with each other (frmMain.2/4.cs, frmLayout.cs, frmMain.Event.cs) keep distinct values.
+    /// Names that share a switch with each other (frmMain.FaderCells.cs, frmMain.RowsAndMenus.cs, frmLayout.cs, frmMain.Event.cs) keep distinct values.
     /// </summary>
     public enum FADER_TYPE
     {
@@ -74,13 +74,13 @@ namespace MixingConsole.Data
     /// 0..7 follow the library file table "Off/Master1/Master2/Master3/AudioGroup/AUX/N-1/MT"
     /// (LibraryData.cs casts the table position to BusDspID). Aliases read off the use sites:
     /// - MIX1/MIX2/MTRX and SUM address the Master1/Master2/Master3 output tables
-    ///   (DeleteInputFader.cs, frmMain.3.cs GetBusChnlInsSrcEnable, frmMain.2.cs insert source);
+    ///   (DeleteInputFader.cs, frmMain.DialogsAndAllView.cs GetBusChnlInsSrcEnable, frmMain.FaderCells.cs insert source);
     /// - Master1rnd + n (n = 0..2) runs over Master1..3 (frmFixedInsertion.cs);
     /// - MASTER_AUDITION, AG, Group, AudioGroup address the audio group table; Md is the 32-ch bus kind (= 32 groups);
     /// - Mix/Cue are the 8-ch bus kinds (= Master1/Master2) of the Auto N-1 file;
     /// - MIX_MINUS = N-1, MONITOR = MT (both excluded from insert sources with AUX);
     /// - 0 is "no bus / channel" (UNKNOWN in frmInsertSource.cs, Output_XLR for input faders in the library).
-    /// LCR..StereoMonoX5 are the bus format values of the comments in frmLibrary.5.cs (0x01-0x08); they
+    /// LCR..StereoMonoX5 are the bus format values of the comments in frmLibrary.FileInfo.cs (0x01-0x08); they
     /// are compared with OutputFaderType only there and are never case labels beside the bus ids.
     /// The remaining names have no visible relation to the others and get values of their own.
     /// The underlying type stays int (Master1rnd + int is used).
@@ -126,7 +126,7 @@ namespace MixingConsole.Data
         Mt = MT,
         MONITOR = MT,
 
-        /// <summary>Bus formats (values from the comments of frmLibrary.5.cs)</summary>
+        /// <summary>Bus formats (values from the comments of frmLibrary.FileInfo.cs)</summary>
         StereoMatrix = 0x01,
         MonoMatrix = 0x02,
         MonoStereoX6 = 0x04,
@@ -158,7 +158,7 @@ namespace MixingConsole.Data
     /// <summary>
     /// Format ID. OFF/MONO/ST/SUR51 follow the library file table "OFF/MONO/ST/Triad/Quad/-/SUR51"
     /// (LibraryData.cs, indexed by (int)FormatID). FORMAT_xx_id, STEREO and SURROUND are aliases
-    /// (frmMain.3.cs GetFormatIDByName: "MONO"/"ST"/"5.1"/off).
+    /// (frmMain.DialogsAndAllView.cs GetFormatIDByName: "MONO"/"ST"/"5.1"/off).
     /// </summary>
     public enum FormatID
     {

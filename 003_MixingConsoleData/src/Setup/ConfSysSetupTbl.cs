@@ -84,7 +84,7 @@ namespace MixingConsole.Data
 
                 /// <summary>
                 /// byType = use of the unit (EmDspType / EnumDGPType), byDetails = DSP type
-                /// (frmLibrary.6.cs: the DspMngTbls number; 0 = none)
+                /// (frmLibrary.Apply.cs: the DspMngTbls number; 0 = none)
                 /// </summary>
                 public Category2Tag oDspCategory = new Category2Tag();
 

@@ -4,7 +4,7 @@ namespace MixingConsole.HostApp.Common
 {
     /// <summary>
     /// The ids under which the fader table starts its dialogs. Each one is the enInvokeId that
-    /// frmMain.2.cs closes for the same grid row (bus assign, source, insert source, visual
+    /// frmMain.FaderCells.cs closes for the same grid row (bus assign, source, insert source, visual
     /// group, set path, library), so that both close paths reach the same dialog.
     /// </summary>
     public static class HOSTAPP_ID
