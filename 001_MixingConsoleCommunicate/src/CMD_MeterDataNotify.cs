@@ -31,9 +31,9 @@ namespace MixingConsole.Communicate
 		public void GetRecvData(byte[] Recv, ref int iOffset)
 		{
 			int iOffsetSize = iOffset;
-			int oData = 0;
-			Utiles.GetDataConv(Recv, ref oData, ref iOffsetSize);
-			DspModuleNum = oData;
+			int iModuleNum = 0;
+			Utiles.GetDataConv(Recv, ref iModuleNum, ref iOffsetSize);
+			DspModuleNum = iModuleNum;
 			// MainData takes everything after the count, so its size depends on the received
 			// length.
 			MainData = new byte[Recv.Length - iOffsetSize];
@@ -54,26 +54,26 @@ namespace MixingConsole.Communicate
 		/// </summary>
 		public ushort[] GetMeterPeak()
 		{
-			int num = 4;
-			int num2 = num * 128 + 4;
-			int num3 = num2 + 4;
-			ushort[] array = new ushort[128];
+			int iFirstModuleEntrySize = 4;
+			int iSecondModuleOffset = iFirstModuleEntrySize * 128 + 4;
+			int iPeakOffset = iSecondModuleOffset + 4;
+			ushort[] ausPeak = new ushort[128];
 			if (DspModuleNum < 2)
 			{
-				return array;
+				return ausPeak;
 			}
-			if (MainData.Length < num3 + array.Length * 8)
+			if (MainData.Length < iPeakOffset + ausPeak.Length * 8)
 			{
-				return array;
+				return ausPeak;
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < ausPeak.Length; i++)
 			{
-				int iOffset = num3 + i * 8 + 6;
+				int iOffset = iPeakOffset + i * 8 + 6;
 				ushort oValue = 0;
 				Utiles.GetDataConv(MainData, ref oValue, ref iOffset);
-				array[i] = oValue;
+				ausPeak[i] = oValue;
 			}
-			return array;
+			return ausPeak;
 		}
 
 		public bool OnReceived(CmdReceiver oCmdReceiver)

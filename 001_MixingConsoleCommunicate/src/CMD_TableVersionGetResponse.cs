@@ -45,7 +45,7 @@ namespace MixingConsole.Communicate
 		/// <summary>
 		/// This kind is fixed rather than taken from ushCommandID as the other message types do.
 		/// </summary>
-		public override ushort CmdHeaderKind => 8274;
+		public override ushort CmdHeaderKind => (ushort)enCmdHeaderKind.TableVersionGetResponse;
 
 		public CMD_TableVersionGetResponse(enCommunicationCommandID ushCmdHeaderKind, byte[] bRecvDataArray, int iOffset)
 		{
@@ -187,14 +187,14 @@ namespace MixingConsole.Communicate
 			bValidProperty = false;
 			// The payload after the header must be a positive whole multiple of 8 bytes. A header
 			// with no versions leaves the message invalid, as does a ragged tail.
-			int num = recv.Length - iOffset - HEADER_LENGTH;
-			if (num > 0)
+			int iVersionBytes = recv.Length - iOffset - HEADER_LENGTH;
+			if (iVersionBytes > 0)
 			{
-				if (num % 8 != 0)
+				if (iVersionBytes % 8 != 0)
 				{
 					return;
 				}
-				DataVersionArray = new ulong[num / 8];
+				DataVersionArray = new ulong[iVersionBytes / 8];
 				Utiles.GetDataConv(recv, ref Reserve, ref iOffset);
 				Utiles.GetDataConv(recv, ref ID, ref iOffset);
 				Utiles.GetDataConv(recv, ref OptionParam1, ref iOffset);
@@ -266,78 +266,78 @@ namespace MixingConsole.Communicate
 			enVersionNG = (enTableID)0L;
 			// The positional order here must match GetTavleVersion.
 			Scene scene = TableData.MainProgramData.Scene;
-			int num = 0;
+			int iIndex = 0;
 			try
 			{
-				if (DataVersionArray[num++] != TableData.Setup.SetupTable.TblVersion)
+				if (DataVersionArray[iIndex++] != TableData.Setup.SetupTable.TblVersion)
 				{
 					enVersionNG |= enTableID.Setup;
 				}
-				if (DataVersionArray[num++] != TableData.MainPresetProgram.PresetListTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != TableData.MainPresetProgram.PresetListTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.PresetList;
 				}
-				if (DataVersionArray[num++] != scene.A_ConsoleMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.A_ConsoleMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.ConsoleMng;
 				}
-				if (DataVersionArray[num++] != scene.B_FaderConfigurationTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.B_FaderConfigurationTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.FaderConfiguration;
 				}
-				if (DataVersionArray[num++] != scene.C0_FaderMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C0_FaderMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.FaderMng;
 				}
-				if (DataVersionArray[num++] != scene.C1_InputPathMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C1_InputPathMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.InputPathMng;
 				}
-				if (DataVersionArray[num++] != scene.C2_OutputDspMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C2_OutputDspMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.OutputDspMng;
 				}
-				if (DataVersionArray[num++] != scene.C3_FaderGroupMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C3_FaderGroupMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.FaderGroupMng;
 				}
-				if (DataVersionArray[num++] != scene.C4_OutputMatrixMngTable[0].ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C4_OutputMatrixMngTable[0].ulTblVersion)
 				{
 					enVersionNG |= enTableID.OutputMatrixMng;
 				}
-				if (DataVersionArray[num++] != scene.C5_AuditionMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.C5_AuditionMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.AuditionMng;
 				}
-				if (DataVersionArray[num++] != scene.D1_DspComMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.D1_DspComMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.DspComMng;
 				}
-				if (DataVersionArray[num++] != scene.D2_DspMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.D2_DspMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.DspMng;
 				}
-				if (DataVersionArray[num++] != scene.D3_IoMngTable[0].ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.D3_IoMngTable[0].ulTblVersion)
 				{
 					enVersionNG |= enTableID.IoMng;
 				}
-				if (DataVersionArray[num++] != scene.D4_MoniMngTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.D4_MoniMngTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.MoniMng;
 				}
-				if (DataVersionArray[num++] != scene.E_ConsoleCommonTablel.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.E_ConsoleCommonTablel.ulTblVersion)
 				{
 					enVersionNG |= enTableID.ConsoleCommon;
 				}
-				if (DataVersionArray[num++] != scene.P_ProgramPropertyTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.P_ProgramPropertyTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.ProgramProperty;
 				}
-				if (DataVersionArray[num++] != scene.F_IoSlotTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != scene.F_IoSlotTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.IoSlot;
 				}
-				if (DataVersionArray[num++] != TableData.MainStatus.S_SystemStatusTable.ulTblVersion)
+				if (DataVersionArray[iIndex++] != TableData.MainStatus.S_SystemStatusTable.ulTblVersion)
 				{
 					enVersionNG |= enTableID.SystemStatus;
 				}

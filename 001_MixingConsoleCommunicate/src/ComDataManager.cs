@@ -181,7 +181,7 @@ namespace MixingConsole.Communicate
             try
             {
                 byte[] data = recvQueue.nt110_body;
-                uiCmdHeaderKind = ((NT110_QueueData)recvQueue).nt110_header.nt110_commandId;
+                uiCmdHeaderKind = recvQueue.nt110_header.nt110_commandId;
                 int iOffset = recvQueue.nt110_offset;
 
                 // The command id decides the class that parses the body; unknown ids are logged

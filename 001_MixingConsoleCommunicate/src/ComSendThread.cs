@@ -141,7 +141,7 @@ namespace MixingConsole.Communicate
 				// Clearing the flag lets RunSend exit after its current 1 ms poll; Abort is used
 				// only if it has not finished within 5 seconds.
 				this.pbThreadRunning = false;
-				if(!this.pthSendThread.Join(5000))
+				if(!this.pthSendThread.Join(ComConst.SEND_THREAD_STOP_TIMEOUT))
 				{
                     this.pthSendThread.Abort();
                     Logger.GetInstance().Warn("Thread aborted. @ ComSendThread.Stop");
@@ -199,7 +199,7 @@ namespace MixingConsole.Communicate
                 return (int)enErrorCode.NG;
             }
 
-            ushort routerIpAdrs;
+            ushort usRouterId;
             Byte[] cmdData = sendData.nt110_body;
             if (cmdData == null || cmdData.Count() == 0)
             {
@@ -209,11 +209,11 @@ namespace MixingConsole.Communicate
             //現在のプロセスステータスを参照し、プライマリ・セカンダリクラスへ送信判定を投げる
             if (ComStatusManager.GetInstance().ActiveRouter == enRouter.Primary)
             {
-                routerIpAdrs = (ushort)Config.PRI_ROUTER_ID;
+                usRouterId = (ushort)Config.PRI_ROUTER_ID;
             }
             else
             {
-                routerIpAdrs = (ushort)Config.SEC_ROUTER_ID;
+                usRouterId = (ushort)Config.SEC_ROUTER_ID;
             }
             
             #region データヘッダ作成
@@ -221,10 +221,10 @@ namespace MixingConsole.Communicate
             // 2011/01/18 レスポンスの場合は、受信したシーケンスNOを使用するように変更
             // 2012/12/21 再投や外部I/Fによって、送信キューに入った瞬間から、受信済みのシーケンスNo≠直近受信シーケンスNo
             // となる場合があるので、送信キューから送信する直前で、送信シーケンスNoを採番する。
-            bool bReCenmanndCmd = ((sendData.nt110_header.nt110_commandId & 0x000F) == 2); //要求返信
+            bool bIsReply = ((sendData.nt110_header.nt110_commandId & 0x000F) == 2); //要求返信
             // Command ids whose low nibble is 2 are replies: they reuse the last received sequence
             // number instead of consuming a new one.
-            if (bReCenmanndCmd)
+            if (bIsReply)
             {
                 sendData.nt110_header.nt110_seqNo = poComDataMgr.ResponseSeqNo;
             }
@@ -251,7 +251,7 @@ namespace MixingConsole.Communicate
             bool bSendRtnValue = true;
             // Header and body go as two Send calls on the same connection; the result is NG if
             // either fails, but the header may already be out.
-            if (routerIpAdrs == (ushort)Config.PRI_ROUTER_ID)
+            if (usRouterId == (ushort)Config.PRI_ROUTER_ID)
             {
                 bSendRtnValue &= poTcpControlPri.Send(headerData);
                 bSendRtnValue &= poTcpControlPri.Send(cmdData, sendData.nt110_offset, (int)sendData.nt110_header.nt110_dataSize, false);

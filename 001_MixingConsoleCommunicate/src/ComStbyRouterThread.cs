@@ -286,7 +286,7 @@ namespace MixingConsole.Communicate
                 }
             }
 
-            loHeader.nt110_fromId = (NT110_FromToId)(ushort)Common.Config.MY_HOST_PC_ID;
+            loHeader.nt110_fromId = (NT110_FromToId)Common.Config.MY_HOST_PC_ID;
 
             loHeader.nt110_toId = NT110_FromToId.FT_DSP;
             loHeader.nt110_commandId = aoSendCmd.CmdHeaderKind;

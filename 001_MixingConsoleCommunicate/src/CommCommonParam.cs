@@ -156,7 +156,7 @@ namespace MixingConsole.Communicate
             Utiles.GetDataConv(byDataArray, ref DataSize, ref iOffset);
 
             //取得したﾃﾞｰﾀﾌｫｰﾏｯﾄを確認
-            if (UpdateFormat == 1)
+            if (UpdateFormat == (ushort)enUpdateFormat.Format_Byte)
             {
                 //Check size of update data
                 if (DataSize == 0 || DataSize > MAX_SIZE)
@@ -188,11 +188,11 @@ namespace MixingConsole.Communicate
                 // bytes.
                 if (DataSize == 8)
                 {
-                    int iShiftCnt = 0;
-                    Utiles.GetDataConv(bUpdateArray, ref ulUpdateData, ref iShiftCnt);
+                    int iArrayOffset = 0;
+                    Utiles.GetDataConv(bUpdateArray, ref ulUpdateData, ref iArrayOffset);
                 }
             }
-            else if (UpdateFormat == 2)
+            else if (UpdateFormat == (ushort)enUpdateFormat.Format_Bit)
             {
                 Utiles.GetDataConv(byDataArray, ref UpdateData, ref iOffset);
             }
@@ -307,8 +307,8 @@ namespace MixingConsole.Communicate
 
             // The copy is one byte longer than the data, and that extra byte is left at zero
             // before conversion.
-            byte[] byTmpArray = new byte[((byte[])(this.bUpdateArray)).Length+1];
-            Array.Copy(this.bUpdateArray, byTmpArray, ((byte[])(this.bUpdateArray)).Length);
+            byte[] byTmpArray = new byte[this.bUpdateArray.Length+1];
+            Array.Copy(this.bUpdateArray, byTmpArray, this.bUpdateArray.Length);
 
             return(Data.DiffDispenser.ByteToString(byTmpArray));
         }

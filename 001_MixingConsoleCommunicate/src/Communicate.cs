@@ -35,7 +35,7 @@ namespace MixingConsole.Communicate {
 
 		public uint nt110_dataSize;
 
-		public static readonly byte[] ro_bhmagic = Encoding.ASCII.GetBytes("NT110IF\0");
+		public static readonly byte[] ro_bhmagic = Encoding.ASCII.GetBytes(strMagic);
 
 		public NT110_Header()
 		{
@@ -62,7 +62,7 @@ namespace MixingConsole.Communicate {
 			{
 				result = false;
 			}
-			else if (nt110_dataSize > 131072u)
+			else if (nt110_dataSize > const_maxPayloadSize)
 			{
 				result = false;
 			}
@@ -78,7 +78,7 @@ namespace MixingConsole.Communicate {
 			NT110_Header result = null;
 			if (byData.Length >= (int)Struct_Header.GetSize())
 			{
-				if (!Utiles.CompareByteArrayAndByteArray(byData, 0, NT110_Header.ro_bhmagic, 0, 8))
+				if (!Utiles.CompareByteArrayAndByteArray(byData, 0, NT110_Header.ro_bhmagic, 0, NT110_Header.const_magicSize))
 				{
 					return null;
 				}
@@ -145,12 +145,12 @@ namespace MixingConsole.Communicate {
 			if (oRouter == enRouter.Primary)
 			{
 				this.strRemoteIp = Config.PRI_ROUTER_IP;
-				this.nRemotePort = (int)Config.PRI_ROUTER_PORT;
+				this.nRemotePort = Config.PRI_ROUTER_PORT;
 			}
 			else
 			{
 				this.strRemoteIp = Config.SEC_ROUTER_IP;
-				this.nRemotePort = (int)Config.SEC_ROUTER_PORT;
+				this.nRemotePort = Config.SEC_ROUTER_PORT;
 			}
 			return true;
 		}
@@ -304,7 +304,7 @@ namespace MixingConsole.Communicate {
 		/// </summary>
 		public bool NT110_Send(byte[] sendData, int offset, int size)
 		{
-			bool flag = true;
+			bool bSent = true;
 			if (this.netStream == null)
 			{
 				return false;
@@ -315,22 +315,22 @@ namespace MixingConsole.Communicate {
 			}
 			catch (IOException)
 			{
-				flag = false;
+				bSent = false;
 			}
 			catch (ObjectDisposedException)
 			{
-				flag = false;
+				bSent = false;
 			}
 			catch (Exception ex)
 			{
 				Logger.GetInstance().Error(string.Format("Thread aborted.  NT110_Send :  {0}", ex.Message));
-				flag = false;
+				bSent = false;
 			}
-			if (!flag)
+			if (!bSent)
 			{
 				this.SendEventOffline();
 			}
-			return flag;
+			return bSent;
 		}
 
 		/// <summary>
@@ -363,12 +363,12 @@ namespace MixingConsole.Communicate {
 		/// </summary>
 		private void RunTcpRecv()
 		{
-			bool flag = true;
-			bool flag2 = false;
+			bool bRetry = true;
+			bool bPeerClosed = false;
 			Thread.Sleep(100);
 			try
 			{
-				while (flag)
+				while (bRetry)
 				{
 					try
 					{
@@ -392,7 +392,7 @@ namespace MixingConsole.Communicate {
 						{
 							this.nt110c.Connect(this.poTcpControl.strRemoteIp, this.poTcpControl.nRemotePort);
 							this.netStream = this.nt110c.GetStream();
-							flag2 = this.Thread_RecvLoop();
+							bPeerClosed = this.Thread_RecvLoop();
 						}
 					}
 					catch (SocketException)
@@ -413,10 +413,10 @@ namespace MixingConsole.Communicate {
 					}
 					// A clean close by the peer (read returned 0) is the only case that stops
 					// retrying.
-					if (flag2)
+					if (bPeerClosed)
 					{
 						this.SendEventOffline();
-						flag = false;
+						bRetry = false;
 					}
 					Thread.Sleep(2000);
 				}
@@ -430,8 +430,8 @@ namespace MixingConsole.Communicate {
 		{
 			// The read chunk matches the maximum payload size. A single frame may still span
 			// several reads.
-			byte[] array = new byte[131072];
-			int num = 0;
+			byte[] abyReadBuf = new byte[NT110_Header.const_maxPayloadSize];
+			int iReadBytes = 0;
 			bool result = false;
 			this.enRecvThreadStatus = NT110TcpRecvThread.RecvStatus.rs_headerSeek;
 			// Returns true when the peer closes the stream, and false when an IOException occurs
@@ -441,10 +441,10 @@ namespace MixingConsole.Communicate {
 			{
 				try
 				{
-					num = this.netStream.Read(array, 0, array.Length);
-					if (num > 0)
+					iReadBytes = this.netStream.Read(abyReadBuf, 0, abyReadBuf.Length);
+					if (iReadBytes > 0)
 					{
-						this.Thread_Recv_BuildMessage(array, num);
+						this.Thread_Recv_BuildMessage(abyReadBuf, iReadBytes);
 					}
 					else
 					{
@@ -474,11 +474,11 @@ namespace MixingConsole.Communicate {
 		private void Thread_Recv_BuildMessage(byte[] resBuffer, int resSize)
 		{
 			int tickCount = Environment.TickCount;
-			int num = tickCount - this.nLastRecvTick;
+			int iElapsedMs = tickCount - this.nLastRecvTick;
 			// If more than 1000 ms have passed since the last read, or this is the first read, any
 			// partial frame left over is dropped. Parsing then starts from a header again, so
 			// stale bytes cannot join with a new frame.
-			if (this.waitFirstRecv || num >= 1000)
+			if (this.waitFirstRecv || iElapsedMs >= const_forgetTick)
 			{
 				this.recvBuffer = new MemoryStream();
 				this.enRecvThreadStatus = NT110TcpRecvThread.RecvStatus.rs_headerSeek;
@@ -519,12 +519,12 @@ namespace MixingConsole.Communicate {
 				}
 				if (this.enRecvThreadStatus == NT110TcpRecvThread.RecvStatus.rs_dataSeek)
 				{
-					int num2 = (int)this.recvBuffer.Length;
+					int iBuffered = (int)this.recvBuffer.Length;
 					// Total frame length is the fixed 32-byte header plus the payload size. The
 					// payload size was capped at 131072 by HeaderCheck, so this sum fits in an
 					// int.
-					int num3 = (int)((long)Struct_Header.GetSize() + (long)((ulong)this.recvHeader.nt110_dataSize));
-					if (num2 < num3)
+					int iFrameLength = (int)((long)Struct_Header.GetSize() + (long)((ulong)this.recvHeader.nt110_dataSize));
+					if (iBuffered < iFrameLength)
 					{
 						break;
 					}
@@ -532,16 +532,16 @@ namespace MixingConsole.Communicate {
 					// bytes of a following frame stay in the buffer below. Its offset is the
 					// header size, and the NT110_QueueData constructor rewrites the header's
 					// dataSize to the body length minus that offset.
-					byte[] array = new byte[num3];
-					Array.Copy(this.recvBuffer.GetBuffer(), array, num3);
-					NT110_QueueData nt110_QueueData = new NT110_QueueData(this.recvHeader, array, (int)this.recvHeader.nt110_headerSize);
+					byte[] abyFrame = new byte[iFrameLength];
+					Array.Copy(this.recvBuffer.GetBuffer(), abyFrame, iFrameLength);
+					NT110_QueueData nt110_QueueData = new NT110_QueueData(this.recvHeader, abyFrame, (int)this.recvHeader.nt110_headerSize);
 					this.poTcpRecvQue.EnQ(nt110_QueueData);
 					this.enRecvThreadStatus = NT110TcpRecvThread.RecvStatus.rs_headerSeek;
-					int num4 = num2 - num3;
-					if (num4 > 0)
+					int iRest = iBuffered - iFrameLength;
+					if (iRest > 0)
 					{
 						MemoryStream memoryStream = new MemoryStream();
-						memoryStream.Write(this.recvBuffer.GetBuffer(), num3, num4);
+						memoryStream.Write(this.recvBuffer.GetBuffer(), iFrameLength, iRest);
 						this.recvBuffer.Close();
 						this.recvBuffer = memoryStream;
 					}
@@ -666,13 +666,12 @@ namespace MixingConsole.Communicate {
 		/// </summary>
 		public unsafe byte[] CopyStructToBytes()
 		{
-			int num = sizeof(Struct_Header);
-			byte[] array = new byte[num];
-			fixed (byte* ptr = array)
+			byte[] abyImage = new byte[sizeof(Struct_Header)];
+			fixed (byte* ptr = abyImage)
 			{
 				*(Struct_Header*)ptr = this;
 			}
-			return array;
+			return abyImage;
 		}
 
 		public ushort seqNo
@@ -858,7 +857,7 @@ namespace MixingConsole.Communicate {
 
 		private ComStatusManager()
 		{
-			ComStatusManager.Mode = (enModeCode)65535;
+			ComStatusManager.Mode = ComFacade.MODE_IDLE;
 			ComStatusManager.shSpanCtrlDevId = 0;
 			this.IgnoreSyncCmd = false;
 			this.poTimeoutChecker.Elapsed += this.poTimeoutChecker_Elapsed;
@@ -931,7 +930,7 @@ namespace MixingConsole.Communicate {
 					{
 						ComStatusManager.poComAccessor = enComStsAccessor.ComFront;
 						ComStatusManager.poComSts = enComStatus.Normal;
-						ComStatusManager.Mode = (enModeCode)65535;
+						ComStatusManager.Mode = ComFacade.MODE_IDLE;
 						this.IsTimeoutHappend = false;
 						throw new RecvTimeoutException();
 					}
@@ -1167,12 +1166,12 @@ namespace MixingConsole.Communicate {
 		/// </summary>
 		public static bool CanSendSetup()
 		{
-			return ComStatusManager.Mode == (enModeCode)65535;
+			return ComStatusManager.Mode == ComFacade.MODE_IDLE;
 		}
 
 		public static bool CanSendHost()
 		{
-			return ComStatusManager.Mode == (enModeCode)65535;
+			return ComStatusManager.Mode == ComFacade.MODE_IDLE;
 		}
 
 		public bool ReSend { get; set; }
@@ -1217,20 +1216,20 @@ namespace MixingConsole.Communicate {
 		/// </summary>
 		public bool CheckNetworkInterface(enRouterDeviceID enRouterDev)
 		{
-			string text = null;
+			string sLocalIp = null;
 			if (this.ActiveRouter == enRouter.Primary)
 			{
-				text = ((enRouterDev == enRouterDeviceID.Host) ? Config.MY_IP_FOR_PRI_ROUTER : Config.MY_IP_FOR_SEC_ROUTER);
+				sLocalIp = ((enRouterDev == enRouterDeviceID.Host) ? Config.MY_IP_FOR_PRI_ROUTER : Config.MY_IP_FOR_SEC_ROUTER);
 			}
 			else if (this.ActiveRouter == enRouter.Secondary)
 			{
-				text = ((enRouterDev == enRouterDeviceID.Host) ? Config.MY_IP_FOR_SEC_ROUTER : Config.MY_IP_FOR_PRI_ROUTER);
+				sLocalIp = ((enRouterDev == enRouterDeviceID.Host) ? Config.MY_IP_FOR_SEC_ROUTER : Config.MY_IP_FOR_PRI_ROUTER);
 			}
 			else
 			{
 				return true;
 			}
-			List<string> list = new List<string>();
+			List<string> oLocalAddresses = new List<string>();
 			NetworkInterface[] allNetworkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
 			foreach (NetworkInterface networkInterface in allNetworkInterfaces)
 			{
@@ -1245,14 +1244,14 @@ namespace MixingConsole.Communicate {
 							{
 								foreach (UnicastIPAddressInformation unicastIPAddressInformation in iipinterfaceProperties.UnicastAddresses)
 								{
-									list.Add(unicastIPAddressInformation.Address.ToString());
+									oLocalAddresses.Add(unicastIPAddressInformation.Address.ToString());
 								}
 							}
 						}
 					}
 				}
 			}
-			if (!list.Contains(text))
+			if (!oLocalAddresses.Contains(sLocalIp))
 			{
 				this.poNetCheckTimer.Enabled = false;
 				ComFacade.GetInstance().AsyncOffline();
@@ -1321,7 +1320,6 @@ namespace MixingConsole.Communicate {
 
 		public void ClearQ()
 		{
-			int count = this.Count;
 			this.SyncQ.Clear();
 		}
 

@@ -311,14 +311,14 @@ namespace MixingConsole.Communicate
             {
                 // 10054 is WSAECONNRESET and 10004 is WSAEINTR, which a blocking call raises when
                 // the socket is closed under it; both are logged at Info level as expected events.
-                if (SockEx.ErrorCode == 10054)
+                if (SockEx.ErrorCode == ComConst.ERR_CODE_CON_RESET)
                 {
                     // ポートクローズ時の強制切断 => Receiveをキャンセル
                     // NT-110クライアントが強制的に切断されたものの、切断されたNT-110クライとの
                     // 仮想的な接続の解除に失敗したために発生するエラーです。
                     pLogger.Info("UdpControl.Receive (ConReset) => ", SockEx);
                 }
-                else if (SockEx.ErrorCode == 10004)
+                else if (SockEx.ErrorCode == ComConst.ERR_CODE_BLOCK_CANCEL)
                 {
                     // NT-110クライアントがブロック設定されたことに起因するエラーです。
                     pLogger.Info("UdpControl.Receive (BlockCancel) => ", SockEx);

@@ -88,23 +88,23 @@ namespace MixingConsole.Communicate
                         continue;
                     }
 
-                    UInt16 tmpWord = 0;
+                    UInt16 usFromId = 0;
                     int offset = FROM_ID_OFFSET;
-                    Utiles.GetDataConv(recvData, ref tmpWord, ref offset);
+                    Utiles.GetDataConv(recvData, ref usFromId, ref offset);
 
                     enRouter enCurRtr = ComStatusManager.GetInstance().ActiveRouter;
                     if (enCurRtr == enRouter.Primary)
                     {
                         // Only the low four bits of the from-ID word are compared with the router
                         // enum, and a packet from the router that is not active is skipped.
-                        if ((tmpWord & 0x000F) != (int)enRouter.Primary)
+                        if ((usFromId & 0x000F) != (int)enRouter.Primary)
                         {
                             continue;
                         }
                     }
                     else if (enCurRtr == enRouter.Secondary)
                     {
-                        if ((tmpWord & 0x000F) != (int)enRouter.Secondary)
+                        if ((usFromId & 0x000F) != (int)enRouter.Secondary)
                         {
                             continue;
                         }
@@ -115,10 +115,10 @@ namespace MixingConsole.Communicate
                         continue;
                     }
 
-                    UInt16 tmpCommandWord = 0;
+                    UInt16 usCommandId = 0;
                     offset = COMMAND_ID_OFFSET;
-                    Utiles.GetDataConv(recvData, ref tmpCommandWord, ref offset);
-                    if (tmpCommandWord != (int)enCmdHeaderKind.NotifyBRamBackup)
+                    Utiles.GetDataConv(recvData, ref usCommandId, ref offset);
+                    if (usCommandId != (int)enCmdHeaderKind.NotifyBRamBackup)
                     {
                         // A packet with a different command ID is skipped and the loop goes on.
                         continue;

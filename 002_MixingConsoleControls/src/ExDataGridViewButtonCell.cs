@@ -117,8 +117,8 @@ namespace MixingConsole.Controls
             DataGridViewElementStates elementState, object value, object formattedValue, string errorText,
             DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
-            bool faceColor = pBtnBackColorEffect || pButtonBackColorEffect;
-            if (pEnabled && !faceColor && !pMultiLine && !pDrawTextOwn)
+            bool bColoredFace = pBtnBackColorEffect || pButtonBackColorEffect;
+            if (pEnabled && !bColoredFace && !pMultiLine && !pDrawTextOwn)
             {
                 base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText,
                     cellStyle, advancedBorderStyle, paintParts);
@@ -145,7 +145,7 @@ namespace MixingConsole.Controls
 
             if ((paintParts & DataGridViewPaintParts.ContentBackground) != 0)
             {
-                Color faceBack = !pEnabled ? SystemColors.Control : faceColor ? pButtonBackColor : SystemColors.Control;
+                Color faceBack = !pEnabled ? SystemColors.Control : bColoredFace ? pButtonBackColor : SystemColors.Control;
                 using (SolidBrush brush = new SolidBrush(faceBack)) { graphics.FillRectangle(brush, face); }
                 // A disabled button is drawn flat, an enabled one raised.
                 if (pEnabled) { ControlPaint.DrawBorder3D(graphics, face, Border3DStyle.Raised); }

@@ -394,7 +394,7 @@ namespace MixingConsole.Controls
         /// <summary>
         /// 選択表示
         /// </summary>
-        private Label ptxtBox = new Label();
+        private Label plblSelection = new Label();
         /// <summary>
         /// ツールチップ
         /// </summary>
@@ -435,13 +435,13 @@ namespace MixingConsole.Controls
 
 
                 //表示ラベル設定
-                ptxtBox.AutoSize = false;
+                plblSelection.AutoSize = false;
                 // 3 px shorter than a button and placed 2 px down, so the label sits inside the
                 // OFF row.
-                ptxtBox.Size = new Size(pBtnSize.Width * (ColumnCount - 1), pBtnSize.Height - 3);
-                ptxtBox.Location = new Point(0, 2);
-                ptxtBox.BorderStyle = BorderStyle.FixedSingle;
-                this.Controls.Add(ptxtBox);
+                plblSelection.Size = new Size(pBtnSize.Width * (ColumnCount - 1), pBtnSize.Height - 3);
+                plblSelection.Location = new Point(0, 2);
+                plblSelection.BorderStyle = BorderStyle.FixedSingle;
+                this.Controls.Add(plblSelection);
                 ptTip.InitialDelay = 500;
                 ptTip.ReshowDelay = 1000;
                 ptTip.AutoPopDelay = 10000;
@@ -534,7 +534,7 @@ namespace MixingConsole.Controls
                     }
                 }
             }
-                ptxtBox.Text = str;
+                plblSelection.Text = str;
                 // Raised on every rebuild, even when the text is unchanged, including from
                 // SetBitmapBytes and UpdateSelectText.
                 if (ValueChanged != null)
@@ -552,7 +552,7 @@ namespace MixingConsole.Controls
         {
             // The value is the display string, so it is either the OFF string or the formatted
             // selection list.
-            return ptxtBox.Text;
+            return plblSelection.Text;
         }
         /// <summary>
         /// 値をセットする
@@ -562,7 +562,7 @@ namespace MixingConsole.Controls
         {
             // Only the label text changes; the cell checks stay as they are and ValueChanged is
             // not raised.
-            ptxtBox.Text = value;
+            plblSelection.Text = value;
         } 
 
        /// <summary>

@@ -57,14 +57,14 @@ namespace MixingConsole.Controls.Fader
 
             bool redrawflag = false;
 
-            int s = channel, e = channel;
+            int iFirst = channel, iLast = channel;
 
             int RectL, RectR;
 
             string[] strMonoNumber = new string[] { "1", "2", "3", "4", "5", "6", "7", "8" };
             string[] strStereoNumber = new string[] { "1/2", "1/2", "3/4", "3/4", "5/6", "5/6", "7/8", "7/8" };
             string[] strSurroundNumber = new string[] { "SURR", "SURR", "SURR", "SURR", "SURR", "SURR", "", "" };
-            string[] z = strMonoNumber;
+            string[] astrChNames = strMonoNumber;
 
             // With names hidden, everything is grouped as pairs and the names are blanked below.
             if (dispNameFlag == false) format = 2; // 表示NGの時はSTEREOで表示
@@ -75,22 +75,22 @@ namespace MixingConsole.Controls.Fader
             {
                 if (orgformat == 1)
                 {
-                    s = channel;
-                    e = channel;
+                    iFirst = channel;
+                    iLast = channel;
                 }
                 else if (orgformat == 2)
                 {
                     // Clearing the low bit gives the even partner: channel 3 gives the pair 2-3.
-                    s = channel & 0xfe;
-                    e = s + 1;
+                    iFirst = channel & 0xfe;
+                    iLast = iFirst + 1;
                 }
                 else if (orgformat == 6)
                 {
-                    s = 0;
-                    e = 5;
+                    iFirst = 0;
+                    iLast = 5;
                 }
 
-                for (int i = s; i <= e; i++)
+                for (int i = iFirst; i <= iLast; i++)
                 {
                     RectL = busMeter.bm_nameRect[i].Left;
                     RectR = busMeter.bm_nameRect[i].Right;
@@ -104,32 +104,32 @@ namespace MixingConsole.Controls.Fader
 
             if (format == 1)
             {
-                s = channel;
-                e = channel;
-                z = strMonoNumber;
+                iFirst = channel;
+                iLast = channel;
+                astrChNames = strMonoNumber;
             }
             else if (format == 2)
             {
-                s = channel & 0xfe;
-                e = s + 1;
-                z = strStereoNumber;
+                iFirst = channel & 0xfe;
+                iLast = iFirst + 1;
+                astrChNames = strStereoNumber;
             }
             else if (format == 6)
             {
-                s = 0;
-                e = 5;
-                z = strSurroundNumber;
+                iFirst = 0;
+                iLast = 5;
+                astrChNames = strSurroundNumber;
             }
 
             // The group spans from the left of its first name to the right of its last. Example,
             // pair 4-5: X+120 to X+178, 58 wide, and each member shows "M1-5/6".
-            RectL = busMeter.bm_nameRect[s].Left;
-            RectR = busMeter.bm_nameRect[e].Right;
-            for (int i = s; i <= e; i++)
+            RectL = busMeter.bm_nameRect[iFirst].Left;
+            RectR = busMeter.bm_nameRect[iLast].Right;
+            for (int i = iFirst; i <= iLast; i++)
             {
                 busMeter.bm_dspFormat[i] = format;
                 busMeter.bm_busName[i].ChangeDispRect(new Rectangle(RectL, busMeter.bm_busName[i].dispRect.Top, RectR - RectL, busMeter.bm_busName[i].dispRect.Height));
-                if (dispNameFlag) busMeter.bm_busName[i].SetDisplayString("M" + (busMeter.m1m2_idx + 1) + "-" + z[i]);
+                if (dispNameFlag) busMeter.bm_busName[i].SetDisplayString("M" + (busMeter.m1m2_idx + 1) + "-" + astrChNames[i]);
                 else busMeter.bm_busName[i].SetDisplayString("");
                 // A 2-pixel spacer sits right of the group and covers the gap before the next
                 // name.
