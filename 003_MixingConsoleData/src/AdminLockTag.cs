@@ -5,7 +5,7 @@ using MixingConsole.Common;
 namespace MixingConsole.Data
 {
     /// <summary>
-    /// 管理者ロック情報構造体(MIXOL-295:システム管理者機能追加)
+    /// 管理者ロック情報構造体(システム管理者機能追加)
     /// </summary>
     [Serializable()]
     public class AdminLockTag

@@ -236,15 +236,15 @@ namespace MixingConsole.Data
 		//----------
 		int cntMjr	= 1;
 		int cntMnr	= 2;
-		int save	= 0;
+		int iNext	= 0;
 		
 		for( int mjr=0; mjr<cntMjr; mjr++ )
 		{
 			for( int mnr=0; mnr<cntMnr; mnr++ )
 			{
 				int temp = 10000 + (mnr + 1);
-				requestUnitArray[save] = (ushort)temp;
-				save++;
+				requestUnitArray[iNext] = (ushort)temp;
+				iNext++;
 			}
 		}
 		
@@ -261,8 +261,8 @@ namespace MixingConsole.Data
 				// The ID is kind*10000 + (row+1)*100 + (column+1). Example: row 1, column 15 gives
 				// 20216. GetRecvData decodes the same form.
 				int temp = 20000 + (mjr + 1)*100 + (mnr + 1);
-				requestUnitArray[save] = (ushort)temp;
-				save++;
+				requestUnitArray[iNext] = (ushort)temp;
+				iNext++;
 			}
 		}
 
@@ -277,8 +277,8 @@ namespace MixingConsole.Data
 			for( int mnr=0; mnr<cntMnr; mnr++ )
 			{
 				int temp = 30000 + (mjr + 1)*100 + (mnr + 1);
-				requestUnitArray[save] = (ushort)temp;
-				save++;
+				requestUnitArray[iNext] = (ushort)temp;
+				iNext++;
 			}
 		}
 		
@@ -293,8 +293,8 @@ namespace MixingConsole.Data
 			for( int mnr=0; mnr<cntMnr; mnr++ )
 			{
 				int temp = 40000 + (mjr + 1)*100 + (mnr + 1);
-				requestUnitArray[save] = (ushort)temp;
-				save++;
+				requestUnitArray[iNext] = (ushort)temp;
+				iNext++;
 			}
 		}
 		
@@ -309,8 +309,8 @@ namespace MixingConsole.Data
 			for( int mnr=0; mnr<cntMnr; mnr++ )
 			{
 				int temp = 60000 + (mjr + 1)*100 + (mnr + 1);
-				requestUnitArray[save] = (ushort)temp;
-				save++;
+				requestUnitArray[iNext] = (ushort)temp;
+				iNext++;
 			}
 		}
 		
@@ -466,19 +466,19 @@ namespace MixingConsole.Data
 		{
 			aiOffset += 4;	// ヘッダを飛ばす
 
-			ushort	savedCC = 0;	// enControlCode
-			Utiles.GetDataConv( buf, ref savedCC, ref aiOffset );
-			ControlCode = (enControlCode)savedCC;
+			ushort	ushValue = 0;	// enControlCode
+			Utiles.GetDataConv( buf, ref ushValue, ref aiOffset );
+			ControlCode = (enControlCode)ushValue;
 			
-			Utiles.GetDataConv( buf, ref savedCC, ref aiOffset );
-			Param1 = savedCC;
+			Utiles.GetDataConv( buf, ref ushValue, ref aiOffset );
+			Param1 = ushValue;
 		}
 		
 		public override ushort CmdHeaderKind
 		{
 			get
 			{
-				return 0x23D0;
+				return (ushort)enCmdHeaderKind.ReproIndication;
 			}
 		}
 	}
@@ -524,7 +524,7 @@ namespace MixingConsole.Data
 		{
 			get
 			{
-				return 0x23E0;
+				return (ushort)enCmdHeaderKind.ReproFinish;
 			}
 		}
 	}
@@ -678,7 +678,7 @@ namespace MixingConsole.Data
 		{
 			get
 			{
-				return 0x2110;
+				return (ushort)enCmdHeaderKind.StartSwitchSystem;
 			}
 		}
 	}
@@ -761,7 +761,7 @@ namespace MixingConsole.Data
 		{
 			get
 			{
-				return 0x2120;
+				return (ushort)enCmdHeaderKind.CompleteSwitchSystem;
 			}
 		}
 	}
@@ -847,7 +847,7 @@ namespace MixingConsole.Data
 		{
 			get
 			{
-				return 0x2140;
+				return (ushort)enCmdHeaderKind.ErrorInfo;
 			}
 		}
 	}
@@ -906,7 +906,7 @@ namespace MixingConsole.Data
 		{
 			get
 			{
-				return 0x23B0;
+				return (ushort)enCmdHeaderKind.BackupInfo;
 			}
 		}
 	}

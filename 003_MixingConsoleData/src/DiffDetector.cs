@@ -115,8 +115,8 @@ namespace MixingConsole.Data
             byte[] abyHost;
             byte[] abyRouter;
 
-            ushort[] aushSubCode = { 3 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 3 };
+            ushort[] aushKeyValue = new ushort[1];
 
             ushort[] aushLine = { 3, 5 };
             ushort[] aushColumn = new ushort[2];
@@ -128,7 +128,7 @@ namespace MixingConsole.Data
             // table, not the loop index.
             for (int i = 0; i < 15; ++i)
             {
-                aushValue[0] = (ushort)TableData.Setup.ConfSysTbl.oUnitInstall.GetSpanNo(0, i);
+                aushKeyValue[0] = (ushort)TableData.Setup.ConfSysTbl.oUnitInstall.GetSpanNo(0, i);
                 aushColumn[0] = (ushort)TableData.Setup.ConfSysTbl.oUnitInstall.GetSpanNo(0, i);
                 abyHost = new byte[3];
                 abyRouter = new byte[3];
@@ -138,15 +138,15 @@ namespace MixingConsole.Data
                 oHostTbl.oCurSpan[i].oMeterSel.GetByte(ref abyRouter, ref iIndex);
                 // The 3-byte array is compared as a whole and sent as one block under key 3 = span
                 // number.
-                CheckOne(abyHost, abyRouter, 2, 51380737, aushSubCode, aushValue);
+                CheckOne(abyHost, abyRouter, 2, 51380737, aushKeyCode, aushKeyValue);
 
                 // Steps over one byte in the layout that is never compared, so the next field gets
                 // the right offset.
                 UtilOffset((byte)0);
                 CheckOne(oHostTbl.oCurSpan[i].bySection, oRouterTbl.oCurSpan[i].bySection, 2,
-                        51380739, aushSubCode, aushValue);
+                        51380739, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oCurSpan[i].byBankNo, oRouterTbl.oCurSpan[i].byBankNo, 2,
-                        51380740, aushSubCode, aushValue);
+                        51380740, aushKeyCode, aushKeyValue);
 
                 // 16 fader layers per span. The key pair is (3 = span number, 5 = layer 1..16).
                 for (int j = 0; j < 16; ++j)
@@ -340,20 +340,20 @@ namespace MixingConsole.Data
             byte[] abyHost = new byte[2];
             byte[] abyRouter = new byte[2];
 
-            ushort[] aushSubCode = { 27 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 27 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             // 1800 fader entries, keyed 27 = fader number 1..1800.
             for (int i = 0; i < 1800; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.oFaderMng[i].oAssignFader.byType, oRouterTbl.oFaderMng[i].oAssignFader.byType, 3,
-                        53478145, aushSubCode, aushValue);
+                        53478145, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].oAssignFader.byOutputType, oRouterTbl.oFaderMng[i].oAssignFader.byOutputType, 3,
-                        53478146, aushSubCode, aushValue);
+                        53478146, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].oAssignFader.shIndex, oRouterTbl.oFaderMng[i].oAssignFader.shIndex, 3,
-                        53478147, aushSubCode, aushValue);
+                        53478147, aushKeyCode, aushKeyValue);
                 iIndex = 0;
                 oHostTbl.oFaderMng[i].oEngPageSel.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
@@ -361,27 +361,27 @@ namespace MixingConsole.Data
                 // The 2-byte engine page selection is serialised into abyHost and abyRouter. Both
                 // buffers are reused on each pass, and GetByte overwrites them starting at index
                 // 0.
-                CheckOne(abyHost, abyRouter, 2, 53477889, aushSubCode, aushValue);
+                CheckOne(abyHost, abyRouter, 2, 53477889, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byPanDefineSelect, oRouterTbl.oFaderMng[i].byPanDefineSelect, 2,
-                        53477890, aushSubCode, aushValue);
+                        53477890, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byPanDefineFSSelect, oRouterTbl.oFaderMng[i].byPanDefineFSSelect, 2,
-                        53477891, aushSubCode, aushValue);
+                        53477891, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byPanDefineDivWidSelect, oRouterTbl.oFaderMng[i].byPanDefineDivWidSelect, 2,
-                        53477892, aushSubCode, aushValue);
+                        53477892, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byDefineEncType, oRouterTbl.oFaderMng[i].byDefineEncType, 2,
-                        53477893, aushSubCode, aushValue);
+                        53477893, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byDefineEncPage, oRouterTbl.oFaderMng[i].byDefineEncPage, 2,
-                        53477894, aushSubCode, aushValue);
+                        53477894, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byDefineEncNo, oRouterTbl.oFaderMng[i].byDefineEncNo, 2,
-                        53477895, aushSubCode, aushValue);
+                        53477895, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byHaTrimSelect, oRouterTbl.oFaderMng[i].byHaTrimSelect, 2,
-                        53477896, aushSubCode, aushValue);
+                        53477896, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byHaTrimLRSelect, oRouterTbl.oFaderMng[i].byHaTrimLRSelect, 2,
-                        53477897, aushSubCode, aushValue);
+                        53477897, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byRemSelect, oRouterTbl.oFaderMng[i].byRemSelect, 2,
-                        53477898, aushSubCode, aushValue);
+                        53477898, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oFaderMng[i].byVisualGroupingNo, oRouterTbl.oFaderMng[i].byVisualGroupingNo, 2,
-                        53477899, aushSubCode, aushValue);
+                        53477899, aushKeyCode, aushKeyValue);
             }
 
             if (poDiffResult.DiffSubList.Count > 0)
@@ -412,56 +412,56 @@ namespace MixingConsole.Data
             byte[] abyHost = new byte[2];
             byte[] abyRouter = new byte[2];
 
-            ushort[] aushSubCode = { 28 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 28 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.TblVersion);
             // 1024 input paths, keyed 28 = path number 1..1024.
             for (int i = 0; i < 1024; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 iIndex = 0;
                 oHostTbl.oInputPathMng[i].oDspProcNo.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
                 oRouterTbl.oInputPathMng[i].oDspProcNo.GetByte(ref abyRouter, ref iIndex);
                 CheckOne(abyHost, abyRouter, 2, 53543425,
-                        aushSubCode, aushValue);
+                        aushKeyCode, aushKeyValue);
                 iIndex = 0;
                 oHostTbl.oInputPathMng[i].oInputSrcNo.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
                 oRouterTbl.oInputPathMng[i].oInputSrcNo.GetByte(ref abyRouter, ref iIndex);
                 CheckOne(abyHost, abyRouter, 2, 53543426,
-                        aushSubCode, aushValue);
+                        aushKeyCode, aushKeyValue);
                 iIndex = 0;
                 oHostTbl.oInputPathMng[i].oInsertSrcNo.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
                 oRouterTbl.oInputPathMng[i].oInsertSrcNo.GetByte(ref abyRouter, ref iIndex);
                 CheckOne(abyHost, abyRouter, 2, 53543427,
-                        aushSubCode, aushValue);
+                        aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].oDynaKeyInInfo.shFaderChNo, oRouterTbl.oInputPathMng[i].oDynaKeyInInfo.shFaderChNo, 3,
-                        53543681, aushSubCode, aushValue);
+                        53543681, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].oDynaKeyInInfo.bySubChNo, oRouterTbl.oInputPathMng[i].oDynaKeyInInfo.bySubChNo, 3,
-                        53543682, aushSubCode, aushValue);
+                        53543682, aushKeyCode, aushKeyValue);
 
                 // Skips one unused byte after the dynamics key-in info.
                 UtilOffset((byte)0);
                 CheckOne(oHostTbl.oInputPathMng[i].oOrgPath.byMeter, oRouterTbl.oInputPathMng[i].oOrgPath.byMeter, 4,
-                        53543937, aushSubCode, aushValue);
+                        53543937, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].oOrgPath.byDirectOut, oRouterTbl.oInputPathMng[i].oOrgPath.byDirectOut, 4,
-                        53543938, aushSubCode, aushValue);
+                        53543938, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].oOrgPath.byMtOut, oRouterTbl.oInputPathMng[i].oOrgPath.byMtOut, 4,
-                        53543939, aushSubCode, aushValue);
+                        53543939, aushKeyCode, aushKeyValue);
                 // The effect array is sent whole whenever any of its bytes differs.
                 CheckOne(oHostTbl.oInputPathMng[i].oOrgPath.byEffect.ToArray(), oRouterTbl.oInputPathMng[i].oOrgPath.byEffect.ToArray(), 4,
-                        53543940, aushSubCode, aushValue);
+                        53543940, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].byAltPathSel, oRouterTbl.oInputPathMng[i].byAltPathSel, 2,
-                        53543429, aushSubCode, aushValue);
+                        53543429, aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oInputPathMng[i].byFaderGroupingNoIso, oRouterTbl.oInputPathMng[i].byFaderGroupingNoIso, 2,
-                        53543430, aushSubCode, aushValue);
+                        53543430, aushKeyCode, aushKeyValue);
                 // Column 53543431 is not used between byFaderGroupingNoIso and
                 // shGroupingOffsetLevel.
                 CheckOne(oHostTbl.oInputPathMng[i].shGroupingOffsetLevel, oRouterTbl.oInputPathMng[i].shGroupingOffsetLevel, 2,
-                        53543432, aushSubCode, aushValue);
+                        53543432, aushKeyCode, aushKeyValue);
             }
 
             if (poDiffResult.DiffSubList.Count > 0)
@@ -658,29 +658,29 @@ namespace MixingConsole.Data
             poDiffResult.TableCode = enTableCode.FaderGroup;
             poDiffResult.Index = 0x100;
 
-            ushort[] aushSubCode = { 9 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 9 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.TblVersion);
             // Three arrays of 16 fader groups, each under its own sub code (2, 3, 4). The key is 9
             // = group number 1..16.
             for (int i = 0; i < 16; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.shFaderPosition[i], oRouterTbl.shFaderPosition[i], 2,
-                        53674497, aushSubCode, aushValue);
+                        53674497, aushKeyCode, aushKeyValue);
             }
             for (int i = 0; i < 16; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.byFaderGroupCut[i], oRouterTbl.byFaderGroupCut[i], 3,
-                        53674753, aushSubCode, aushValue);
+                        53674753, aushKeyCode, aushKeyValue);
             }
             for (int i = 0; i < 16; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.byCutGroup[i], oRouterTbl.byCutGroup[i], 4,
-                        53675009, aushSubCode, aushValue);
+                        53675009, aushKeyCode, aushKeyValue);
             }
             CheckOne(oHostTbl.byMovingFader, oRouterTbl.byMovingFader, 5,
                     53675265);
@@ -837,31 +837,31 @@ namespace MixingConsole.Data
             UtilOffset(oHostTbl.oMonitorMng.oMonitor1Mng.byReserve);
 
             //Monitor26Mng
-            ushort[] aushSubCode = { 15, 24 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 15, 24 };
+            ushort[] aushKeyValue = new ushort[2];
             abyHost = new byte[2];
             abyRouter = new byte[2];
             // Monitors 2 to 6. Both keys start at 2 (i + 2 and j + 2), so monitor 2 source 2 is
             // the first key pair.
             for (int i = 0; i < 5; ++i)
             {
-                aushValue[0] = (ushort)(i + 2);
+                aushKeyValue[0] = (ushort)(i + 2);
                 for (int j = 0; j < 6; ++j)
                 {
-                    aushValue[1] = (ushort)(j + 2);
+                    aushKeyValue[1] = (ushort)(j + 2);
                     iIndex = 0;
                     oHostTbl.oMonitorMng.oMonitor26Mng[i].oMoni26SrcSel[j].GetByte(ref abyHost, ref iIndex);
                     iIndex = 0;
                     oRouterTbl.oMonitorMng.oMonitor26Mng[i].oMoni26SrcSel[j].GetByte(ref abyRouter, ref iIndex);
                     CheckOne(abyHost, abyRouter, 4, 53806081,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                 }
                 iIndex = 0;
                 oHostTbl.oMonitorMng.oMonitor26Mng[i].oMoni26UserSw.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
                 oRouterTbl.oMonitorMng.oMonitor26Mng[i].oMoni26UserSw.GetByte(ref abyRouter, ref iIndex);
                 // The user switch is keyed only by monitor number (key 15).
-                CheckOne(abyHost, abyRouter, 4, 53806082, 15, aushValue[0]);
+                CheckOne(abyHost, abyRouter, 4, 53806082, 15, aushKeyValue[0]);
                 // The monitor name uses a 10-byte slot, not the 18 bytes used for other names.
                 CheckOne(oHostTbl.oMonitorMng.oMonitor26Mng[i].GetMONI26Name(), oRouterTbl.oMonitorMng.oMonitor26Mng[i].GetMONI26Name(), 4,
                         53806083, new ushort[] { 15 }, new ushort[] { (ushort)(i + 2) }, 10);
@@ -869,9 +869,9 @@ namespace MixingConsole.Data
                 oHostTbl.oMonitorMng.oMonitor26Mng[i].oMoni26InsSrc.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
                 oRouterTbl.oMonitorMng.oMonitor26Mng[i].oMoni26InsSrc.GetByte(ref abyRouter, ref iIndex);
-                CheckOne(abyHost, abyRouter, 4, 53806084, 15, aushValue[0]);
+                CheckOne(abyHost, abyRouter, 4, 53806084, 15, aushKeyValue[0]);
                 CheckOne(oHostTbl.oMonitorMng.oMonitor26Mng[i].byMoni26InsSrcOnOff, oRouterTbl.oMonitorMng.oMonitor26Mng[i].byMoni26InsSrcOnOff, 4,
-                        53806085, 15, aushValue[0]);
+                        53806085, 15, aushKeyValue[0]);
 
                 // Each monitor's reserve block is stepped over so the next monitor starts at the
                 // right offset.
@@ -898,24 +898,24 @@ namespace MixingConsole.Data
             UtilOffset((byte)0);
 
             //UtlDownmixSrcSelList
-            aushSubCode = new ushort[] { 23, 25 };
-            aushValue = new ushort[2];
+            aushKeyCode = new ushort[] { 23, 25 };
+            aushKeyValue = new ushort[2];
             abyHost = new byte[2];
             abyRouter = new byte[2];
             // Two downmix blocks of 8 sources each. The key pair is (23 = block 1..2, 25 = source
             // 1..8).
             for (int i = 0; i < 2; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 for (int j = 0; j < 8; ++j)
                 {
-                    aushValue[1] = (ushort)(j + 1);
+                    aushKeyValue[1] = (ushort)(j + 1);
                     iIndex = 0;
                     oHostTbl.oUtlDownmixMng[i].oUtlDownmixSrcSelList[j].GetByte(ref abyHost, ref iIndex);
                     iIndex = 0;
                     oRouterTbl.oUtlDownmixMng[i].oUtlDownmixSrcSelList[j].GetByte(ref abyRouter, ref iIndex);
                     CheckOne(abyHost, abyRouter, 10, 53807617,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                 }
             }
 
@@ -963,8 +963,8 @@ namespace MixingConsole.Data
             DspMngTbl oHostTbl;
             DspMngTbl oRouterTbl;
 
-            ushort[] aushSubCode = { 13, 14 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 13, 14 };
+            ushort[] aushKeyValue = new ushort[2];
 
             // Ten DSP tables, each its own result with Index 1..10. Key 14 carries the table
             // number and key 13 the channel.
@@ -973,7 +973,7 @@ namespace MixingConsole.Data
                 piOffset = 0;
                 piSize = 0;
 
-                aushValue[1] = (ushort)(j + 1);
+                aushKeyValue[1] = (ushort)(j + 1);
 
                 oHostTbl = TableData.MainProgramData.Scene.DspMngTbls[j];
                 oRouterTbl = TableData.RouterProgramData.Scene.DspMngTbls[j];
@@ -988,11 +988,11 @@ namespace MixingConsole.Data
                 UtilOffset((short)oHostTbl.shTblVersion);
                 for (int i = 0; i < 128; ++i)
                 {
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     // Each channel's audio control array is compared, and only changed bits are
                     // reported.
                     CheckOneD2AudioControl(oHostTbl.poDspCtlData[i].byAudioControl.ToArray(), oRouterTbl.poDspCtlData[i].byAudioControl.ToArray(), 2,
-                            54657537, aushSubCode, aushValue);
+                            54657537, aushKeyCode, aushKeyValue);
                 }
 
                 if (poDiffResult.DiffSubList.Count > 0)
@@ -1010,8 +1010,8 @@ namespace MixingConsole.Data
             IoMngTbl oHostTbl;
             IoMngTbl oRouterTbl;
 
-            ushort[] aushSubCode = { 10, 11 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 10, 11 };
+            ushort[] aushKeyValue = new ushort[2];
 
             // Twenty I/O tables, each its own result with Index 1..20. The key pair is (10 =
             // table, 11 = channel 1..512).
@@ -1020,7 +1020,7 @@ namespace MixingConsole.Data
                 piOffset = 0;
                 piSize = 0;
 
-                aushValue[0] = (ushort)(j + 1);
+                aushKeyValue[0] = (ushort)(j + 1);
 
                 oHostTbl = TableData.MainProgramData.Scene.IoMngTbls[j];
                 oRouterTbl = TableData.RouterProgramData.Scene.IoMngTbls[j];
@@ -1035,16 +1035,16 @@ namespace MixingConsole.Data
                 UtilOffset((short)oHostTbl.shTblVersion);
                 for (int i = 0; i < 512; ++i)
                 {
-                    aushValue[1] = (ushort)(i + 1);
+                    aushKeyValue[1] = (ushort)(i + 1);
                     CheckOne(oHostTbl.poIoCtlData[i].byHaGain, oRouterTbl.poIoCtlData[i].byHaGain, 2,
-                            54723073, aushSubCode, aushValue);
+                            54723073, aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.poIoCtlData[i].byP48, oRouterTbl.poIoCtlData[i].byP48, 2,
-                            54723074, aushSubCode, aushValue);
+                            54723074, aushKeyCode, aushKeyValue);
                     // The protect flags sit in their own array after all 512 control entries.
                     // Interleaving them in this loop moves the cursor between the two regions, so
                     // the offsets recorded for them do not follow a single contiguous layout.
                     CheckOne(oHostTbl.byHaProtect[i], oRouterTbl.byHaProtect[i], 3,
-                            54723329, aushSubCode, aushValue);
+                            54723329, aushKeyCode, aushKeyValue);
                 }
 
                 if (poDiffResult.DiffSubList.Count > 0)
@@ -1092,8 +1092,8 @@ namespace MixingConsole.Data
             SpanFaderTbl oHostTbl;
             SpanFaderTbl oRouterTbl;
 
-            ushort[] aushSubCode = { 4, 5, 6 };
-            ushort[] aushValue = new ushort[3];
+            ushort[] aushKeyCode = { 4, 5, 6 };
+            ushort[] aushKeyValue = new ushort[3];
 
             // Fifteen span fader tables, each a result with Index 0x100 + span number
             // (0x101..0x10F).
@@ -1115,20 +1115,20 @@ namespace MixingConsole.Data
                 UtilOffset((short)oHostTbl.shTblVersion);
                 for (int i = 0; i < 4; ++i)
                 {
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     for (int k = 0; k < 2; ++k)
                     {
                         // Key 6 holds k without the +1, so its values are 0 and 1, unlike the
                         // other 1-based keys.
-                        aushValue[2] = (ushort)k;
+                        aushKeyValue[2] = (ushort)k;
                         for (int l = 0; l < 16; ++l)
                         {
-                            aushValue[1] = (ushort)(l + 1);
+                            aushKeyValue[1] = (ushort)(l + 1);
                             // The key triple is (4 = bank 1..4, 5 = fader 1..16, 6 = layer 0..1).
                             // The loops run bank, then layer, then fader, so the cursor follows
                             // the array's [i, k, l] order.
                             CheckOne(oHostTbl.shAssignFader[i, k, l], oRouterTbl.shAssignFader[i, k, l], 2,
-                                    52429313, aushSubCode, aushValue);
+                                    52429313, aushKeyCode, aushKeyValue);
                         }
                     }
                 }
@@ -1214,24 +1214,24 @@ namespace MixingConsole.Data
             }
 
             //oUserMeterPtn
-            ushort[] aushSubCode = { 20, 21 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 20, 21 };
+            ushort[] aushKeyValue = new ushort[2];
             // Five user meter patterns, keyed 20 = 1..5. Normal meters inside them add key 21 =
             // 1..10.
             for (int k = 0; k < 5; ++k)
             {
-                aushValue[0] = (ushort)(k + 1);
+                aushKeyValue[0] = (ushort)(k + 1);
                 CheckOne(oHostTbl.oUserMeterPtn[k].byUserMeterType, oRouterTbl.oUserMeterPtn[k].byUserMeterType, 8,
-                         17827841, 20, aushValue[0]);
+                         17827841, 20, aushKeyValue[0]);
                 CheckOne(oHostTbl.oUserMeterPtn[k].byDualBusMeterOnOff, oRouterTbl.oUserMeterPtn[k].byDualBusMeterOnOff, 8,
-                         17827842, 20, aushValue[0]);
+                         17827842, 20, aushKeyValue[0]);
                 CheckOne(oHostTbl.oUserMeterPtn[k].oBusMeter.ToArray(), oRouterTbl.oUserMeterPtn[k].oBusMeter.ToArray(), 8,
-                         17827843, 20, aushValue[0]);
+                         17827843, 20, aushKeyValue[0]);
                 for (int l = 0; l < 10; ++l)
                 {
-                    aushValue[1] = (ushort)(l + 1);
+                    aushKeyValue[1] = (ushort)(l + 1);
                     CheckOne(oHostTbl.oUserMeterPtn[k].oNormalMeter[l].byMeterType, oRouterTbl.oUserMeterPtn[k].oNormalMeter[l].byMeterType, 9,
-                            17828097, aushSubCode, aushValue);
+                            17828097, aushKeyCode, aushKeyValue);
                     // Skips one unused byte after the meter type.
                     UtilOffset((byte)0);
                     abyHost = new byte[4];
@@ -1241,7 +1241,7 @@ namespace MixingConsole.Data
                     iIndex = 0;
                     oRouterTbl.oUserMeterPtn[k].oNormalMeter[l].oInputMeter.GetByte(ref abyRouter, ref iIndex);
                     CheckOne(abyHost, abyRouter, 9,
-                            17828099, aushSubCode, aushValue);
+                            17828099, aushKeyCode, aushKeyValue);
                     abyHost = new byte[2];
                     abyRouter = new byte[2];
                     iIndex = 0;
@@ -1249,26 +1249,26 @@ namespace MixingConsole.Data
                     iIndex = 0;
                     oRouterTbl.oUserMeterPtn[k].oNormalMeter[l].oBusMeter.GetByte(ref abyRouter, ref iIndex);
                     CheckOne(abyHost, abyRouter, 9,
-                            17828100, aushSubCode, aushValue);
+                            17828100, aushKeyCode, aushKeyValue);
                     // Skips one unused byte before the "other meter" field.
                     UtilOffset((byte)0);
                     CheckOne(oHostTbl.oUserMeterPtn[k].oNormalMeter[l].byOtherMeter, oRouterTbl.oUserMeterPtn[k].oNormalMeter[l].byOtherMeter, 9,
-                            17828102, aushSubCode, aushValue);
+                            17828102, aushKeyCode, aushKeyValue);
                 }
                 // The dual bus meter is compared after the normal meters. It is the last field of
                 // the pattern, even though its column code (17827844) is lower.
                 CheckOne(oHostTbl.oUserMeterPtn[k].oDualBusMeter.ToArray(), oRouterTbl.oUserMeterPtn[k].oDualBusMeter.ToArray(), 8,
-                         17827844, 20, aushValue[0]);
+                         17827844, 20, aushKeyValue[0]);
             }
 
             //byIsolate
-            aushSubCode = new ushort[] { 27 };
-            aushValue = new ushort[1];
+            aushKeyCode = new ushort[] { 27 };
+            aushKeyValue = new ushort[1];
             for (int i = 0; i < 1800; ++i)
             {
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.byIsolate[i], oRouterTbl.byIsolate[i], 10,
-                        17828353, aushSubCode, aushValue);
+                        17828353, aushKeyCode, aushKeyValue);
             }
 
             CheckOne(oHostTbl.byConsoleLock, oRouterTbl.byConsoleLock, 11,
@@ -1303,8 +1303,8 @@ namespace MixingConsole.Data
             poDiffResult.TableCode = enTableCode.SceneProperty;
             poDiffResult.Index = 0x100;
 
-            ushort[] aushSubCode = { 2 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 2 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             CheckOne(oHostTbl.bySceneEntry.ToArray(), oRouterTbl.bySceneEntry.ToArray(), 2,
@@ -1326,23 +1326,23 @@ namespace MixingConsole.Data
                 iHostIndex = oRouterTbl.bySceneEntry[i];
                 if (iHostIndex > 0 && iHostIndex <= 99)
                 {
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     // The cursor jumps to the start of the scene. piSize = 0 makes the next
                     // UtilOffset start exactly at that address.
                     piOffset = iOffsetBase + (iEntrySize) * (iHostIndex - 1);
                     piSize = 0;
                     CheckOne(oHostTbl.oSceneProperty[iHostIndex - 1].bySceneProtect, oRouterTbl.oSceneProperty[iHostIndex - 1].bySceneProtect, 4,
-                            18875393, aushSubCode, aushValue);
+                            18875393, aushKeyCode, aushKeyValue);
                     // Skips one unused byte after the protect flag.
                     UtilOffset((byte)0);
                     CheckOne(oHostTbl.oSceneProperty[iHostIndex - 1].GetTitle(), oRouterTbl.oSceneProperty[iHostIndex - 1].GetTitle(), 4,
-                            18875395, aushSubCode, aushValue, 18);
+                            18875395, aushKeyCode, aushKeyValue, 18);
                     CheckOne(oHostTbl.oSceneProperty[iHostIndex - 1].GetCreationDateTime(), oRouterTbl.oSceneProperty[iHostIndex - 1].GetCreationDateTime(), 4,
-                            18875396, aushSubCode, aushValue, 20);
+                            18875396, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oSceneProperty[iHostIndex - 1].GetSaveDateTime(), oRouterTbl.oSceneProperty[iHostIndex - 1].GetSaveDateTime(), 4,
-                            18875397, aushSubCode, aushValue, 20);
+                            18875397, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oSceneProperty[iHostIndex - 1].GetComment(), oRouterTbl.oSceneProperty[iHostIndex - 1].GetComment(), 4,
-                            18875398, aushSubCode, aushValue, 130);
+                            18875398, aushKeyCode, aushKeyValue, 130);
                 }
             }
 
@@ -1374,8 +1374,8 @@ namespace MixingConsole.Data
             byte[] abyHost = new byte[12];
             byte[] abyRouter = new byte[12];
 
-            ushort[] aushSubCode = { 22 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 22 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             CheckOne(oHostTbl.byEntryInfo.ToArray(), oRouterTbl.byEntryInfo.ToArray(), 2,
@@ -1389,38 +1389,38 @@ namespace MixingConsole.Data
             for (int i = 0; i < 100; ++i)
             {
                 byte byFind = (byte)(i + 1);
-                aushValue[0] = 0;
+                aushKeyValue[0] = 0;
                 for (int j = 0; j < 100; ++j)
                 {
                     if (oRouterTbl.byEntryInfo[j] == byFind)
                     {
-                        aushValue[0] = (ushort)(j + 1);
+                        aushKeyValue[0] = (ushort)(j + 1);
                         break;
                     }
                 }
-                if (aushValue[0] != 0)
+                if (aushKeyValue[0] != 0)
                 {
                     // The cursor jumps to the start of program i, as for the scenes.
                     piOffset = iOffsetBase + 222 * i;
                     piSize = 0;
-                    CheckOne(oHostTbl.oPrgProperty[i].byPrgFormatVersion, oRouterTbl.oPrgProperty[i].byPrgFormatVersion, 3, 34603777, aushSubCode, aushValue);
-                    CheckOne(oHostTbl.oPrgProperty[i].bySetupFormatVersion, oRouterTbl.oPrgProperty[i].bySetupFormatVersion, 3, 34603778, aushSubCode, aushValue);
+                    CheckOne(oHostTbl.oPrgProperty[i].byPrgFormatVersion, oRouterTbl.oPrgProperty[i].byPrgFormatVersion, 3, 34603777, aushKeyCode, aushKeyValue);
+                    CheckOne(oHostTbl.oPrgProperty[i].bySetupFormatVersion, oRouterTbl.oPrgProperty[i].bySetupFormatVersion, 3, 34603778, aushKeyCode, aushKeyValue);
                     iIndex = 0;
                     // The setup data version array is packed into the 12-byte buffers so it can be
                     // compared and sent as bytes.
                     Utiles.SetDataConv(abyHost, oHostTbl.oPrgProperty[i].shSetupDataVersion.ToArray(), ref iIndex);
                     iIndex = 0;
                     Utiles.SetDataConv(abyRouter, oRouterTbl.oPrgProperty[i].shSetupDataVersion.ToArray(), ref iIndex);
-                    CheckOne(abyHost, abyRouter, 3, 34603779, aushSubCode, aushValue);
-                    CheckOne(oHostTbl.oPrgProperty[i].byPrgProtect, oRouterTbl.oPrgProperty[i].byPrgProtect, 3, 34603780, aushSubCode, aushValue);
+                    CheckOne(abyHost, abyRouter, 3, 34603779, aushKeyCode, aushKeyValue);
+                    CheckOne(oHostTbl.oPrgProperty[i].byPrgProtect, oRouterTbl.oPrgProperty[i].byPrgProtect, 3, 34603780, aushKeyCode, aushKeyValue);
                     // Skips one unused byte before the password.
                     UtilOffset((byte)0);
                     CheckOne(oHostTbl.oPrgProperty[i].GetProtectPassword(), oRouterTbl.oPrgProperty[i].GetProtectPassword(), 3, 34603782, 18);
-                    CheckOne(oHostTbl.oPrgProperty[i].GetTitle(), oRouterTbl.oPrgProperty[i].GetTitle(), 3, 34603783, aushSubCode, aushValue, 18);
+                    CheckOne(oHostTbl.oPrgProperty[i].GetTitle(), oRouterTbl.oPrgProperty[i].GetTitle(), 3, 34603783, aushKeyCode, aushKeyValue, 18);
                     CheckOne(oHostTbl.oPrgProperty[i].GetCreationDateTime(), oRouterTbl.oPrgProperty[i].GetCreationDateTime(), 3,
-                            34603784, aushSubCode, aushValue, 20);
+                            34603784, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oPrgProperty[i].GetSaveDateTime(), oRouterTbl.oPrgProperty[i].GetSaveDateTime(), 3,
-                            34603785, aushSubCode, aushValue, 20);
+                            34603785, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oPrgProperty[i].GetComment(), oRouterTbl.oPrgProperty[i].GetComment(), 3,
                             34603786, 130);
                 }
@@ -1454,8 +1454,8 @@ namespace MixingConsole.Data
             byte[] abyHost = new byte[2];
             byte[] abyRouter = new byte[2];
 
-            ushort[] aushSubCode = { 1 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 1 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             // Selection mode entries are keyed with key 1 and a 0-based value 0..3, unlike most
@@ -1466,9 +1466,9 @@ namespace MixingConsole.Data
                           68157953, (ushort)1, (ushort)i);
                 CheckOne(oHostTbl.oConsInterMode.oSelModeInfo[i].bySubSelMode, oRouterTbl.oConsInterMode.oSelModeInfo[i].bySubSelMode, 2,
                           68157954, (ushort)1, (ushort)i);
-                aushValue[0] = (ushort)i;
+                aushKeyValue[0] = (ushort)i;
                 CheckOne(oHostTbl.oConsInterMode.oSelModeInfo[i].shOption, oRouterTbl.oConsInterMode.oSelModeInfo[i].shOption, 2,
-                         68157955, aushSubCode, aushValue);
+                         68157955, aushKeyCode, aushKeyValue);
             }
             CheckOne(oHostTbl.oConsInterMode.oSpillModeInfo.bySpillMade, oRouterTbl.oConsInterMode.oSpillModeInfo.bySpillMade, 3,
                      68158209);
@@ -1508,10 +1508,10 @@ namespace MixingConsole.Data
             }
             for (int i = 0; i < 10; i++)
             {
-                aushSubCode[0] = 26;
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyCode[0] = 26;
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.oUnsceneParam.shParamClipFaderInfo[i], oRouterTbl.oUnsceneParam.shParamClipFaderInfo[i], 5, 68158726,
-                         aushSubCode, aushValue);
+                         aushKeyCode, aushKeyValue);
             }
             for (int i = 0; i < 10; i++)
             {
@@ -1571,14 +1571,14 @@ namespace MixingConsole.Data
             }
             for (int i = 0; i < 15; i++)
             {
-                aushSubCode[0] = 3;
-                aushValue[0] = (ushort)(i + 1);
+                aushKeyCode[0] = 3;
+                aushKeyValue[0] = (ushort)(i + 1);
                 CheckOne(oHostTbl.oSwProtectSts[i].shFnSwStatus, oRouterTbl.oSwProtectSts[i].shFnSwStatus, 9, 68159745,
-                    aushSubCode, aushValue);
+                    aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oSwProtectSts[i].shRemSwStatus, oRouterTbl.oSwProtectSts[i].shRemSwStatus, 9, 68159746,
-                    aushSubCode, aushValue);
+                    aushKeyCode, aushKeyValue);
                 CheckOne(oHostTbl.oSwProtectSts[i].shIsoSwStatus, oRouterTbl.oSwProtectSts[i].shIsoSwStatus, 9, 68159747,
-                    aushSubCode, aushValue);
+                    aushKeyCode, aushKeyValue);
                 // Skips two trailing unused bytes per switch-protect entry.
                 UtilOffset((short)0);
             }
@@ -1607,46 +1607,46 @@ namespace MixingConsole.Data
             poDiffResult.TableCode = enTableCode.UserSysCtrl;
             poDiffResult.Index = 0x000000;
 
-            ushort[] aushSubCode = { 29, 30 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 29, 30 };
+            ushort[] aushKeyValue = new ushort[2];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             // 28 external systems × 64 MADI entries. The key pair is (29 = system, 30 = MADI
             // entry).
             for (int iSystem = 0; iSystem < 28; iSystem++)
             {
-                aushValue[0] = (ushort)(iSystem + 1);
+                aushKeyValue[0] = (ushort)(iSystem + 1);
                 for (int iMadi = 0; iMadi < 64; iMadi++)
                 {
-                    aushValue[1] = (ushort)(iMadi + 1);
+                    aushKeyValue[1] = (ushort)(iMadi + 1);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySeqNo,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySeqNo, 2,
                             54854145,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySystemId,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySystemId, 2,
                             54854146,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardId,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardId, 2,
                             54854147,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardInfo,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardInfo, 2,
                             54854148,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaGain,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaGain, 2,
                             54854149,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byP48,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byP48, 2,
                             54854150,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaLockSts,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaLockSts, 2,
                             54854151,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     // Skips one trailing unused byte per MADI entry.
                     UtilOffset((byte)0);
                 }
@@ -1676,45 +1676,45 @@ namespace MixingConsole.Data
             poDiffResult.TableCode = enTableCode.MngSysCtrl;
             poDiffResult.Index = 0x000000;
 
-            ushort[] aushSubCode = { 29, 30 };
-            ushort[] aushValue = new ushort[2];
+            ushort[] aushKeyCode = { 29, 30 };
+            ushort[] aushKeyValue = new ushort[2];
 
             UtilOffset((short)oHostTbl.shTblVersion);
             // Same layout as CheckUserSysCtrl; only the column codes differ (549196xx).
             for (int iSystem = 0; iSystem < 28; iSystem++)
             {
-                aushValue[0] = (ushort)(iSystem + 1);
+                aushKeyValue[0] = (ushort)(iSystem + 1);
                 for (int iMadi = 0; iMadi < 64; iMadi++)
                 {
-                    aushValue[1] = (ushort)(iMadi + 1);
+                    aushKeyValue[1] = (ushort)(iMadi + 1);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySeqNo,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySeqNo, 2,
                             54919681,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySystemId,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].bySystemId, 2,
                             54919682,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardId,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardId, 2,
                             54919683,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardInfo,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byMadiCardInfo, 2,
                             54919684,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaGain,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaGain, 2,
                             54919685,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byP48,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byP48, 2,
                             54919686,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaLockSts,
                             oRouterTbl.oExtSysMadi[iSystem].oExtSysIoCtrl[iMadi].byHaLockSts, 2,
                             54919687,
-                            aushSubCode, aushValue);
+                            aushKeyCode, aushKeyValue);
                     UtilOffset((byte)0);
                 }
             }
@@ -1791,8 +1791,8 @@ namespace MixingConsole.Data
             byte[] abyHost = new byte[2];
             byte[] abyRouter = new byte[2];
 
-            ushort[] aushSubCode = { 32 };
-            ushort[] aushValue = new ushort[1];
+            ushort[] aushKeyCode = { 32 };
+            ushort[] aushKeyValue = new ushort[1];
 
             UtilOffset((short)oHostTbl.shTblVersion);
 
@@ -1893,11 +1893,11 @@ namespace MixingConsole.Data
                     UtilOffset(oHostWork.oDawChFaderInfo[i].oAutoModeInfo.byDummy);
                     UtilOffset(oHostWork.oDawChFaderInfo[i].oAutoModeInfo.byReserve);
 
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     CheckOne(
                         oHostWork.oDawChFaderInfo[i].oRemFdrInfo.shFaderPosition,
                         oRouterWork.oDawChFaderInfo[i].oRemFdrInfo.shFaderPosition,
-                        (uint)(19 + uiSubOffset), (uint)(101716737 + uiColumnOffset), aushSubCode, aushValue);
+                        (uint)(19 + uiSubOffset), (uint)(101716737 + uiColumnOffset), aushKeyCode, aushKeyValue);
                     CheckOne(oHostWork.oDawChFaderInfo[i].oRemFdrInfo.byFaderTouch,
                         oRouterWork.oDawChFaderInfo[i].oRemFdrInfo.byFaderTouch,
                         (uint)(19 + uiSubOffset), (uint)(101716753 + uiColumnOffset), 32, (ushort)(i + 1));
@@ -1983,16 +1983,16 @@ namespace MixingConsole.Data
                         (uint)(24 + uiSubOffset), (uint)(101718033 + uiColumnOffset), 32, (ushort)(i + 1));
                     UtilOffset(oHostWork.oDawChFaderInfo[i].oChParamFdrInfo.byDummy);
 
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     CheckOne(oHostWork.oDawChFaderInfo[i].GetDawFaderName(),
                         oRouterWork.oDawChFaderInfo[i].GetDawFaderName(),
-                            (uint)(25 + uiSubOffset), (uint)(101718273 + uiColumnOffset), aushSubCode, aushValue, 18);
+                            (uint)(25 + uiSubOffset), (uint)(101718273 + uiColumnOffset), aushKeyCode, aushKeyValue, 18);
 
-                    aushValue[0] = (ushort)(i + 1);
+                    aushKeyValue[0] = (ushort)(i + 1);
                     CheckOne(
                         oHostWork.oDawChFaderInfo[i].shGroupingOffsetLevel,
                         oRouterWork.oDawChFaderInfo[i].shGroupingOffsetLevel,
-                        (uint)(26 + uiSubOffset), (uint)(101718529 + uiColumnOffset), aushSubCode, aushValue);
+                        (uint)(26 + uiSubOffset), (uint)(101718529 + uiColumnOffset), aushKeyCode, aushKeyValue);
 
                     UtilOffset(oHostWork.oDawChFaderInfo[i].byReserve);
                 }
@@ -2969,22 +2969,22 @@ namespace MixingConsole.Data
         {
             // The existing results are copied out and replaced. Every sub-entry is expected to
             // carry at least two keys (channel, DSP table number) from CheckDspMng.
-            List<DiffResult> List = new List<DiffResult>();
-            List.AddRange(pResultList);
+            List<DiffResult> aoOldResults = new List<DiffResult>();
+            aoOldResults.AddRange(pResultList);
             pResultList.Clear();
 
-            for (int i = 0; i < List.Count; i++)
+            for (int i = 0; i < aoOldResults.Count; i++)
             {
                 DiffResult oResult = new DiffResult();
-                oResult.TableVersion = List[i].TableVersion;
-                oResult.TableKind = List[i].TableKind;
-                oResult.TableCode = List[i].TableCode;
-                oResult.Index = List[i].Index;
+                oResult.TableVersion = aoOldResults[i].TableVersion;
+                oResult.TableKind = aoOldResults[i].TableKind;
+                oResult.TableCode = aoOldResults[i].TableCode;
+                oResult.Index = aoOldResults[i].Index;
                 oResult.DiffSubList = new List<DiffResultSub>();
 
-                for (int j = 0; j < List[i].DiffSubList.Count; j++)
+                for (int j = 0; j < aoOldResults[i].DiffSubList.Count; j++)
                 {
-                    DiffResultSub target = List[i].DiffSubList[j];
+                    DiffResultSub target = aoOldResults[i].DiffSubList[j];
                     int iChNo = target.DiffKeyList[0].KeyValue;
                     int iIoCtrlNo = target.DiffKeyList[1].KeyValue;
                     // The key values are 1-based, so 1 is subtracted to index the tables.
@@ -3029,7 +3029,7 @@ namespace MixingConsole.Data
             int iByteCnt = 0;
 
             //byte配列全体の格納領域数 結果数＋１：個数＋各結果
-            byte[][][] awkeyByteAry = new byte[pResultList.Count][][];
+            byte[][][] aaabyResultParts = new byte[pResultList.Count][][];
             int list_cnt = 0;
             int array_cnt = 0;
             // Starts at 4 to leave room for the leading result count.
@@ -3049,9 +3049,9 @@ namespace MixingConsole.Data
                 Utiles.SetDataConv(abyData, oDiffResult.DiffSubList.Count, ref iByteCnt);
 
                 //byte配列全体の格納領域数 結果数＋１：個数＋各結果
-                awkeyByteAry[list_cnt] = new byte[oDiffResult.DiffSubList.Count + 1][];
+                aaabyResultParts[list_cnt] = new byte[oDiffResult.DiffSubList.Count + 1][];
 
-                awkeyByteAry[list_cnt][0] = abyData;
+                aaabyResultParts[list_cnt][0] = abyData;
                 SumByteCnt = SumByteCnt + abyData.Length;
 
                 array_cnt = 1;
@@ -3080,7 +3080,7 @@ namespace MixingConsole.Data
                     Utiles.SetDataConv(abyData, oDiffResSub.ColumnCode, ref iByteCnt);
                     System.Buffer.BlockCopy(aUpdateData, 0, abyData, iByteCnt, aUpdateData.Length);
                     iByteCnt = iByteCnt + aUpdateData.Length;
-                    awkeyByteAry[list_cnt][array_cnt] = abyData;
+                    aaabyResultParts[list_cnt][array_cnt] = abyData;
 
                     SumByteCnt = SumByteCnt + abyData.Length;
                     array_cnt++;
@@ -3094,14 +3094,14 @@ namespace MixingConsole.Data
             // Nested arrays are copied in list order, so the result order on the wire is the list
             // order. Call TableSort first when order matters.
             Utiles.SetDataConv(allData, pResultList.Count, ref iByteCnt);
-            for (list_cnt = 0; list_cnt < awkeyByteAry.GetLength(0); list_cnt++)
+            for (list_cnt = 0; list_cnt < aaabyResultParts.GetLength(0); list_cnt++)
             {
-                for (array_cnt = 0; array_cnt < awkeyByteAry[list_cnt].GetLength(0); array_cnt++)
+                for (array_cnt = 0; array_cnt < aaabyResultParts[list_cnt].GetLength(0); array_cnt++)
                 {
                     //データ格納
-                    System.Buffer.BlockCopy(awkeyByteAry[list_cnt][array_cnt], 0, allData,
-                            iByteCnt, awkeyByteAry[list_cnt][array_cnt].Length);
-                    iByteCnt = iByteCnt + awkeyByteAry[list_cnt][array_cnt].Length;
+                    System.Buffer.BlockCopy(aaabyResultParts[list_cnt][array_cnt], 0, allData,
+                            iByteCnt, aaabyResultParts[list_cnt][array_cnt].Length);
+                    iByteCnt = iByteCnt + aaabyResultParts[list_cnt][array_cnt].Length;
                 }
             }
 

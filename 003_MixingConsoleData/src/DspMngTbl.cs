@@ -49,7 +49,7 @@ namespace MixingConsole.Data
                 // taken from default entry 0.
                 oWkDspCtlData.byAudioControl.SetArray(TableData.Setup.DefParamSysTbl.oDspSetupMngTbl.oDspCtl[0].byAudioControl.ToArray());
 
-                //MIXOL-248 PGの種類によって、初期値を変更する
+                //PGの種類によって、初期値を変更する
                 if (bRequestCheckGPD)
                 {
                     // Only a G_PE1B unit at iIndexGPD gets the overrides; any other type keeps the
@@ -80,7 +80,7 @@ namespace MixingConsole.Data
         /// <param name="oDspMngTbl"></param>
         public static void ClearChangeFlg(ref DspMngTbl oDspMngTbl, int iDspModuleNo)
         {
-            //AC-2用の変更なし判断用フラグを初期化 MIXOL-265
+            //AC-2用の変更なし判断用フラグを初期化
             byte[] abyTmp = new byte[16];
             UInt32 uinParam = 0x0;
             if (TableData.Setup.ConfSysTbl.oUnitInstall.oDspList[iDspModuleNo].oDspCategory.byType == (int)EnumDGPType.AC_2)

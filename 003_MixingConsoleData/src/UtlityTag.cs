@@ -184,7 +184,7 @@ namespace MixingConsole.Data
                 // reserve characters.
                 Utiles.SetDataConv(buf, this.pbyPflSw, ref index);					// PCL Switch
                 Utiles.SetDataConv(buf, this.pbyAflSw, ref index);					// AFL Switch
-                Utiles.SetDataConv(buf, this.pbyPflSwMode, ref index);				// PCL Switch IDM/IBSC		// MIXOL-300
+                Utiles.SetDataConv(buf, this.pbyPflSwMode, ref index);				// PCL Switch IDM/IBSC
                 Utiles.SetDataConv(buf, this.pbyFaderLevelDisplay, ref index);		// Fader Level Display
                 Utiles.SetDataConv(buf, this.pbyCutSw, ref index);					// CUT Switch
                 Utiles.SetDataConv(buf, this.pbyClipSw, ref index);					// Clip Switch
@@ -213,7 +213,7 @@ namespace MixingConsole.Data
             {
                 Utiles.SetDataZero(buf, this.pbyPflSw, ref index);							// PCL Switch
                 Utiles.SetDataZero(buf, this.pbyAflSw, ref index);							// AFL Switch
-                Utiles.SetDataZero(buf, this.pbyPflSwMode, ref index);						// PCL Switch IDM/IBSC		//MIXOL-300
+                Utiles.SetDataZero(buf, this.pbyPflSwMode, ref index);						// PCL Switch IDM/IBSC
                 Utiles.SetDataConv(buf, this.pbyFaderLevelDisplay, ref index);				// Fader Level Display
                 Utiles.SetDataConv(buf, this.pbyCutSw, ref index);							// CUT Switch
                 Utiles.SetDataZero(buf, this.pbyClipSw, ref index);							// Clip Switch
@@ -243,7 +243,7 @@ namespace MixingConsole.Data
             {
                 Utiles.GetDataConv(recv, ref this.pbyPflSw, ref index);					// PCL Switch
                 Utiles.GetDataConv(recv, ref this.pbyAflSw, ref index);					// AFL Switch
-                Utiles.GetDataConv(recv, ref this.pbyPflSwMode, ref index);				// PCL Switch IDM/IBSC		// MIXOL-300
+                Utiles.GetDataConv(recv, ref this.pbyPflSwMode, ref index);				// PCL Switch IDM/IBSC
                 Utiles.GetDataConv(recv, ref this.pbyFaderLevelDisplay, ref index);		// Fader Level Display
                 Utiles.GetDataConv(recv, ref this.pbyCutSw, ref index);					// CUT Switch
                 Utiles.GetDataConv(recv, ref this.pbyClipSw, ref index);				// Clip Switch
@@ -268,13 +268,13 @@ namespace MixingConsole.Data
         {
             // Written to the field, so unlike the lines after it this reset produces no log entry.
             this.pbyPflSw = 0;
-            this.byAflSw = 1;															//照合OK(PSP-3054)
+            this.byAflSw = 1;															//照合OK
             this.byPflSwMode = 1;
             this.byFaderLevelDisplay = 0;
             this.byCutSw = 0;															//照合OK（PMC)
             this.byClipSw = 0;															//照合OK(PMC)
             this.byBankSw = 0;															//照合OK（データ同期）
-            this.byFunctionSw = 1;														//照合OK（PMC）MIXOL-444fix
+            this.byFunctionSw = 1;														//照合OK（PMC）
             this.byAux = 0;																//照合OK(PMC)
             this.byMoniHold = 0;														//照合OK(PMC)
             this.byAlmPopUp = 0;														//照合OK(PMC)
