@@ -11,7 +11,7 @@ namespace MixingConsole.Tests
     /// <summary>
     /// The console's tables: their byte images, and DiffDetector, which compares the
     /// edited program data with the router's copy and writes the changes as the byte stream the
-    /// layout upload sends (data.md §1.1).
+    /// layout upload sends.
     /// </summary>
     public class DataTableTests : IDisposable
     {
@@ -94,7 +94,7 @@ namespace MixingConsole.Tests
             Assert.Equal(oConsCom.ToByte().Skip((int)oData.Offset).Take(18).ToArray(), oData.Data);
 
             byte[] abyStream = DiffDetector.ToByte();
-            StreamReader oStream = new StreamReader(abyStream);
+            DiffStreamReader oStream = new DiffStreamReader(abyStream);
             Assert.Equal(1, oStream.Int());                                       // results
             Assert.Equal(oConsCom.shTblVersion, oStream.UShort());                // header
             Assert.Equal((ushort)enTableKind.TempScene, oStream.UShort());
@@ -130,7 +130,7 @@ namespace MixingConsole.Tests
             Assert.Equal(new ushort[] { 6, 3 }, oSub.DiffKeyList.Select(k => k.KeyValue));   // channel 6
 
             byte[] abyStream = DiffDetector.ToByte();
-            StreamReader oStream = new StreamReader(abyStream);
+            DiffStreamReader oStream = new DiffStreamReader(abyStream);
             Assert.Equal(1, oStream.Int());
             oStream.Bytes(6);
             Assert.Equal(3, oStream.UShort());
@@ -231,11 +231,11 @@ namespace MixingConsole.Tests
         /// <summary>
         /// Reads the little-endian values of DiffDetector's stream one after the other.
         /// </summary>
-        private sealed class StreamReader
+        private sealed class DiffStreamReader
         {
             private readonly byte[] pabyData;
 
-            public StreamReader(byte[] abyData)
+            public DiffStreamReader(byte[] abyData)
             {
                 this.pabyData = abyData;
             }

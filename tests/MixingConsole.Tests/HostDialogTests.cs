@@ -194,7 +194,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void SetPathWritesTheMeterPickOffToTheChannel()
         {
-            byte[] abyChannel = new byte[256];
+            byte[] abyChannel = new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE];
             abyChannel[230] = 0x05;
             // Effect order 0..6 (Filter, EQ, Dynamics, Comp, Insert, Fader + Cut, OSC/TB).
             new byte[] { 0x01, 0x23, 0x45, 0x60 }.CopyTo(abyChannel, 232);
@@ -284,7 +284,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void LibrarySaveWritesTheChannelsEqToAFile()
         {
-            byte[] abyChannel = new byte[256];
+            byte[] abyChannel = new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE];
             Array.Copy(EQ_DATA, 0, abyChannel, 64, EQ_DATA.Length);
             PlaceInputFader(abyChannel);
             OpenLibrary();
@@ -308,7 +308,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void LibraryLoadShowsTheFileAndApplyWritesItToTheChannel()
         {
-            PlaceInputFader(new byte[256]);
+            PlaceInputFader(new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE]);
             string sPath = WriteLibraryFile("warm.equ", "EQ", "Input", "Off", "MONO", Hex(EQ_DATA), "warm");
             OpenLibrary();
             frmLibrary oDialog = Running<frmLibrary>();
@@ -354,7 +354,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void LibraryFileOfAnotherKindIsRefused()
         {
-            PlaceInputFader(new byte[256]);
+            PlaceInputFader(new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE]);
             OpenLibrary();
             byte[] abyDyn = new byte[frmLibrary.SIZE_DYN];
             AssertLoadRefused(WriteLibraryFile("dyn.equ", "Dynamics", "Input", "Off", "MONO", Hex(abyDyn), ""));
@@ -367,7 +367,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void LibraryFileOfTheWrongSizeOrRangeIsRefused()
         {
-            PlaceInputFader(new byte[256]);
+            PlaceInputFader(new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE]);
             OpenLibrary();
             // One byte short in every channel line.
             AssertLoadRefused(WriteLibraryFile("short.equ", "EQ", "Input", "Off", "MONO", Hex(EQ_DATA.Take(24).ToArray()), ""));
@@ -384,7 +384,7 @@ namespace MixingConsole.Tests
         [Fact]
         public void LibraryFileOfAnotherResourceIsShownButNotApplied()
         {
-            PlaceInputFader(new byte[256]);
+            PlaceInputFader(new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE]);
             string sPath = WriteLibraryFile("master.equ", "EQ", "Output", "Master1", "ST", Hex(EQ_DATA), "");
             OpenLibrary();
             frmLibrary oDialog = Running<frmLibrary>();

@@ -87,8 +87,8 @@ namespace MixingConsole.Tests
 
             Assert.True(this.poConsole.Exist(enInvokeId.HostApp_SetupMenu));
             Assert.False(this.poConsole.Exist(enInvokeId.System));
-            Assert.True(F<Button>(oMenu, "btnSystem").Enabled);
-            Assert.True(F<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance").Available);
+            Assert.True(Field<Button>(oMenu, "btnSystem").Enabled);
+            Assert.True(Field<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance").Available);
 
             CloseSetupMenu(oMenu, "No");
             Assert.False(this.poConsole.Exist(enInvokeId.HostApp_SetupMenu));
@@ -117,9 +117,9 @@ namespace MixingConsole.Tests
             if (bSetup)
             {
                 frmSetupMenu oMenu = Application.OpenForms.OfType<frmSetupMenu>().Single();
-                Assert.False(F<Button>(oMenu, "btnSystem").Enabled);
-                Assert.False(F<ToolStripMenuItem>(oMenu, "MenuItemSetup_System").Enabled);
-                Assert.False(F<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance").Available);
+                Assert.False(Field<Button>(oMenu, "btnSystem").Enabled);
+                Assert.False(Field<ToolStripMenuItem>(oMenu, "MenuItemSetup_System").Enabled);
+                Assert.False(Field<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance").Available);
                 CloseSetupMenu(oMenu, "No");
             }
             else
@@ -221,7 +221,7 @@ namespace MixingConsole.Tests
                 oPilot.Answer("Yes");
                 oPilot.Answer("OK", R.MSG_INFO_AUTO_N1_CONFIG_FILE_FINISHED_READING);
                 oPilot.Answer("Yes");
-                F<Button>(oMenu, "btnClose").PerformClick();
+                Field<Button>(oMenu, "btnClose").PerformClick();
                 oPilot.AssertDone();
             }
 
@@ -243,7 +243,7 @@ namespace MixingConsole.Tests
             {
                 oPilot.Answer("Yes");
                 oPilot.Answer("OK", R.MSG_ERR_AUTO_N1_CONFIG_FILE_FORMAT_ERROR);
-                F<Button>(oMenu, "btnClose").PerformClick();
+                Field<Button>(oMenu, "btnClose").PerformClick();
                 oPilot.AssertDone();
             }
 
@@ -270,7 +270,7 @@ namespace MixingConsole.Tests
                 // The dialog asks before it creates a new file (CreatePrompt).
                 oPilot.Answer("OK");
                 oPilot.Answer("OK", R.MSG_INFO_SETUP_FILE_SAVE);
-                F<Button>(oMenu, "btnFileSave").PerformClick();
+                Field<Button>(oMenu, "btnFileSave").PerformClick();
                 oPilot.AssertDone();
             }
             Assert.True(File.Exists(sFile));
@@ -280,7 +280,7 @@ namespace MixingConsole.Tests
             {
                 oPilot.File("SetupFile Load", Path.GetFileName(sFile));
                 oPilot.Answer("OK", R.MSG_INFO_SETUP_FILE_READ);
-                F<Button>(oMenu, "btnFileLoad").PerformClick();
+                Field<Button>(oMenu, "btnFileLoad").PerformClick();
                 oPilot.AssertDone();
             }
             Assert.Equal(1, TableData.Setup.ConfConsTbl.oAdminLock.byMinimumOperation);
@@ -304,7 +304,7 @@ namespace MixingConsole.Tests
             {
                 oPilot.File("SetupFile Load", Path.GetFileName(sFile));
                 oPilot.Answer("OK", R.MSG_ERR_SETUP_FILE_READ);
-                F<Button>(oMenu, "btnFileLoad").PerformClick();
+                Field<Button>(oMenu, "btnFileLoad").PerformClick();
                 oPilot.AssertDone();
             }
 
@@ -325,7 +325,7 @@ namespace MixingConsole.Tests
             {
                 oPilot.File("SetupFile Load", Path.GetFileName(sFile));
                 oPilot.Answer("OK", R.MSG_INFO_SETUP_FILE_READ);
-                F<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance_RestoreSetupData").PerformClick();
+                Field<ToolStripMenuItem>(oMenu, "MenuItemSetup_Maintenance_RestoreSetupData").PerformClick();
                 oPilot.AssertDone();
             }
 
@@ -341,13 +341,13 @@ namespace MixingConsole.Tests
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
             TableData.Setup.SrcConsTbl.TblVersion = 42;
 
-            F<Button>(oMenu, "btnSetUpFileVer").PerformClick();
+            Field<Button>(oMenu, "btnSetUpFileVer").PerformClick();
 
             dlgSetupFileVersion oDlg = Application.OpenForms.OfType<dlgSetupFileVersion>().Single();
-            Assert.Equal("42", F<Label>(oDlg, "lblSrcCons").Text);
+            Assert.Equal("42", Field<Label>(oDlg, "lblSrcCons").Text);
             Assert.Equal("SETUP FILE VERSION", oDlg.Text);
-            Assert.True(F<Label>(oDlg, "lblSrcCons").Left > F<Label>(oDlg, "label4").Right);
-            F<Button>(oDlg, "btnClose").PerformClick();
+            Assert.True(Field<Label>(oDlg, "lblSrcCons").Left > Field<Label>(oDlg, "label4").Right);
+            Field<Button>(oDlg, "btnClose").PerformClick();
             Assert.False(this.poConsole.Exist(enInvokeId.SetUpFileVer));
             CloseSetupMenu(oMenu, "No");
         }
@@ -360,15 +360,15 @@ namespace MixingConsole.Tests
         public void ConfigTakesTheTbMicInputPickedAndWritesTheSystemConfig()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnSystem").PerformClick();
-            F<Button>(Single<frmSystemMenu>(), "btnConfig").PerformClick();
+            Field<Button>(oMenu, "btnSystem").PerformClick();
+            Field<Button>(Single<frmSystemMenu>(), "btnConfig").PerformClick();
             frmConfig oConfig = Single<frmConfig>();
 
-            F<RadioButton>(oConfig, "rbtConsoleSystemAuto").Checked = true;
-            Handler(oConfig, "cboConsole1_Click", F<Control>(oConfig, "cboConsole1"), EventArgs.Empty);
+            Field<RadioButton>(oConfig, "rbtConsoleSystemAuto").Checked = true;
+            Handler(oConfig, "cboConsole1_Click", Field<Control>(oConfig, "cboConsole1"), EventArgs.Empty);
             PickResource(Single<frmOutputDspResource>(), "TR-LINK1", "TR-LINK1-5");
-            Assert.Equal("TR-LINK1-5", F<Control>(oConfig, "cboConsole1").Text);
-            F<Button>(oConfig, "btnOK").PerformClick();
+            Assert.Equal("TR-LINK1-5", Field<Control>(oConfig, "cboConsole1").Text);
+            Field<Button>(oConfig, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.SetupConfigForm));
             Assert.Equal(1, TableData.Setup.DefParamSysTbl.oRouterSetupMng.oRouterUtlity.byRouterAct);
@@ -381,22 +381,22 @@ namespace MixingConsole.Tests
         public void SystemOutputTakesTheSourceNoPickedAndWritesTheDefaultOutputs()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnSystem").PerformClick();
-            F<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
+            Field<Button>(oMenu, "btnSystem").PerformClick();
+            Field<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
             frmSystemOutput oOutput = Single<frmSystemOutput>();
-            DataGridView dgvDetail = F<DataGridView>(oOutput, "dgvDetail");
+            DataGridView dgvDetail = Field<DataGridView>(oOutput, "dgvDetail");
 
             dgvDetail["clmSystemName", 0].Value = "PGM OUT";
             dgvDetail["clmProtect", 0].Value = true;
             Handler(oOutput, "dgvDetail_CellClick", dgvDetail, new DataGridViewCellEventArgs(dgvDetail.Columns["clmSourceNo"].Index, 0));
             frmSystemOutputSourceNoSelect oPicker = Single<frmSystemOutputSourceNoSelect>();
-            F<ComboBox>(oPicker, "cmbCate").SelectedIndex = 1;
-            ToggleButtonedDGVwithOffButton tbn = F<ToggleButtonedDGVwithOffButton>(oPicker, "tbn");
+            Field<ComboBox>(oPicker, "cmbCate").SelectedIndex = 1;
+            ToggleButtonedDGVwithOffButton tbn = Field<ToggleButtonedDGVwithOffButton>(oPicker, "tbn");
             tbn.SetSelectedIndex(2);
             tbn.UpdateSelectText();
-            F<Button>(oPicker, "btnOK").PerformClick();
+            Field<Button>(oPicker, "btnOK").PerformClick();
             Assert.False(this.poConsole.Exist(enInvokeId.SrcNoSelect));
-            F<Button>(oOutput, "btnOK").PerformClick();
+            Field<Button>(oOutput, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.SetupSystemOutputForm));
             DefaultOutputMtxTag oTag = TableData.Setup.SrcSysTbl.oDefaultOutputMtx[0, 0];
@@ -405,9 +405,9 @@ namespace MixingConsole.Tests
             Assert.Equal(3, oTag.oOutputSrcNo.byDetails2);
             Assert.Equal(1, oTag.byIoProtect);
             // Opened again, the box shows the protect it stored.
-            F<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
-            Assert.Equal(true, ((DataGridViewCheckBoxCell)F<DataGridView>(Single<frmSystemOutput>(), "dgvDetail")["clmProtect", 0]).EditedFormattedValue);
-            F<Button>(Single<frmSystemOutput>(), "btnOK").PerformClick();
+            Field<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
+            Assert.Equal(true, ((DataGridViewCheckBoxCell)Field<DataGridView>(Single<frmSystemOutput>(), "dgvDetail")["clmProtect", 0]).EditedFormattedValue);
+            Field<Button>(Single<frmSystemOutput>(), "btnOK").PerformClick();
             CloseSetupMenu(oMenu, "No");
         }
 
@@ -418,17 +418,17 @@ namespace MixingConsole.Tests
             TableData.Setup.ConfSysTbl.oUnitInstall.byFs = 1;
             Assert.True(TableData.SaveSetup());
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnSystem").PerformClick();
-            F<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
+            Field<Button>(oMenu, "btnSystem").PerformClick();
+            Field<Button>(Single<frmSystemMenu>(), "btnSystemOutput").PerformClick();
             frmSystemOutput oOutput = Single<frmSystemOutput>();
-            DataGridView dgvDetail = F<DataGridView>(oOutput, "dgvDetail");
+            DataGridView dgvDetail = Field<DataGridView>(oOutput, "dgvDetail");
             int iLastRow = dgvDetail.Rows.Count - 1;
 
             dgvDetail["clmSystemName", iLastRow].Value = "FAR OUT";
             using (ModalPilot oPilot = new ModalPilot())
             {
                 oPilot.Answer("OK", R.MSG_ERR_SYSTEM_TR_LINK_RANGE_OVER);
-                F<Button>(oOutput, "btnOK").PerformClick();
+                Field<Button>(oOutput, "btnOK").PerformClick();
                 oPilot.AssertDone();
             }
             Assert.True(this.poConsole.Exist(enInvokeId.SetupSystemOutputForm));
@@ -437,7 +437,7 @@ namespace MixingConsole.Tests
             // Cleared again, the same grid is taken.
             dgvDetail["clmSystemName", iLastRow].Value = string.Empty;
             dgvDetail["clmSystemName", 0].Value = "NEAR OUT";
-            F<Button>(oOutput, "btnOK").PerformClick();
+            Field<Button>(oOutput, "btnOK").PerformClick();
             Assert.Equal("NEAR OUT", TableData.Setup.SrcSysTbl.oDefaultOutputMtx[0, 0].GetSystemName());
             CloseSetupMenu(oMenu, "No");
         }
@@ -446,11 +446,11 @@ namespace MixingConsole.Tests
         public void CustomizeWritesTheSystemMode()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnCustomize").PerformClick();
+            Field<Button>(oMenu, "btnCustomize").PerformClick();
             frmCustomize oCustomize = Single<frmCustomize>();
 
-            F<RadioButton>(oCustomize, "rbtSystemModeRouter").Checked = true;
-            F<Button>(oCustomize, "btnOK").PerformClick();
+            Field<RadioButton>(oCustomize, "rbtSystemModeRouter").Checked = true;
+            Field<Button>(oCustomize, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.Customize));
             Assert.Equal(16, TableData.Setup.ConfSysTbl.bySysytemOperationMode);
@@ -461,11 +461,11 @@ namespace MixingConsole.Tests
         public void SourceGroupOpensEachGroupAndTakesTheResourceAndLinkFunctionPicked()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnSorceGroup").PerformClick();
+            Field<Button>(oMenu, "btnSorceGroup").PerformClick();
             frmSourceGroupMenu oGroups = Single<frmSourceGroupMenu>();
             foreach (string sButton in new[] { "btnOutput", "btnMoniUser", "btnExtInt", "btnExtCont" })
             {
-                F<Button>(oGroups, sButton).PerformClick();
+                Field<Button>(oGroups, sButton).PerformClick();
             }
             Assert.True(new[] { enInvokeId.RESOURCE_ID_OUTPUT, enInvokeId.RESOURCE_ID_MONI, enInvokeId.RESOURCE_ID_EXT_IN, enInvokeId.RESOURCE_ID_EXT_CONT }
                 .All(id => this.poConsole.Exist(id)));
@@ -473,28 +473,28 @@ namespace MixingConsole.Tests
 
             // OUTPUT: the resource picked in the RESOURCE ID column.
             frmSettingSource oOutput = Application.OpenForms.OfType<frmSettingSource>().Single(f => f.Text.EndsWith("> OUT SOURCE"));
-            DataGridView dgvOutput = F<DataGridView>(oOutput, "exGrdList");
+            DataGridView dgvOutput = Field<DataGridView>(oOutput, "exGrdList");
             int iResource = dgvOutput.Columns["RESOURCE ID"].Index;
             Handler(oOutput, "exGrdList_CellClick", dgvOutput, new DataGridViewCellEventArgs(iResource, 0));
             PickResource(Single<frmOutputDspResource>(), "TR-LINK1", "TR-LINK1-7");
             Assert.Equal("TR-LINK1-7", dgvOutput[iResource, 0].Value);
-            F<Button>(oOutput, "btnOK").PerformClick();
+            Field<Button>(oOutput, "btnOK").PerformClick();
             Assert.False(this.poConsole.Exist(enInvokeId.RESOURCE_ID_OUTPUT));
             Assert.Equal(7, TableData.Setup.SrcConsTbl.oOutputSrcGrp[0, 0].stResourceData.oIoCh.shChNo);
 
             // INPUT: the link function picked in the LINK FUNCTION column.
-            F<Button>(oGroups, "btnInput").PerformClick();
+            Field<Button>(oGroups, "btnInput").PerformClick();
             frmSettingSource oInput = Application.OpenForms.OfType<frmSettingSource>().Single(f => f.Text.EndsWith("> INPUT SOURCE"));
-            DataGridView dgvInput = F<DataGridView>(oInput, "exGrdList");
+            DataGridView dgvInput = Field<DataGridView>(oInput, "exGrdList");
             int iLink = dgvInput.Columns["LINK FUNCTION"].Index;
             Handler(oInput, "exGrdList_CellClick", dgvInput, new DataGridViewCellEventArgs(iLink, 0));
             frmLinkFunction oLink = Single<frmLinkFunction>();
-            ToggleButtonedDGVwithOffButton tglButton = F<ToggleButtonedDGVwithOffButton>(oLink, "tglButton");
+            ToggleButtonedDGVwithOffButton tglButton = Field<ToggleButtonedDGVwithOffButton>(oLink, "tglButton");
             Assert.True(tglButton.MatchValue("FU2"));
             tglButton.UpdateSelectText();
-            F<Button>(oLink, "btnOK").PerformClick();
+            Field<Button>(oLink, "btnOK").PerformClick();
             Assert.Equal("FU2", dgvInput[iLink, 0].Value);
-            F<Button>(oInput, "btnOK").PerformClick();
+            Field<Button>(oInput, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.RESOURCE_ID_INPUT));
             Assert.NotEqual(0, TableData.Setup.SrcConsTbl.oInputSrcGrp[0, 0].byLinkFunc);
@@ -506,14 +506,14 @@ namespace MixingConsole.Tests
         public void InsertionSourceTakesTheReturnSourcePicked()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnInsertion").PerformClick();
-            F<Button>(Single<frmInsertionMenu>(), "btnInsertionSource").PerformClick();
+            Field<Button>(oMenu, "btnInsertion").PerformClick();
+            Field<Button>(Single<frmInsertionMenu>(), "btnInsertionSource").PerformClick();
             frmInsertionSource oSource = Single<frmInsertionSource>();
-            DataGridView dgvInsSet = F<DataGridView>(oSource, "dgvInsSet");
+            DataGridView dgvInsSet = Field<DataGridView>(oSource, "dgvInsSet");
 
-            Handler(oSource, "dgvInsSetg_CellClick", dgvInsSet, new DataGridViewCellEventArgs(F<DataGridViewColumn>(oSource, "clmReturnSource").Index, 0));
+            Handler(oSource, "dgvInsSetg_CellClick", dgvInsSet, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(oSource, "clmReturnSource").Index, 0));
             PickResource(Single<frmOutputDspResource>(), "TR-LINK1", "TR-LINK1-9");
-            F<Button>(oSource, "btnOK").PerformClick();
+            Field<Button>(oSource, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.INSERTION_SOURCE));
             Assert.Equal(9, TableData.Setup.SrcConsTbl.oInsertSrcGrp[0, 0].oReturnSrc.shChNo);
@@ -524,14 +524,14 @@ namespace MixingConsole.Tests
         public void FixedInsertionTakesTheSendDestinationPicked()
         {
             frmSetupMenu oMenu = OpenSetupMenu(SI_PASSWORD);
-            F<Button>(oMenu, "btnInsertion").PerformClick();
-            F<Button>(Single<frmInsertionMenu>(), "btnFixedInsertion").PerformClick();
+            Field<Button>(oMenu, "btnInsertion").PerformClick();
+            Field<Button>(Single<frmInsertionMenu>(), "btnFixedInsertion").PerformClick();
             frmFixedInsertion oFixed = Single<frmFixedInsertion>();
-            DataGridView dgvInsSet = F<DataGridView>(oFixed, "dgvInsSet");
+            DataGridView dgvInsSet = Field<DataGridView>(oFixed, "dgvInsSet");
 
-            Handler(oFixed, "dgvInsertionSetting_CellClick", dgvInsSet, new DataGridViewCellEventArgs(F<DataGridViewColumn>(oFixed, "clmSendDest").Index, 0));
+            Handler(oFixed, "dgvInsertionSetting_CellClick", dgvInsSet, new DataGridViewCellEventArgs(Field<DataGridViewColumn>(oFixed, "clmSendDest").Index, 0));
             PickResource(Single<frmOutputDspResource>(), "TR-LINK1", "TR-LINK1-11");
-            F<Button>(oFixed, "btnOK").PerformClick();
+            Field<Button>(oFixed, "btnOK").PerformClick();
 
             Assert.False(this.poConsole.Exist(enInvokeId.FIXED_INSERTION));
             Assert.Equal(11, TableData.Setup.SrcConsTbl.oMaster123InsSetup[0, 0].oSendDest.shChNo);
@@ -562,12 +562,12 @@ namespace MixingConsole.Tests
         /// </summary>
         private void PickResource(frmOutputDspResource oPicker, string sCategory, string sValue)
         {
-            F<ComboBox>(oPicker, "cmbGroup").SelectedItem = sCategory;
-            ToggleButtonedDGVwithOffButton tb = F<ToggleButtonedDGVwithOffButton>(oPicker, "tbDGVwithOffButton");
+            Field<ComboBox>(oPicker, "cmbGroup").SelectedItem = sCategory;
+            ToggleButtonedDGVwithOffButton tb = Field<ToggleButtonedDGVwithOffButton>(oPicker, "tbDGVwithOffButton");
             Assert.True(tb.MatchValue(sValue));
             tb.UpdateSelectText();
             Assert.Equal(sValue, tb.GetValue());
-            F<Button>(oPicker, "btnOK").PerformClick();
+            Field<Button>(oPicker, "btnOK").PerformClick();
             Assert.False(oPicker.Visible);
         }
 
@@ -607,7 +607,7 @@ namespace MixingConsole.Tests
                 {
                     oPilot.Answer(sAnswer);
                 }
-                F<Button>(oMenu, "btnClose").PerformClick();
+                Field<Button>(oMenu, "btnClose").PerformClick();
                 oPilot.AssertDone();
             }
             Assert.False(this.poConsole.Exist(enInvokeId.HostApp_SetupMenu));
@@ -679,7 +679,7 @@ namespace MixingConsole.Tests
         /// <summary>
         /// A private field of a form (its controls), looked up through its base classes.
         /// </summary>
-        internal static T F<T>(object oOwner, string sName)
+        internal static T Field<T>(object oOwner, string sName)
         {
             for (Type oType = oOwner.GetType(); oType != null; oType = oType.BaseType)
             {
