@@ -89,7 +89,7 @@ namespace MixingConsole.HostApp
         private void CreateMeterViewParamTable()
         {
             // ローカルフェーダーのDATA抽出
-            for (int localindex = 0; localindex < 16; localindex++)
+            for (int localindex = 0; localindex < NT110_FADER_MAX; localindex++)
             {
                 // Slot 0 of SpanFaderTbls holds the local faders; an entry of 0 means nothing is
                 // assigned, otherwise it is a 1-based index into the fader management table.

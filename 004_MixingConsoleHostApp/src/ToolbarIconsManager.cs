@@ -151,7 +151,7 @@ namespace MixingConsole.HostApp
                 prevAcPower = acpower;
                 string acMonitor = "";
                 // Mode 2 is the AC check. The level only reports present (nonzero) or absent.
-                cmn_battery_chk(2, acpower, ref lc_AC_now_level);
+                cmn_battery_chk(GC_CHK_MODE_AC, acpower, ref lc_AC_now_level);
                 if (lc_AC_now_level == 0)
                 {
                     acMonitor = "---";

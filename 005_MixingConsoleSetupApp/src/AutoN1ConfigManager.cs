@@ -131,26 +131,26 @@ namespace MixingConsole.SetupApp
             // The tables are written only after the entire file has parsed without error. Any
             // failure returns before the two Set calls, so the setup tables keep their previous
             // contents.
-            int iRISLT = ReadAndParseAutoN1SetupFile();
-            if ( iRISLT != AUTO_N1_CONFIG_FILE_READ_RESULT_OK ) {
+            int iReadResult = ReadAndParseAutoN1SetupFile();
+            if ( iReadResult != AUTO_N1_CONFIG_FILE_READ_RESULT_OK ) {
 
                 // A missing file is not an error. It is reported to the caller as OK, with no
                 // message box, and the tables are left untouched because the file is optional.
-                if ( iRISLT == AUTO_N1_CONFIG_FILE_READ_RESULT_FILE_NOT_FOUND ) {
+                if ( iReadResult == AUTO_N1_CONFIG_FILE_READ_RESULT_FILE_NOT_FOUND ) {
                     return AUTO_N1_CONFIG_FILE_READ_RESULT_OK;
                 }
 
-                if ( iRISLT == AUTO_N1_CONFIG_FILE_READ_RESULT_FORMAT_ERROR ) {
+                if ( iReadResult == AUTO_N1_CONFIG_FILE_READ_RESULT_FORMAT_ERROR ) {
                     McMessageBox.Error( Common.Properties.Resources.MSG_ERR_AUTO_N1_CONFIG_FILE_FORMAT_ERROR,
                                          Common.Properties.Resources.CAPTION_ERROR );
-                    return iRISLT;
+                    return iReadResult;
                 }
 
                 // Every failure other than a format error is shown with the read-error message.
                 // That includes -1 from the exception handlers.
                 McMessageBox.Error( Common.Properties.Resources.MSG_INFO_AUTO_N1_CONFIG_FILE_READ_ERROR,
                                      Common.Properties.Resources.CAPTION_ERROR );
-                return iRISLT;
+                return iReadResult;
             }
 
 

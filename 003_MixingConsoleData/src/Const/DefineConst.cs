@@ -65,14 +65,6 @@ namespace MixingConsole.Data
     }
 
     /// <summary>
-    /// XML data of the setup application. Only named by an alias (frmInhibit.cs:
-    /// using Xml = MixingConsole.Data.XmlData;) and never used through it, so it has no members.
-    /// </summary>
-    public static class XmlData
-    {
-    }
-
-    /// <summary>
     /// Constants shared by the console screens.
     /// </summary>
     public static class CommonConst

@@ -698,13 +698,13 @@ public partial class frmInsertSource : ApplicationDialog {
 		int c1c2Index = 0;
 		string msg = string.Empty;
 		List<int> lstSecNo = new List<int>();
-		List<int> lstFdrKind = new List<int>();
-		List<int> lstC1C2 = new List<int>();
+		List<int> lstBankNo = new List<int>();
+		List<int> lstLayer = new List<int>();
 		List<int> lstFdrNo = new List<int>();
 		List<BusDspID> lstBusType = new List<BusDspID>();
 		List<int> lstBusFdrNo = new List<int>();
 		StringBuilder sb = new StringBuilder();
-		int bank = 0;
+		int iFaderMngIndex = 0;
 		NT110AssignFaderTag faderTag = null;
 		NT110InputPathMngTag inTag = null;
 		List<int> lstClearC1Index = new List<int>();
@@ -716,15 +716,15 @@ public partial class frmInsertSource : ApplicationDialog {
 		// they belong to the host section. A clash in any other section fails at once after this
 		// loop.
 		for (int sec = 1; sec <= inputMax; sec++) {
-			for (int kind = 1; kind <= 4; kind++) {
-				for (int chGroup = 0; chGroup < 2; chGroup++) {
+			for (int iBankNo = 1; iBankNo <= 4; iBankNo++) {
+				for (int iLayer = 0; iLayer < 2; iLayer++) {
 					for (int fdrNo = 1; fdrNo <= 16; fdrNo++) {
 						// BANKからINデータ取得
-						bank = DataUtility.GetFaderMngIndex(kind, chGroup, fdrNo);
-						if (bank == 0) {
+						iFaderMngIndex = DataUtility.GetFaderMngIndex(iBankNo, iLayer, fdrNo);
+						if (iFaderMngIndex == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex-1].oAssignFader;
 						object oData = DataUtility.GetFaderData(faderTag);
 						byte inFormat = DataUtility.GetFormat(faderTag);
 
@@ -734,7 +734,7 @@ public partial class frmInsertSource : ApplicationDialog {
 							if (ChkInsSrcRange(oInsSrc, inTag.oInsertSrcNo, bySrcFormat, inFormat)) {
 								// リンクチャンネルの場合、すでに行うチェックの始めのチャンネルの場合にエラーがでる為
 								// 一番始め以外チェックしない、メッセージを免除
-								bool linkFlg = DataUtility.IsLinkChannel(bank, (int)faderTag.shIndex);
+								bool linkFlg = DataUtility.IsLinkChannel(iFaderMngIndex, (int)faderTag.shIndex);
 								// The skip happens before bResult is cleared, so a skipped linked
 								// channel does not mark a clash on its own.
 								if (linkFlg && lstClearC1Index.Contains((int)faderTag.shIndex)) {
@@ -748,15 +748,15 @@ public partial class frmInsertSource : ApplicationDialog {
 									c1c2Index = ((sec-1)* 16) + fdrNo;
 									// 対象のメモリを保持しておく
 									lstSecNo.Add(sec);
-									lstFdrKind.Add(kind);
-									lstC1C2.Add(chGroup);
+									lstBankNo.Add(iBankNo);
+									lstLayer.Add(iLayer);
 									lstFdrNo.Add(fdrNo);
 									Category2Tag useInsSrc = new Category2Tag();
 									Category2Tag.CopyCategory2Tag(ref useInsSrc, inTag.oInsertSrcNo.byType, inTag.oInsertSrcNo.byDetails);
 									lstInSrc.Add(useInsSrc);
 
 									// メッセージの表示
-									msg = string.Format(FORMAT_INSSRC_PRIORITY_INPUT, kind, (chGroup==0)?"A":"B", c1c2Index);
+									msg = string.Format(FORMAT_INSSRC_PRIORITY_INPUT, iBankNo, (iLayer==0)?"A":"B", c1c2Index);
 									sb.AppendLine(msg);
 									if (linkFlg) {
 										lstClearC1Index.Add((int)faderTag.shIndex);
@@ -938,11 +938,11 @@ public partial class frmInsertSource : ApplicationDialog {
 					// INPUT PATH MANAGEMENT Table に更新があった場合、本当に時間がたっていないか確認する
 					int count = lstSecNo.Count;
 					for (int i = 0; i < count; i++) {
-						bank = DataUtility.GetFaderMngIndex(lstFdrKind[i], lstC1C2[i], lstFdrNo[i]);
-						if (bank == 0) {
+						iFaderMngIndex = DataUtility.GetFaderMngIndex(lstBankNo[i], lstLayer[i], lstFdrNo[i]);
+						if (iFaderMngIndex == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex-1].oAssignFader;
 						// BANKからINデータ取得
 						object oData = DataUtility.GetFaderData(faderTag);
 
@@ -1002,11 +1002,11 @@ public partial class frmInsertSource : ApplicationDialog {
 					// 競合が生じていない時は、OFFで競合しているSRCを解除する
 					int count = lstSecNo.Count;
 					for (int i = 0; i < count; i++) {
-						bank = DataUtility.GetFaderMngIndex(lstFdrKind[i], lstC1C2[i], lstFdrNo[i]);
-						if (bank == 0) {
+						iFaderMngIndex = DataUtility.GetFaderMngIndex(lstBankNo[i], lstLayer[i], lstFdrNo[i]);
+						if (iFaderMngIndex == 0) {
 							continue;
 						}
-						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[bank-1].oAssignFader;
+						faderTag = TableData.MainProgramData.Scene.C0_FaderMngTable.oFaderMng[iFaderMngIndex-1].oAssignFader;
 
 						// BANKからINデータ取得
 						object oData = DataUtility.GetFaderData(faderTag);
@@ -1019,7 +1019,7 @@ public partial class frmInsertSource : ApplicationDialog {
 							inTag.oInsertSrcNo.byDetails = 0;
 							byte[] audioControlData = DataUtility.GetAudioControlData(inTag.oDspProcNo);
 							if (audioControlData != null) {
-								System.Console.WriteLine("---------- INPUT CHANNEL Insert Source強制解除 C-1 Index = "+bank+"----------");
+								System.Console.WriteLine("---------- INPUT CHANNEL Insert Source強制解除 C-1 Index = "+iFaderMngIndex+"----------");
 								System.Console.WriteLine("AudioControl【変更前】GPIO = " + audioControlData[236]);
 								audioControlData[236] &= unchecked((byte)~0x02);
 								System.Console.WriteLine("AudioControl★更新後★GPIO = " + audioControlData[236]);

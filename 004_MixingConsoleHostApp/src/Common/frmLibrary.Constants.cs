@@ -124,12 +124,12 @@ namespace MixingConsole.HostApp.Common
                 if (faderDataTable[66 + index] != routerDataTable[66 + index]) return true;
                 // Mask 0xf1 keeps the high nibble and bit 0, so bits 1 to 3 of the type byte never
                 // count as a difference.
-                byte ftype = (byte)((faderDataTable[67 + index]) & 0xf1);
-                byte ttype = (byte)((routerDataTable[67 + index]) & 0xf1);
-                if (ftype != ttype) return true;
+                byte byFaderFilterType = (byte)((faderDataTable[67 + index]) & 0xf1);
+                byte byRouterFilterType = (byte)((routerDataTable[67 + index]) & 0xf1);
+                if (byFaderFilterType != byRouterFilterType) return true;
             }
 
-            int ii, j, fq1, fq2;
+            int ii, j, iFaderEqType, iRouterEqType;
 
             // Four bands spaced by LibraryData.SIZE_EQ, not this class's SIZE_EQ. Only the first
             // three bytes of each band are compared whole.
@@ -144,17 +144,17 @@ namespace MixingConsole.HostApp.Common
 
                 // Only the high nibble of each band's fourth byte is compared. For example, 0x3A
                 // and 0x35 both give 3 and count as equal.
-                fq1 = (faderDataTable[75 + ii * LibraryData.SIZE_EQ] & 0xf0) >> 4;
-                fq2 = (routerDataTable[75 + ii * LibraryData.SIZE_EQ] & 0xf0) >> 4;
-                if (fq1 != fq2) return true;
+                iFaderEqType = (faderDataTable[75 + ii * LibraryData.SIZE_EQ] & 0xf0) >> 4;
+                iRouterEqType = (routerDataTable[75 + ii * LibraryData.SIZE_EQ] & 0xf0) >> 4;
+                if (iFaderEqType != iRouterEqType) return true;
             }
 
-            int fromo, romo;
+            int iFaderEqOn, iRouterEqOn;
 
             // Only bit 0 of byte 88 counts.
-            fromo = faderDataTable[88] & 0x01;
-            romo = routerDataTable[88] & 0x01;
-            if (fromo != romo) return true;
+            iFaderEqOn = faderDataTable[88] & 0x01;
+            iRouterEqOn = routerDataTable[88] & 0x01;
+            if (iFaderEqOn != iRouterEqOn) return true;
 
             return false;
         }
@@ -213,14 +213,14 @@ namespace MixingConsole.HostApp.Common
             // Bytes 227 to 229 are not compared.
             if (faderDataTable[226] != routerDataTable[226]) return true;
 
-            byte ippho, oppho;
+            byte byFaderPath, byRouterPath;
 
             // Only the high nibble of bytes 230 and 235 counts, so their low nibbles may differ
             // without a difference being reported.
-            ippho = (byte)(faderDataTable[230] & 0xf0);
-            oppho = (byte)(routerDataTable[230] & 0xf0);
+            byFaderPath = (byte)(faderDataTable[230] & 0xf0);
+            byRouterPath = (byte)(routerDataTable[230] & 0xf0);
 
-            if (ippho != oppho) return true;
+            if (byFaderPath != byRouterPath) return true;
 
             if (faderDataTable[231] != routerDataTable[231]) return true;
             int ii, jj;
@@ -231,9 +231,9 @@ namespace MixingConsole.HostApp.Common
                 jj++;
             }
 
-            ippho = (byte)(faderDataTable[235] & 0xf0);
-            oppho = (byte)(routerDataTable[235] & 0xf0);
-            if (ippho != oppho) return true;
+            byFaderPath = (byte)(faderDataTable[235] & 0xf0);
+            byRouterPath = (byte)(routerDataTable[235] & 0xf0);
+            if (byFaderPath != byRouterPath) return true;
 
             return false;
         }

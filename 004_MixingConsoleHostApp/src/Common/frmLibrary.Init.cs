@@ -421,7 +421,7 @@ namespace MixingConsole.HostApp.Common
 
             // Slots from the channel count up to 6 are filled with copies of channel 0. The
             // section extraction below then finds a block in each of those slots and never a null.
-            for (int i = (int)formatID; i < 6; i++)
+            for (int i = (int)formatID; i < MAX_AUDIO_CONTROL_DATA_IN_LIBRARY; i++)
             {
                 audioControlDataTable[i] = new byte[audioControlDataTable[0].Length];
                 Array.Copy(audioControlDataTable[0], audioControlDataTable[i], audioControlDataTable[0].Length);

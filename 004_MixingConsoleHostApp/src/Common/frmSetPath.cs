@@ -1275,7 +1275,7 @@ namespace MixingConsole.HostApp.Common {
 				{
 					//Fader + Cut factor is difference in Effect of the order of data and label
 					iEfxIdx = i + 1;
-					if (iEfxIdx >= 7)
+					if (iEfxIdx >= EFX_EFXNUM)
 					{
 						bEfxEnable = false;
 						pbEfxDisable7 = true;

@@ -56,7 +56,7 @@ namespace MixingConsole.HostApp.FaderLayout
                 TableData.MainProgramData.Scene.D2_DspMngTable.poDspCtlData[oDspProcNo.byType - 1, oDspProcNo.byDetails - 1 + i].byDspFormat = 0;
             }
 
-            // This must run before line 61 overwrites the entry, because it reads the entry's
+            // This must run before the entry is overwritten below, because it reads the entry's
             // current DSP and input source.
             BitOFFAudioContOwnDSP(
                 TableData.MainProgramData.Scene.InPathMngTbl.oInputPathMng[iEntryNo - 1].oDspProcNo,
@@ -235,20 +235,20 @@ namespace MixingConsole.HostApp.FaderLayout
         public static void DeleteFaderStandAlone(int iBankNo, int iLayer, int iFader)
         {
             // This copy is taken before the deletion, because the deletion resets the layout data.
-            // The copy is then used to rebuild the channel at line 233.
+            // The copy is then used to rebuild the channel after the deletion.
             NT110InputPathMngTag oInputPathMngTag = new NT110InputPathMngTag();
             oInputPathMngTag.Copy(MixingConsole.HostApp.Layout.frmLayout.GetFaderData(iBankNo, iLayer, iFader) as NT110InputPathMngTag);
             int entryIndex = MixingConsole.HostApp.Layout.frmLayout.GetFaderEntryIndex(iBankNo, iLayer, iFader);
             FormatID enFormatId = DataUtility.GetFormatIDSetIntSrc(oInputPathMngTag.oInputSrcNo);
             // The caller passes one-based bank and fader numbers here, which DeleteFader expects
-            // zero-based, hence the -1 at line 227.
+            // zero-based, hence the -1 in that call.
             int faderMngIndex = DataUtility.GetFaderMngIndex(iBankNo, iLayer, iFader);
             int[,] ioChUseStatus = MixingConsole.HostApp.Layout.frmLayout.GetIoChUseStatus();
             DspProcessNoTag oInDspProcTag = oInputPathMngTag.oDspProcNo.Clone();
             DspProcessNoTag oOutDspProcTag = oInputPathMngTag.oDspProcNo.Clone();
             try
             {
-                // Logging is suspended for the deletion. The finally block at 231 resumes it even
+                // Logging is suspended for the deletion. The finally block resumes it even
                 // when DeleteFader throws.
                 Logger.StartProhibition();
                 DeleteFader(iBankNo - 1, iLayer, iFader - 1);

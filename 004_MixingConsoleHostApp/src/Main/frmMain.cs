@@ -923,12 +923,12 @@ namespace MixingConsole.HostApp.Main
                     byte[] abyAudioControlData = DataUtility.GetAudioControlData(oDspProcNo);
                     if (abyAudioControlData != null)
                     {
-                        System.Console.WriteLine("AudioControl【更新前】GPIO = " + (byte)abyAudioControlData[236]);
+                        System.Console.WriteLine("AudioControl【更新前】GPIO = " + abyAudioControlData[236]);
                         // For internal inserts, clears bit 0x02 of byte 236 in the fader's audio
                         // control data. The console lines print the byte before and after the
                         // change.
                         abyAudioControlData[236] &= unchecked((byte)~2);
-                        System.Console.WriteLine("AudioControl★更新後★GPIO = " + (byte)abyAudioControlData[236]);
+                        System.Console.WriteLine("AudioControl★更新後★GPIO = " + abyAudioControlData[236]);
                         DataUtility.SetAudioControlData(oDspProcNo, abyAudioControlData);
                     }
                 }

@@ -233,7 +233,7 @@ namespace MixingConsole.SetupApp.Insertion
                 // be logged as an operator change.
                 pbKindChanged = true;
 
-                for (int iMixerNoIndex = 0; iMixerNoIndex < 3; iMixerNoIndex++)
+                for (int iMixerNoIndex = 0; iMixerNoIndex < SrcConsSetupTbl.MASTER_MAX; iMixerNoIndex++)
                 {
                     for (int iMixerChIndex = 0; iMixerChIndex < ROW_M_COUNT8; iMixerChIndex++)
                     {
@@ -275,7 +275,7 @@ namespace MixingConsole.SetupApp.Insertion
             try
             {
                 //表示行数設定
-                for (int iMixerNoIndex = 0; iMixerNoIndex < 3; iMixerNoIndex++)
+                for (int iMixerNoIndex = 0; iMixerNoIndex < SrcConsSetupTbl.MASTER_MAX; iMixerNoIndex++)
                 {
                     piMaterRowMax[iMixerNoIndex] = DataUtility.GetBusChMax(BusDspID.Master1rnd + iMixerNoIndex);
                     dgvInsSet.RowCount = dgvInsSet.RowCount + (piMaterRowMax[iMixerNoIndex]);
@@ -290,7 +290,7 @@ namespace MixingConsole.SetupApp.Insertion
                 int eDispIndex;
                 eDispIndex = 0;
 
-                for (int iMixerNoIndex = 0; iMixerNoIndex < 3; iMixerNoIndex++)
+                for (int iMixerNoIndex = 0; iMixerNoIndex < SrcConsSetupTbl.MASTER_MAX; iMixerNoIndex++)
                 {
                     for (int iMixerChIndex = 0; iMixerChIndex < piMaterRowMax[iMixerNoIndex]; iMixerChIndex++)
                     {
@@ -521,7 +521,7 @@ namespace MixingConsole.SetupApp.Insertion
                 //入力値範囲チェック
                 int iRowIndex = 0;
 
-                for (int iMixerNoIndex = 0; iMixerNoIndex < 3; iMixerNoIndex++)
+                for (int iMixerNoIndex = 0; iMixerNoIndex < SrcConsSetupTbl.MASTER_MAX; iMixerNoIndex++)
                 {
                     for (int iHwChIndex = 0; iHwChIndex < piMaterRowMax[iMixerNoIndex]; iHwChIndex++)
                     {
@@ -602,7 +602,7 @@ namespace MixingConsole.SetupApp.Insertion
                 iRow = 0;
 
                 //8,16,24
-                for (int iMixerNoIndex = 0; iMixerNoIndex < 3; iMixerNoIndex++)
+                for (int iMixerNoIndex = 0; iMixerNoIndex < SrcConsSetupTbl.MASTER_MAX; iMixerNoIndex++)
                 {
                     for (int iHwChIndex = 0; iHwChIndex < ROW_M_COUNT8; iHwChIndex++)
                     {
@@ -680,9 +680,9 @@ namespace MixingConsole.SetupApp.Insertion
         {
             try
             {
-                for (int iMainOutNumIndex = 0; iMainOutNumIndex < 3; iMainOutNumIndex++)
+                for (int iMainOutNumIndex = 0; iMainOutNumIndex < SrcConsSetupTbl.MASTER_MAX; iMainOutNumIndex++)
                 {
-                    for (int iMainOutIndex = 0; iMainOutIndex < 8; iMainOutIndex++)
+                    for (int iMainOutIndex = 0; iMainOutIndex < ROW_M_COUNT8; iMainOutIndex++)
                     {
                         IoChTag.CopyIoChTag(ref TableData.Setup.SrcConsTbl.oMaster123InsSetup[iMainOutNumIndex, iMainOutIndex].oReturnSrc,
                                             pTempData.oMaster123InsSetup[iMainOutNumIndex, iMainOutIndex].oReturnSrc.byIoNo,

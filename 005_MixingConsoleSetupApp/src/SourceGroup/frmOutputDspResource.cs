@@ -1462,19 +1462,19 @@ namespace MixingConsole.SetupApp.SourceGroup
             List<string> cmbLists = this.cmbGroup.Items.Cast<string>().ToList();
             if (cmbLists != null)
             {
-                // RecommendedItems is positional: ne leading true flags for the non-link items,
+                // RecommendedItems is positional: iNonLinkCount leading true flags for the non-link items,
                 // followed by the GetTrLinkEnables flags. Example: INT_SOURCE_DLG keeps seven
                 // categories, MASTER to OTHER, followed by the 20 links, so entry 7 belongs to
                 // TR-LINK1.
-                int ne = cmbLists.Count(itm => itm.Contains(COMBO_ITEM_TR_LINK) == false);
+                int iNonLinkCount = cmbLists.Count(itm => itm.Contains(COMBO_ITEM_TR_LINK) == false);
 
-                bool[] aBserItm = new bool[ne];
-                for (int ix = 0; ix < ne; ix++)
+                bool[] abNonLinkItems = new bool[iNonLinkCount];
+                for (int ix = 0; ix < iNonLinkCount; ix++)
                 {
-                    aBserItm[ix] = true;
+                    abNonLinkItems[ix] = true;
                 }
 
-                bool[] arySpareIdxList = DataUtility.GetTrLinkEnables();
+                bool[] abTrLinkEnabled = DataUtility.GetTrLinkEnables();
 
                 // Only oDspList entries 0-9 are read, so the list needs at least ten entries.
                 // Entry idx pairs with TR-LINK(idx+1).
@@ -1487,13 +1487,13 @@ namespace MixingConsole.SetupApp.SourceGroup
                         var ctgry = TableData.Setup.ConfSysTbl.oUnitInstall.oDspList[idx].oDspCategory;
                         if (ctgry.byType == 4)
                         {
-                            arySpareIdxList[idx] = true;
+                            abTrLinkEnabled[idx] = true;
                         }
                     }
                 }
                 
-                List<bool> isRecomdList = new List<bool>(aBserItm);
-                isRecomdList.AddRange(arySpareIdxList);
+                List<bool> isRecomdList = new List<bool>(abNonLinkItems);
+                isRecomdList.AddRange(abTrLinkEnabled);
                 cmbGroup.RecommendedItems = isRecomdList.ToArray();
             }
         }
@@ -1584,7 +1584,7 @@ namespace MixingConsole.SetupApp.SourceGroup
             }
 
             // 有効なTR_LINKリスト.
-            bool[] aRnkSpareIdxLst = DataUtility.GetTrLinkEnables();
+            bool[] abTrLinkEnabled = DataUtility.GetTrLinkEnables();
 
             // TRリストから有効、無効リストを作る
             string tr = sCmbItem.Remove(sCmbItem.IndexOf(COMBO_ITEM_TR_LINK), COMBO_ITEM_TR_LINK.Length);
@@ -1593,7 +1593,7 @@ namespace MixingConsole.SetupApp.SourceGroup
             int tbIdx = Convert.ToInt32(tr) - 1;
 
             // 通常、全有効とする.
-            bool[] isObj = new bool[512];
+            bool[] abUnwished = new bool[512];
 
             // Only DSP slots 0-9 are checked, so this applies to TR-LINK1 to TR-LINK10 only. A
             // match returns all false, so every channel of that link stays selectable.
@@ -1606,41 +1606,41 @@ namespace MixingConsole.SetupApp.SourceGroup
                     if (TableData.Setup.ConfSysTbl.oUnitInstall.oDspList[idx].oDspCategory.byType == 4
                         && idx == tbIdx)
                     {
-                        return isObj;
+                        return abUnwished;
                     }
                 }
             }
 
             // A disabled link marks all 512 cells.
-            if (aRnkSpareIdxLst[tbIdx] == false)
+            if (abTrLinkEnabled[tbIdx] == false)
             {
                 // 無効ならば、全部アンウィッシュリストにする.
-                for (int ix = 0; ix < isObj.Length; ix++)
+                for (int ix = 0; ix < abUnwished.Length; ix++)
                 {
-                    isObj[ix] = true;
+                    abUnwished[ix] = true;
                 }
             }
             else if (this.pbOutputResource == false)
             {
                 // 入力のとき.
-                for (int ix = 0; ix < isObj.Length; ix++)
+                for (int ix = 0; ix < abUnwished.Length; ix++)
                 {
                     // A channel is unwished when ChkTrSettingRange rejects its name. Mode 1 is
                     // passed for inputs here and mode 2 for outputs below.
                     string resNam = sCmbItem + "-" + (ix + 1);
-                    isObj[ix] = !DataUtility.ChkTrSettingRange(resNam, 1);
+                    abUnwished[ix] = !DataUtility.ChkTrSettingRange(resNam, 1);
                 }
             }
             else
             {
                 // 出力のとき.
-                for (int ix = 0; ix < isObj.Length; ix++)
+                for (int ix = 0; ix < abUnwished.Length; ix++)
                 {
                     string resNam = sCmbItem + "-" + (ix + 1);
-                    isObj[ix] = !DataUtility.ChkTrSettingRange(resNam, 2);
+                    abUnwished[ix] = !DataUtility.ChkTrSettingRange(resNam, 2);
                 }
             }
-            return isObj;
+            return abUnwished;
         }
 
         /// <summary>

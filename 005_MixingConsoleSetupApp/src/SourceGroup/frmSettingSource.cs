@@ -1796,7 +1796,7 @@ namespace MixingConsole.SetupApp.SourceGroup
                             // This bound is the port count multiplied by the HA port count. A run
                             // of channels that reaches past it is reported as a continuity error
                             // before the setup table is indexed.
-                            if (((int)UIDefine.IO_PORT_MAX * (int)DefSysParamST.enMAX_NUM.HAPORT) < (iochset.shChNo + idxFrm))
+                            if ((UIDefine.IO_PORT_MAX * (int)DefSysParamST.enMAX_NUM.HAPORT) < (iochset.shChNo + idxFrm))
                             {
                                 McMessageBox.Show(string.Format(Common.Properties.Resources.MSG_ERR_SOURCEGROUP_IOINPUT, (iCtg+1), (iCh+1)), 
                                     "Error");

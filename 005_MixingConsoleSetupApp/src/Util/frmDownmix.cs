@@ -141,7 +141,7 @@ namespace MixingConsole.SetupApp.Util
             {
                 // The handler unhooks itself because assigning Text inside the trim loop would
                 // otherwise raise TextChanged again and re-enter this method. An exception before
-                // line 357 skips the re-hook, leaving the name box detached from the pattern for
+                // the handler is hooked again skips the re-hook, leaving the name box detached from the pattern for
                 // the rest of the session.
                 this.txtPtnName.TextChanged -= new System.EventHandler(this.txtPtnName_TextChanged);
 
@@ -279,7 +279,7 @@ namespace MixingConsole.SetupApp.Util
         private void SetDefault()
         {
             //パターン用コンボボックスに、パターン名を追加
-            for(int i = 1; i <= 16; i ++ )
+            for(int i = 1; i <= DownmixTag.DOWNMIX_PTN_MAX; i ++ )
             {
                 String stPattern = i.ToString();
                 cboPattern.Items.Add( stPattern );
@@ -481,7 +481,7 @@ namespace MixingConsole.SetupApp.Util
         {
             // Both tags must hold at least sixteen patterns. Level arrays are copied through
             // ToArray/SetArray so the two tags do not share buffers.
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < DownmixTag.DOWNMIX_PTN_MAX; i++)
             {
                 byte[] byData = oOriginal.oDownmixParam[i].byDownMixLevelLt.ToArray();
                 oTarget.oDownmixParam[i].byDownMixLevelLt.SetArray(byData);

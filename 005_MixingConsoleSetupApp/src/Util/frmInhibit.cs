@@ -9,7 +9,6 @@ using MixingConsole.Data;
 using MixingConsole.FrameWork;
 
 using Dd = MixingConsole.Data;
-using Xml = MixingConsole.Data.XmlData;
 using Tbl = MixingConsole.Data.TableData;
 
 #endregion
