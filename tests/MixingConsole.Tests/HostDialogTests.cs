@@ -197,7 +197,7 @@ namespace MixingConsole.Tests
             byte[] abyChannel = new byte[DspCtlDataTag.AUDIO_CONTROL_SIZE];
             abyChannel[230] = 0x05;
             // Effect order 0..6 (Filter, EQ, Dynamics, Comp, Insert, Fader + Cut, OSC/TB).
-            new byte[] { 0x01, 0x23, 0x45, 0x60 }.CopyTo(abyChannel, 232);
+            DataUtility.SetEFFECT(ref abyChannel, new byte[] { 0, 1, 2, 3, 4, 5, 6 });
             NT110AssignFaderTag oAssign = PlaceInputFader(abyChannel);
 
             this.poConsole.SendApplicationStartup(HOSTAPP_ID.SETPATH);
