@@ -135,7 +135,7 @@ namespace MixingConsole.Data
                 iIndex = 0;
                 oHostTbl.oCurSpan[i].oMeterSel.GetByte(ref abyHost, ref iIndex);
                 iIndex = 0;
-                oHostTbl.oCurSpan[i].oMeterSel.GetByte(ref abyRouter, ref iIndex);
+                oRouterTbl.oCurSpan[i].oMeterSel.GetByte(ref abyRouter, ref iIndex);
                 // The 3-byte array is compared as a whole and sent as one block under key 3 = span
                 // number.
                 CheckOne(abyHost, abyRouter, 2, 51380737, aushKeyCode, aushKeyValue);
@@ -280,7 +280,7 @@ namespace MixingConsole.Data
             CheckOne(oHostTbl.oConsoleSetting.byColorOled, oRouterTbl.oConsoleSetting.byColorOled, 5,
                     55575824);
             CheckOne(oHostTbl.oConsoleSetting.byBlackWhiteOled1, oRouterTbl.oConsoleSetting.byBlackWhiteOled1, 5,
-                    55575826);
+                    55575825);
             CheckOne(oHostTbl.oConsoleSetting.byBlackWhiteOled2, oRouterTbl.oConsoleSetting.byBlackWhiteOled2, 5,
                     55575826);
             CheckOne(oHostTbl.oConsoleSetting.byMeterTft, oRouterTbl.oConsoleSetting.byMeterTft, 5,
@@ -294,7 +294,7 @@ namespace MixingConsole.Data
             CheckOne(oHostTbl.oConsoleSetting.byFaderOledDisp, oRouterTbl.oConsoleSetting.byFaderOledDisp, 5,
                     55575831);
             CheckOne(oHostTbl.oConsoleSetting.byCannelOledDisp, oRouterTbl.oConsoleSetting.byCannelOledDisp, 5,
-                    889212952);
+                    55575832);
             CheckOne(oHostTbl.oConsoleSetting.byTouchTopDisp, oRouterTbl.oConsoleSetting.byTouchTopDisp, 5,
                     55575833);
 
@@ -629,7 +629,7 @@ namespace MixingConsole.Data
             CheckOne(aoHostData.oOrgPath.byDirectOut, aoRouterData.oOrgPath.byDirectOut, 3 + aiSubCodeOffset,
                     53609218 + aiColumnCodeOffset, aushKeyCodeAry, aushKeyValueAry);
             CheckOne(aoHostData.oOrgPath.byMtOut, aoRouterData.oOrgPath.byMtOut, 3 + aiSubCodeOffset,
-                    53609219, aushKeyCodeAry, aushKeyValueAry);
+                    53609219 + aiColumnCodeOffset, aushKeyCodeAry, aushKeyValueAry);
             CheckOne(aoHostData.oOrgPath.byEffect.ToArray(), aoRouterData.oOrgPath.byEffect.ToArray(), 3 + aiSubCodeOffset,
                     53609220 + aiColumnCodeOffset, aushKeyCodeAry, aushKeyValueAry);
             CheckOne(aoHostData.byAltPathSel, aoRouterData.byAltPathSel, 2 + aiSubCodeOffset, 53608965 + aiColumnCodeOffset,
@@ -1040,9 +1040,11 @@ namespace MixingConsole.Data
                             54723073, aushKeyCode, aushKeyValue);
                     CheckOne(oHostTbl.poIoCtlData[i].byP48, oRouterTbl.poIoCtlData[i].byP48, 2,
                             54723074, aushKeyCode, aushKeyValue);
-                    // The protect flags sit in their own array after all 512 control entries.
-                    // Interleaving them in this loop moves the cursor between the two regions, so
-                    // the offsets recorded for them do not follow a single contiguous layout.
+                }
+                // The protect flags sit in their own array after all 512 control entries.
+                for (int i = 0; i < 512; ++i)
+                {
+                    aushKeyValue[1] = (ushort)(i + 1);
                     CheckOne(oHostTbl.byHaProtect[i], oRouterTbl.byHaProtect[i], 3,
                             54723329, aushKeyCode, aushKeyValue);
                 }
@@ -1415,14 +1417,14 @@ namespace MixingConsole.Data
                     CheckOne(oHostTbl.oPrgProperty[i].byPrgProtect, oRouterTbl.oPrgProperty[i].byPrgProtect, 3, 34603780, aushKeyCode, aushKeyValue);
                     // Skips one unused byte before the password.
                     UtilOffset((byte)0);
-                    CheckOne(oHostTbl.oPrgProperty[i].GetProtectPassword(), oRouterTbl.oPrgProperty[i].GetProtectPassword(), 3, 34603782, 18);
+                    CheckOne(oHostTbl.oPrgProperty[i].GetProtectPassword(), oRouterTbl.oPrgProperty[i].GetProtectPassword(), 3, 34603782, aushKeyCode, aushKeyValue, 18);
                     CheckOne(oHostTbl.oPrgProperty[i].GetTitle(), oRouterTbl.oPrgProperty[i].GetTitle(), 3, 34603783, aushKeyCode, aushKeyValue, 18);
                     CheckOne(oHostTbl.oPrgProperty[i].GetCreationDateTime(), oRouterTbl.oPrgProperty[i].GetCreationDateTime(), 3,
                             34603784, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oPrgProperty[i].GetSaveDateTime(), oRouterTbl.oPrgProperty[i].GetSaveDateTime(), 3,
                             34603785, aushKeyCode, aushKeyValue, 20);
                     CheckOne(oHostTbl.oPrgProperty[i].GetComment(), oRouterTbl.oPrgProperty[i].GetComment(), 3,
-                            34603786, 130);
+                            34603786, aushKeyCode, aushKeyValue, 130);
                 }
             }
 

@@ -181,6 +181,40 @@ namespace MixingConsole.Tests
             Assert.Equal(2, oSub.DiffKeyList.Single().KeyValue);
             DiffDataByte oData = Assert.IsType<DiffDataByte>(oSub.UpdateData);
             Assert.Equal(ChangedAt(TableData.MainPresetProgram.PresetListTbl, TableData.RouterPresetProgram.PresetListTbl), (int)oData.Offset);
+
+            // The password carries the program's key as well.
+            TableData.CopyToRouterPrgData();
+            TableData.MainPresetProgram.PresetListTbl.oPrgProperty[8].SetProtectPassword("1234");
+            DiffDetector.CheckDifferent();
+            Assert.Equal(2, Assert.Single(Assert.Single(DiffDetector.ResultList).DiffSubList).DiffKeyList.Single().KeyValue);
+        }
+
+        [Fact]
+        public void DiffDetectorSendsEachChangedFieldUnderItsOwnColumnAndOffset()
+        {
+            Scene oMain = TableData.MainProgramData.Scene;
+            Scene oRouter = TableData.RouterProgramData.Scene;
+            oMain.CurConsTbl.oCurSpan[0].oMeterSel.byType = 4;
+            ChangeIsSentAt(oMain.CurConsTbl, oRouter.CurConsTbl, 51380737u);
+            oMain.ConsComTbl.oConsoleSetting.byBlackWhiteOled1 = 1;
+            ChangeIsSentAt(oMain.ConsComTbl, oRouter.ConsComTbl, 55575825u);
+            oMain.ConsComTbl.oConsoleSetting.byCannelOledDisp = 1;
+            ChangeIsSentAt(oMain.ConsComTbl, oRouter.ConsComTbl, 55575832u);
+            // The first aux bus: master 1's column moved by the aux block's 2048.
+            oMain.OutDspMngTbl.oOutputDspAux[0].oOrgPath.byMtOut = 1;
+            ChangeIsSentAt(oMain.OutDspMngTbl, oRouter.OutDspMngTbl, 53609219u + 2048);
+            // The protect flags follow all 512 control entries.
+            oMain.IoMngTbls[3].byHaProtect[5] = 1;
+            ChangeIsSentAt(oMain.IoMngTbls[3], oRouter.IoMngTbls[3], 54723329u);
+        }
+
+        private static void ChangeIsSentAt(BaseTableData aoMain, BaseTableData aoRouter, uint auiColumn)
+        {
+            DiffDetector.CheckDifferent();
+            DiffResultSub oSub = Assert.Single(Assert.Single(DiffDetector.ResultList).DiffSubList);
+            Assert.Equal(auiColumn, oSub.ColumnCode);
+            Assert.Equal(ChangedAt(aoMain, aoRouter), (int)Assert.IsType<DiffDataByte>(oSub.UpdateData).Offset);
+            TableData.CopyToRouterPrgData();
         }
 
         /// <summary>
