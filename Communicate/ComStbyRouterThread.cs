@@ -30,7 +30,8 @@ namespace MixingConsole.Communicate
         /// </summary>
         private UInt16 psSequenceNo = 1;
         /// <summary>
-        /// Stays 0 in this class and is used as the sequence number of every response Send makes.
+        /// The sequence number of the last request received, used as the sequence number of the
+        /// response Send makes to it.
         /// </summary>
         private UInt16 psRecvSeqNo = 0;
         /// <summary>
@@ -141,6 +142,7 @@ namespace MixingConsole.Communicate
         private void CommandReceivedAtStby(NT110_QueueData recvQueue)
         {
             Logger.GetInstance().Info("_sb_ Data Received.");
+            psRecvSeqNo = recvQueue.nt110_header.nt110_seqNo;
 
             // Each recognised type is handled and returns at once; a type that matches nothing is
             // only logged.

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using MixingConsole.Common;
@@ -9,6 +10,7 @@ using MixingConsole.Data;
 using MixingConsole.FrameWork;
 using MixingConsole.HostApp.DownMix;
 using MixingConsole.HostApp.FaderLayout;
+using MixingConsole.Stubs;
 using Xunit;
 
 namespace MixingConsole.Tests
@@ -123,6 +125,47 @@ namespace MixingConsole.Tests
             Assert.True(SpinWait.SpinUntil(() => ausPeaks != null, 5000));
             Assert.Equal(128, ausPeaks.Length);
             Assert.Contains(ausPeaks, us => us != 0);
+        }
+
+        [Fact]
+        public void TheStandbyLinkAnswersATableRequestUnderTheRequestsSequenceNumber()
+        {
+            // The standby router's link, here to a router of the test's own.
+            TcpListener oListener = new TcpListener(IPAddress.Loopback, 0);
+            oListener.Start();
+            NT110TcpControl oTcp = new NT110TcpControl();
+            oTcp.Open(enRouter.Secondary);
+            oTcp.strRemoteIp = IPAddress.Loopback.ToString();
+            oTcp.nRemotePort = ((IPEndPoint)oListener.LocalEndpoint).Port;
+            SyncQueue oQueue = new SyncQueue("TCP sec->Recv");
+            NT110TcpRecvThread oRecv = new NT110TcpRecvThread(oTcp, oQueue, "TCP sec");
+            ComStbyRouterThread oStby = new ComStbyRouterThread(new ComDataManager(), oTcp, oQueue);
+            oRecv.Start();
+            oStby.Start();
+            try
+            {
+                using (TcpClient oRouter = oListener.AcceptTcpClient())
+                {
+                    NetworkStream oStream = oRouter.GetStream();
+                    oStream.ReadTimeout = Config.TIMEOUT_RECIVE_WAIT;
+                    TableGetRequest oReq = new TableGetRequest();
+                    oReq.TableInfo = TableInfos.TableInfoList[enTableID.FaderConfigurationTable];
+                    byte[] abyFrame = RouterLink.MakeFrame(2, oReq.CmdHeaderKind, 77, oReq.ToByte());
+                    oStream.Write(abyFrame, 0, abyFrame.Length);
+
+                    NT110_Header oReply = NT110_Header.FromBytes(ReadExactly(oStream, 32));
+                    Assert.Equal((ushort)enCmdHeaderKind.TableGetResponse, oReply.nt110_commandId);
+                    Assert.Equal(77, oReply.nt110_seqNo);
+                }
+            }
+            finally
+            {
+                oStby.Stop();
+                oRecv.applicationClosing = true;
+                oTcp.Close();
+                oListener.Stop();
+                ComStatusManager.GetInstance().ActiveRouter = enRouter.Other;
+            }
         }
 
         #region helpers
