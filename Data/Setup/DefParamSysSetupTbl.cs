@@ -184,14 +184,6 @@ namespace MixingConsole.Data
             }
 
             /// <summary>
-            /// Clears the bitmap of [iRow, iType].
-            /// </summary>
-            public void SetZero(int iRow, int iType)
-            {
-                pbyBitmap[iRow * TYPE_MAX + iType] = new byte[BITMAP_SIZE];
-            }
-
-            /// <summary>
             /// 配列に展開
             /// </summary>
             public void GetByte(ref byte[] buf, ref int index)

@@ -400,17 +400,15 @@ namespace MixingConsole.SetupApp.DspSetup
                 case CHANNEL_TYPE.INPUT:
                 case CHANNEL_TYPE.GROUP:
                 case CHANNEL_TYPE.MT:
-                    // Only input, group and MT rows store the edited bitmap as returned; its
-                    // length and content are taken as given here.
+                    // The edited bitmap is stored as returned; its length and content are taken
+                    // as given here.
                     DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.SetArray(0, (int)type, bitmap);
                     break;
 
                 case CHANNEL_TYPE.MASTER:
                 case CHANNEL_TYPE.AUX:
                 case CHANNEL_TYPE.N1:
-                    // Master, aux and N-1 never keep what the editor returns; their row is zeroed
-                    // whatever bitmap comes back, so the bitmap passed in for them is ignored.
-                    DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.SetZero(0, (int)type);
+                    DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.SetArray(0, (int)type, bitmap);
                     break;
 
                 default:

@@ -421,6 +421,12 @@ namespace MixingConsole.Tests
             Assert.Equal(0x01, abyInput[0]);    // M1-1: cell 7
             Assert.Equal(0x01, abyInput[4]);    // G1: cell 39
             Assert.Equal(2, abyInput.Count(b => b != 0));
+
+            // The master default keeps its pick too.
+            Click(oScreen, "btnMasterChannel");
+            Pick(Open<frmOutputDspResource>(), "G1");
+            Click(Open<frmOutputDspResource>(), "btnOK");
+            Assert.Equal(0x01, TableData.Setup.DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.GetArray(0, 1)[4]);
         }
 
         #endregion
