@@ -125,11 +125,10 @@ namespace MixingConsole.HostApp.Main
                             sBusAssign = DataUtility.GetAssignStatString(oInput.oDspProcNo);
 
                             // When no name is stored, the Fader Name row shows the program name of
-                            // the input-matrix entry chosen by the source.
-                            if (sFaderName == string.Empty)
+                            // the input-matrix entry chosen by the source. byType and byDetails
+                            // are 1-based, and a 0 in either means no source is chosen.
+                            if (sFaderName == string.Empty && oInput.oInputSrcNo.byType != 0 && oInput.oInputSrcNo.byDetails != 0)
                             {
-                                // byType and byDetails are 1-based here, so a 0 in either would
-                                // index -1 and throw.
                                 Category2Tag oTag = oInput.oInputSrcNo;
                                 sFaderName = TableData.MainProgramData.Scene.E_ConsoleCommonTablel.oInputMatrixUser[oTag.byType - 1, oTag.byDetails - 1].GetProgramName();
                             }

@@ -192,6 +192,11 @@ namespace MixingConsole.Tests
             Assert.Equal("IO1-001", dgvLayerA[0, ROW_SOURCE].Value);
             Assert.Null(FaderAt(1, 1, 1));
 
+            // An input fader with no name and no source (0) still shows, with no name.
+            TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[oFirst.byEntryNo - 1].oInputSrcNo = new Category2Tag();
+            Call(oMain, "LoadFromTable");
+            Assert.Equal(string.Empty, dgvLayerA[0, ROW_NAME].Value);
+
             // Stand-alone: the edit is copied to the router data at once.
             int iRouter = DataUtility.GetFaderMngIndex(1, 0, 1);
             Assert.Equal((byte)FADER_TYPE.INPUT, TableData.RouterProgramData.Scene.C0_FaderMngTable.oFaderMng[iRouter - 1].oAssignFader.byType);
