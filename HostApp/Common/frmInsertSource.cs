@@ -921,7 +921,7 @@ public partial class frmInsertSource : ApplicationDialog {
 					byte srcFormat;
 					if(oBusType == BusDspID.UNKNOWN ){
 						//AUXの場合
-						srcFormat	= DataUtility.GetFormatIDSetIntSrc(TableData.MainProgramData.Scene.InPathMngTbl.oInputPathMng[iC1C2Index-1].oInputSrcNo);
+						srcFormat	= DataUtility.GetFormatIDSetIntSrc(TableData.MainProgramData.Scene.C1_InputPathMngTable.oInputPathMng[iC1C2Index-1].oInputSrcNo);
 					}else{
 						//BUSの場合
 						srcFormat	= DataUtility.GetBusFormat(oBusType,iC1C2Index);

@@ -882,7 +882,7 @@ namespace MixingConsole.HostApp.Main
                     McMessageBox.Show(Resources.MSG_ERR_INS_SRC, Resources.CAPTION_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     result.Success = false;
                 }
-                else if (!frmInsertSource.ChkInsSrcDuplicate(oInsertSourceNo, byFormatId_Old, (BusDspID)oAssignFader.byOutputType, oAssignFader.shIndex)) {
+                else if (!frmInsertSource.ChkInsSrcDuplicate(oInsertSourceNo, byFormatId_Old, (BusDspID)oAssignFader.byOutputType, oAssignFader.byEntryNo)) {
                     result.Success = false;
                 }
 

@@ -321,6 +321,14 @@ namespace MixingConsole.Tests
             PickInsertSource(oMain, dgvLayerA, 0);
             Assert.Equal(SystemConst.InsertionReturn[0, 4].SystemName1, dgvLayerA[0, ROW_INSERT].Value);
             Assert.Equal(0, oBusInsert.byDetails);
+
+            // And OK on the bus fader, a mono bus on DSP1-100, takes it back from the input fader.
+            ((NT110OutputDspTag)DataUtility.GetFaderData(FaderAt(1, 0, 2))).oDspProcNo = new Category2Tag { byType = 1, byDetails = 100 };
+            TableData.MainProgramData.Scene.D2_DspMngTable.poDspCtlData[0, 99].byDspFormat = (byte)FormatID.MONO;
+            AnswerMessageBox("OK");
+            PickInsertSource(oMain, dgvLayerA, 1);
+            Assert.Equal(5, oBusInsert.byDetails);
+            Assert.Equal(string.Empty, dgvLayerA[0, ROW_INSERT].Value);
         }
 
         [Fact]
