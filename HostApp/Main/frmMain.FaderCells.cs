@@ -238,7 +238,12 @@ namespace MixingConsole.HostApp.Main
             // 表示
             oTarget[iColumnIndex, (int)LayerRowIndex.Format].Value = sFormat;
             oTarget[iColumnIndex, (int)LayerRowIndex.BusAssign].Value = sBusAssign;
+            // Showing a name is no edit: the name shown (maybe the source's program name) is not
+            // saved as the fader's own.
+            bool bWasSwitch = this.pbIsSwitch;
+            this.pbIsSwitch = true;
             oTarget[iColumnIndex, (int)LayerRowIndex.FaderName].Value = sFaderName;
+            this.pbIsSwitch = bWasSwitch;
             oTarget[iColumnIndex, (int)LayerRowIndex.Source].Value = sSrc;
             oTarget[iColumnIndex, (int)LayerRowIndex.InsertSrc].Value = sInserta;
             oTarget[iColumnIndex, (int)LayerRowIndex.FaderVisualGrp].Value = sFaderGroup;

@@ -339,6 +339,12 @@ namespace MixingConsole.Tests
             DataGridView dgvLayerA = Field<DataGridView>(oMain, "dgvLayerA");
             DataGridView dgvAll = Field<DataGridView>(oMain, "dgvAll");
 
+            // An unnamed fader shows its source's program name, which a redraw does not store.
+            TableData.MainProgramData.Scene.E_ConsoleCommonTablel.oInputMatrixUser[0, 0].SetProgramName("VOCAL");
+            Call(oMain, "LoadFromTable");
+            Assert.Equal("VOCAL", dgvLayerA[0, ROW_NAME].Value);
+            Assert.Equal(string.Empty, TableData.MainProgramData.Scene.ConsComTbl.oFaderName[DataUtility.GetFaderMngIndex(1, 0, 1) - 1].GetFaderName());
+
             dgvLayerA[0, ROW_NAME].Value = "VOX1";
             Field<RadioButton>(oMain, "rbtAll").Checked = true;
             Assert.Equal("VOX1", dgvAll[0, ALL_ROW_BANK1_A_NAME].Value);
