@@ -400,14 +400,11 @@ namespace MixingConsole.SetupApp.DspSetup
                 case CHANNEL_TYPE.INPUT:
                 case CHANNEL_TYPE.GROUP:
                 case CHANNEL_TYPE.MT:
-                    // The edited bitmap is stored as returned; its length and content are taken
-                    // as given here.
-                    DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.SetArray(0, (int)type, bitmap);
-                    break;
-
                 case CHANNEL_TYPE.MASTER:
                 case CHANNEL_TYPE.AUX:
                 case CHANNEL_TYPE.N1:
+                    // The edited bitmap is stored as returned; its length and content are taken
+                    // as given here.
                     DefParamSysTbl.oDspSetupMngTbl.byDspCtlBuxAssign.SetArray(0, (int)type, bitmap);
                     break;
 
